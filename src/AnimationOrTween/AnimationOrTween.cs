@@ -1,0 +1,45 @@
+namespace AnimationOrTween {
+	/// <summary>
+	/// Values -1, 0 and 1 can be used as a sign. Toggle is 0.
+	/// </summary>
+	public enum Direction {
+		Reverse = -1,
+		Toggle = 0,
+		Forward = 1,
+	}
+
+	/// <summary>
+	/// Uses the same signs as Direction.
+	/// </summary>
+	public enum DisableCondition {
+		DisableAfterReverse = -1,
+		DoNotDisable = 0,
+		DisableAfterForward = 1,
+	}
+
+	public enum EnableCondition {
+		DoNothing = 0,
+		EnableThenPlay = 1,
+		IgnoreDisabledState = 2,
+	}
+
+	/// <summary>
+	/// Unity stores these as ints in saved components, so renumbering changes existing settings.
+	/// </summary>
+	public enum Trigger {
+		OnClick = 0,
+		OnHover = 1,
+		OnPress = 2,
+		OnHoverTrue = 3,
+		OnHoverFalse = 4,
+		OnPressTrue = 5,
+		OnPressFalse = 6,
+		OnActivate = 7,
+		OnActivateTrue = 8,
+		OnActivateFalse = 9,
+		OnDoubleClick = 10,
+		OnSelect = 11,
+		OnSelectTrue = 12,
+		OnSelectFalse = 13,
+	}
+}

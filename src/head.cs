@@ -1,0 +1,54 @@
+using UnityEngine;
+using System.Collections;
+
+public class head : MonoBehaviour {
+
+	public GameObject ch;
+	Queue bbb;
+	float speedSample;
+	public int frame_size = 15;
+	public float deth_speed = 10f;
+
+	// Use this for initialization
+	void Start () {
+		if (ch == null) {
+			ch = GameObject.Find ("game_manager");
+		}
+		bbb = new Queue ();
+		bbb.Enqueue (transform.parent.GetComponent<Rigidbody> ().velocity.z);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Keeps at most frame_size recent forward speeds; once full, the oldest is dropped before
+		// the newest is added.
+		if (bbb.Count < frame_size) {
+			bbb.Enqueue (transform.parent.GetComponent<Rigidbody> ().velocity.z);
+		} else {
+			bbb.Dequeue ();
+			bbb.Enqueue (transform.parent.GetComponent<Rigidbody> ().velocity.z);
+		}
+	}
+
+	void OnTriggerEnter (Collider other) {
+		if (other.transform.tag == "block") {
+			// Each sample is taken off the front and put back on the end, so the count stays fixed
+			// and a full pass leaves the history in its original order.
+			for (int i = 0; i < bbb.Count; i++) {
+				speedSample = (float)bbb.Dequeue ();
+				if (speedSample > deth_speed) {
+					ch.SendMessage ("crash_block");
+					break;
+				}
+				bbb.Enqueue (speedSample);
+			}
+			ch.SendMessage ("head_enter_block");
+		}
+	}
+
+	void OnTriggerExit (Collider other) {
+		if (other.transform.tag == "block") {
+			ch.SendMessage ("head_exit_block");
+		}
+	}
+}

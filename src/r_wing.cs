@@ -1,0 +1,39 @@
+using UnityEngine;
+
+public class r_wing : MonoBehaviour
+{
+	public GameObject ch;
+
+	// Use this for initialization
+	void Start ()
+    {
+		// Falls back to the scene object named "game_manager" only when nothing was assigned in
+		// the inspector.
+		if(ch==null) {
+			ch= GameObject.Find("game_manager") as GameObject;
+		}
+	}
+
+	void OnTriggerEnter (Collider a) {
+		if(a.transform.tag=="block"){
+			ch.SendMessage("r_wing_crash");
+		}
+	}
+
+	void OnTriggerExit (Collider b) {
+		if(b.transform.tag=="block"){
+			ch.SendMessage("r_wing_crash_exit");
+		}
+	}
+
+	/// <summary>
+	/// Re-sends the enter message every physics step while overlapping a block, so the receiver
+	/// gets repeated crash calls.
+	/// </summary>
+	void OnTriggerStay (Collider c) {
+		if(c.transform.tag=="block"){
+			ch.SendMessage("r_wing_crash");
+		}
+	}
+
+} // r_wingScriptClass

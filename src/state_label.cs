@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public partial class state_label : MonoBehaviour {
+
+	/// <summary>
+	/// Fills the stats table: child labels are taken in hierarchy order, two per row, and the named
+	/// labels below show the totals.
+	/// </summary>
+	public void restart_table () {//開始時処理
+		UILabel[] data = GetComponentsInChildren<UILabel>();
+		int we=0;
+		int rt=0;
+		// Row i writes its death sum to label 2i and its time sum to label 2i+1. That needs at
+		// least 26 child UILabels ahead of any others. Each row sums the three entries of the last
+		// index.
+		for(int i=0;i<13;i++){
+			data[i*2].text = (game_global.qw.tutorial_info[0,i,0].deth_count+game_global.qw.tutorial_info[0,i,1].deth_count+game_global.qw.tutorial_info[0,i,2].deth_count).ToString();
+			data[i*2+1].text = (game_global.qw.tutorial_info[0,i,0].play_time+game_global.qw.tutorial_info[0,i,1].play_time+game_global.qw.tutorial_info[0,i,2].play_time).ToString();
+			we+=game_global.qw.tutorial_info[0,i,0].deth_count+game_global.qw.tutorial_info[0,i,1].deth_count+game_global.qw.tutorial_info[0,i,2].deth_count;
+			rt+=game_global.qw.tutorial_info[0,i,0].play_time+game_global.qw.tutorial_info[0,i,1].play_time+game_global.qw.tutorial_info[0,i,2].play_time;
+		}
+		bump.text = game_global.qw.tutorial_bump.ToString();
+		fall.text = game_global.qw.tutorial_fall.ToString();
+		ox.text = game_global.qw.tutorial_ox.ToString();
+		redblo.text = game_global.qw.tutorial_redtouch.ToString();
+		timeusage.text = game_global.qw.tutorial_timeusage.ToString();
+		total_deth.text = we.ToString ();
+		total_time.text = rt.ToString ();
+	}
+}
