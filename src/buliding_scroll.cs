@@ -3,8 +3,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Drives the ship-building screen. temp_part selects the part being edited: 1 = head, 2 = body, 3
-/// = wing, 4 = engine. The *_now counters are 1-based. The matching game_global.bqw *_num fields
-/// are 0-based, so head_now is always h_num + 1.
+/// = wing, 4 = engine. The *_now counters are 1-based. The matching game_global.Instance sel_* fields
+/// are 0-based, so head_now is always sel_head + 1.
 /// </summary>
 public class buliding_scroll : MonoBehaviour
 {
@@ -56,6 +56,9 @@ public class buliding_scroll : MonoBehaviour
     public GameObject[] body_item;
     public GameObject[] wing_item;
     public GameObject[] engine_item;
+    public UISprite part;
+    public UISprite paintname;
+    public UILabel pointerlabel;
     void Start()
     {
     }
@@ -65,12 +68,12 @@ public class buliding_scroll : MonoBehaviour
     /// </summary>
     public void restart_sc()
     {
-        head_now = game_global.bqw.h_num + 1;
-        body_now = game_global.bqw.b_num + 1;
-        wing_now = game_global.bqw.w_num + 1;
-        engine_now = game_global.bqw.engint_num + 1;
+        head_now = game_global.Instance.sel_head + 1;
+        body_now = game_global.Instance.sel_body + 1;
+        wing_now = game_global.Instance.sel_wing + 1;
+        engine_now = game_global.Instance.sel_engine + 1;
         temp_part = 1;
-        part.part_name = "font_head";
+        part.spriteName = "font_head";
         center_scale();
         // Removes any model left from a previous visit, so center_t holds only one child. re_paint
         // relies on that child being GetChild(0).
@@ -78,28 +81,28 @@ public class buliding_scroll : MonoBehaviour
         {
             Destroy(center_t.transform.GetChild(0).gameObject);
         }
-        ower_it = (GameObject)Instantiate(head_item[game_global.bqw.h_num], center_t.transform.position, center_t.transform.rotation);
+        ower_it = (GameObject)Instantiate(head_item[game_global.Instance.sel_head], center_t.transform.position, center_t.transform.rotation);
         ower_it.transform.parent = center_t.transform;
         // The scale is set after parenting so it applies relative to center_t.
         ower_it.transform.localScale = new Vector3(variation_temp * 960f, variation_temp * 960f, variation_temp * 960f);
-        ower_it.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.bqw.h_texture_name) as Texture;
+        ower_it.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.Instance.cl_head) as Texture;
         animay();
 
         GetComponent<bulidng_infor>().rf_infor(temp_part);
 
         // The bound is inclusive, so particle_idx + 1 paint buttons are shown. For example,
         // particle_idx = 2 shows children 0, 1 and 2.
-        for (int i = 0; i <= game_global.bqw.particle_idx; i++)
+        for (int i = 0; i <= game_global.Instance.point; i++)
         {
             paint_obj.transform.GetChild(i).gameObject.SetActive(true);
         }
         // Achievement 13 unlocks the ship and flame colour buttons and selects the ship colour tab
         // as the default.
-        if (game_global.bqw.achievement[13])
+        if (game_global.Instance.sp_event[13])
         {
             shipp_bot.SetActive(true);
             enginepp_bot.SetActive(true);
-            paintname.paint_name = "achievement_button_shipcolor";
+            paintname.spriteName = "achievement_button_shipcolor";
         }
         change_point();
     }
@@ -153,28 +156,28 @@ public class buliding_scroll : MonoBehaviour
         center_scale();
         if (temp_part == 1)
         {
-            part.part_name = "font_head";
+            part.spriteName = "font_head";
             temp = (GameObject)Instantiate(head_item[head_now - 1], center_t.transform.position, center_t.transform.rotation);
-            temp.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.bqw.h_texture_name) as Texture;
+            temp.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.Instance.cl_head) as Texture;
         }
         else if (temp_part == 2)
         {
-            part.part_name = "font_body";
+            part.spriteName = "font_body";
             temp = (GameObject)Instantiate(body_item[body_now - 1], center_t.transform.position, center_t.transform.rotation);
-            temp.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.bqw.b_texture_name) as Texture;
+            temp.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.Instance.cl_body) as Texture;
         }
         else if (temp_part == 3)
         {
-            part.part_name = "font_wing";
+            part.spriteName = "font_wing";
             temp = (GameObject)Instantiate(wing_item[wing_now - 1], center_t.transform.position, center_t.transform.rotation);
             // The wing preview uses the left wing texture only.
-            temp.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.bqw.l_wing_texture_name) as Texture;
+            temp.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.Instance.cl_lwing) as Texture;
         }
         else if (temp_part == 4)
         {
-            part.part_name = "font_engine";
+            part.spriteName = "font_engine";
             temp = (GameObject)Instantiate(engine_item[engine_now - 1], center_t.transform.position, center_t.transform.rotation);
-            temp.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.bqw.engint_texture_name) as Texture;
+            temp.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.Instance.cl_engine) as Texture;
         }
         temp.transform.parent = center_t.transform;
         temp.transform.localScale = new Vector3(variation_temp * 960f, variation_temp * 960f, variation_temp * 960f);
@@ -217,22 +220,22 @@ public class buliding_scroll : MonoBehaviour
         if (temp_part == 1)
         {
             a = head_now;
-            b = game_global.bqw.h_num_max;
+            b = game_global.Instance.max_i_head;
         }
         else if (temp_part == 2)
         {
             a = body_now;
-            b = game_global.bqw.b_num_max;
+            b = game_global.Instance.max_i_body;
         }
         else if (temp_part == 3)
         {
             a = wing_now;
-            b = game_global.bqw.w_num_max;
+            b = game_global.Instance.max_i_wing;
         }
         else
         {
             a = engine_now;
-            b = game_global.bqw.engint_num_max;
+            b = game_global.Instance.max_i_engine;
         }
         if (a < b)
         {
@@ -279,40 +282,40 @@ public class buliding_scroll : MonoBehaviour
             head_now++;
             // The texture path is stepped in place, so any colour suffix already chosen for this
             // part carries over to the new variant.
-            game_global.bqw.h_texture_name = trans_string(true, game_global.bqw.h_texture_name);
-            temp.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.bqw.h_texture_name) as Texture;
-            game_global.bqw.h_num++;
+            game_global.Instance.cl_head = trans_string(true, game_global.Instance.cl_head);
+            temp.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.Instance.cl_head) as Texture;
+            game_global.Instance.sel_head++;
         }
         else if (b == 2)
         {
             temp = (GameObject)Instantiate(body_item[a], right_t.transform.position, right_t.transform.rotation);
             temp.transform.parent = center_t.transform;
             body_now++;
-            game_global.bqw.b_texture_name = trans_string(true, game_global.bqw.b_texture_name);
-            temp.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.bqw.b_texture_name) as Texture;
-            game_global.bqw.b_num++;
+            game_global.Instance.cl_body = trans_string(true, game_global.Instance.cl_body);
+            temp.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.Instance.cl_body) as Texture;
+            game_global.Instance.sel_body++;
         }
         else if (b == 3)
         {
             temp = (GameObject)Instantiate(wing_item[a], right_t.transform.position, right_t.transform.rotation);
             temp.transform.parent = center_t.transform;
-            game_global.bqw.w_num++;
-            game_global.bqw.l_wing_texture_name = trans_string(true, game_global.bqw.l_wing_texture_name);
+            game_global.Instance.sel_wing++;
+            game_global.Instance.cl_lwing = trans_string(true, game_global.Instance.cl_lwing);
             // Both wing textures are stepped together so the left and right names stay on the same
             // variant.
-            game_global.bqw.r_wing_texture_name = trans_string(true, game_global.bqw.r_wing_texture_name);
-            temp.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.bqw.l_wing_texture_name) as Texture;
+            game_global.Instance.cl_rwing = trans_string(true, game_global.Instance.cl_rwing);
+            temp.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.Instance.cl_lwing) as Texture;
             wing_now++;
         }
         else //engine
         {
             temp = (GameObject)Instantiate(engine_item[a], right_t.transform.position, right_t.transform.rotation);
             temp.transform.parent = center_t.transform;
-            game_global.bqw.engint_num++;
-            game_global.bqw.engint_texture_name = trans_string(true, game_global.bqw.engint_texture_name);
-            temp.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.bqw.engint_texture_name) as Texture;
+            game_global.Instance.sel_engine++;
+            game_global.Instance.cl_engine = trans_string(true, game_global.Instance.cl_engine);
+            temp.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.Instance.cl_engine) as Texture;
             engine_now++;
-            if (game_global.bqw.achievement[13])
+            if (game_global.Instance.sp_event[13])
             {
                 for (int i = 0; i < engine_par.transform.childCount; i++)
                 {
@@ -320,11 +323,11 @@ public class buliding_scroll : MonoBehaviour
                 }
                 // Flame effects are children of engine_par indexed by the 0-based engine number.
                 // Only the child for the new engine stays active.
-                engine_par.transform.GetChild(game_global.bqw.engint_num).gameObject.SetActive(true);
-                ParticleSystem[] temppar = engine_par.transform.GetChild(game_global.bqw.engint_num).GetComponentsInChildren<ParticleSystem>();
+                engine_par.transform.GetChild(game_global.Instance.sel_engine).gameObject.SetActive(true);
+                ParticleSystem[] temppar = engine_par.transform.GetChild(game_global.Instance.sel_engine).GetComponentsInChildren<ParticleSystem>();
                 for (int i = 0; i < temppar.Length; i++)
                 {
-                    temppar[i].startColor = game_global.bqw.particle_return();
+                    temppar[i].startColor = game_global.Instance.particle_return();
                 }
 
             }
@@ -385,49 +388,49 @@ public class buliding_scroll : MonoBehaviour
             temp = (GameObject)Instantiate(head_item[head_now - 2], left_t.transform.position, left_t.transform.rotation);
             temp.transform.parent = center_t.transform;
             head_now--;
-            game_global.bqw.h_texture_name = trans_string(false, game_global.bqw.h_texture_name);
-            temp.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.bqw.h_texture_name) as Texture;
-            game_global.bqw.h_num--;
+            game_global.Instance.cl_head = trans_string(false, game_global.Instance.cl_head);
+            temp.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.Instance.cl_head) as Texture;
+            game_global.Instance.sel_head--;
         }
         else if (b == 2)
         {
             temp = (GameObject)Instantiate(body_item[body_now - 2], left_t.transform.position, left_t.transform.rotation);
             temp.transform.parent = center_t.transform;
-            game_global.bqw.b_texture_name = trans_string(false, game_global.bqw.b_texture_name);
-            game_global.bqw.b_num--;
-            temp.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.bqw.b_texture_name) as Texture;
+            game_global.Instance.cl_body = trans_string(false, game_global.Instance.cl_body);
+            game_global.Instance.sel_body--;
+            temp.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.Instance.cl_body) as Texture;
             body_now--;
         }
         else if (b == 3)
         {
             temp = (GameObject)Instantiate(wing_item[wing_now - 2], left_t.transform.position, left_t.transform.rotation);
             temp.transform.parent = center_t.transform;
-            game_global.bqw.r_wing_texture_name = trans_string(false, game_global.bqw.r_wing_texture_name);
-            game_global.bqw.l_wing_texture_name = trans_string(false, game_global.bqw.l_wing_texture_name);
-            temp.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.bqw.l_wing_texture_name) as Texture;
-            game_global.bqw.w_num--;
+            game_global.Instance.cl_rwing = trans_string(false, game_global.Instance.cl_rwing);
+            game_global.Instance.cl_lwing = trans_string(false, game_global.Instance.cl_lwing);
+            temp.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.Instance.cl_lwing) as Texture;
+            game_global.Instance.sel_wing--;
             wing_now--;
         }
         else //engine
         {
             temp = (GameObject)Instantiate(engine_item[engine_now - 2], left_t.transform.position, left_t.transform.rotation);
             temp.transform.parent = center_t.transform;
-            game_global.bqw.engint_texture_name = trans_string(false, game_global.bqw.engint_texture_name);
-            game_global.bqw.engint_num--;
-            temp.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.bqw.engint_texture_name) as Texture;
+            game_global.Instance.cl_engine = trans_string(false, game_global.Instance.cl_engine);
+            game_global.Instance.sel_engine--;
+            temp.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.Instance.cl_engine) as Texture;
             engine_now--;
-            if (game_global.bqw.achievement[13])
+            if (game_global.Instance.sp_event[13])
             {
                 for (int i = 0; i < engine_par.transform.childCount; i++)
                 {
                     engine_par.transform.GetChild(i).gameObject.SetActive(false);
                 }
-                engine_par.transform.GetChild(game_global.bqw.engint_num).gameObject.SetActive(true);
+                engine_par.transform.GetChild(game_global.Instance.sel_engine).gameObject.SetActive(true);
 
-                ParticleSystem[] temppar = engine_par.transform.GetChild(game_global.bqw.engint_num).GetComponentsInChildren<ParticleSystem>();
+                ParticleSystem[] temppar = engine_par.transform.GetChild(game_global.Instance.sel_engine).GetComponentsInChildren<ParticleSystem>();
                 for (int i = 0; i < temppar.Length; i++)
                 {
-                    temppar[i].startColor = game_global.bqw.particle_return();
+                    temppar[i].startColor = game_global.Instance.particle_return();
                 }
 
             }
@@ -456,13 +459,13 @@ public class buliding_scroll : MonoBehaviour
         if (temp_part == 1)
         {
             center_t.transform.GetChild(0).GetComponent<MeshRenderer>().material.mainTexture = (Resources.Load(variation_name)) as Texture;
-            game_global.bqw.h_texture_name = variation_name;
+            game_global.Instance.cl_head = variation_name;
             modify_ship_able.SendMessage("recive_paint", 1);
         }
         else if (temp_part == 2)
         {
             center_t.transform.GetChild(0).GetComponent<MeshRenderer>().material.mainTexture = (Resources.Load(variation_name)) as Texture;
-            game_global.bqw.b_texture_name = variation_name;
+            game_global.Instance.cl_body = variation_name;
             modify_ship_able.SendMessage("recive_paint", 2);
         }
         else if (temp_part == 3)
@@ -470,15 +473,15 @@ public class buliding_scroll : MonoBehaviour
             // Index 14 is just after "variation/s#N_", 10 + 2 + 1 + 1 characters, so the side
             // letter lands before "wing". For example, "variation/s#2_wing" becomes
             // "variation/s#2_Lwing". This assumes a single-digit variant number.
-            game_global.bqw.r_wing_texture_name = variation_name.Insert(14, "R");
-            game_global.bqw.l_wing_texture_name = variation_name.Insert(14, "L");
+            game_global.Instance.cl_rwing = variation_name.Insert(14, "R");
+            game_global.Instance.cl_lwing = variation_name.Insert(14, "L");
             center_t.transform.GetChild(0).GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(variation_name.Insert(14, "L")) as Texture;
             modify_ship_able.SendMessage("recive_paint", 3);
         }
         else if (temp_part == 4)
         {//engine part
             center_t.transform.GetChild(0).GetComponent<MeshRenderer>().material.mainTexture = (Resources.Load(variation_name)) as Texture;
-            game_global.bqw.engint_texture_name = variation_name;
+            game_global.Instance.cl_engine = variation_name;
             modify_ship_able.SendMessage("recive_paint", 4);
         }
     }
@@ -492,19 +495,19 @@ public class buliding_scroll : MonoBehaviour
         get_paint_name = "s#";
         if (temp_part == 1)
         {
-            get_paint_name = get_paint_name + (game_global.bqw.h_num + 1).ToString() + "_head";
+            get_paint_name = get_paint_name + (game_global.Instance.sel_head + 1).ToString() + "_head";
         }
         else if (temp_part == 2)
         {
-            get_paint_name = get_paint_name + (game_global.bqw.b_num + 1).ToString() + "_body";
+            get_paint_name = get_paint_name + (game_global.Instance.sel_body + 1).ToString() + "_body";
         }
         else if (temp_part == 3)
         {
-            get_paint_name = get_paint_name + (game_global.bqw.w_num + 1).ToString() + "_wing";
+            get_paint_name = get_paint_name + (game_global.Instance.sel_wing + 1).ToString() + "_wing";
         }
         else if (temp_part == 4)
         {
-            get_paint_name = get_paint_name + (game_global.bqw.engint_num + 1).ToString() + "_engine";
+            get_paint_name = get_paint_name + (game_global.Instance.sel_engine + 1).ToString() + "_engine";
         }
     }
     /// <summary>
@@ -515,69 +518,69 @@ public class buliding_scroll : MonoBehaviour
     {
         if (temp_part == 1)
         {
-            if (game_global.bqw.h_num == 0)
+            if (game_global.Instance.sel_head == 0)
             {   //base
                 variation_temp = 7f;
             }
-            else if (game_global.bqw.h_num == 1)
+            else if (game_global.Instance.sel_head == 1)
             { //two
                 variation_temp = 5.93f;
             }
-            else if (game_global.bqw.h_num == 2)
+            else if (game_global.Instance.sel_head == 2)
             { //three
                 variation_temp = 10f;
             }
-            else if (game_global.bqw.h_num == 3)
+            else if (game_global.Instance.sel_head == 3)
             { //four
                 variation_temp = 6.5f;
             }
-            else if (game_global.bqw.h_num == 4)
+            else if (game_global.Instance.sel_head == 4)
             { //five
                 variation_temp = 4.9f;
             }
         }
         else if (temp_part == 2)
         {
-            if (game_global.bqw.b_num == 0)
+            if (game_global.Instance.sel_body == 0)
             {   //base
                 variation_temp = 4.9f;
             }
-            else if (game_global.bqw.b_num == 1)
+            else if (game_global.Instance.sel_body == 1)
             { //two
                 variation_temp = 4.36f;
             }
-            else if (game_global.bqw.b_num == 2)
+            else if (game_global.Instance.sel_body == 2)
             { //three
                 variation_temp = 7.5f;
             }
-            else if (game_global.bqw.b_num == 3)
+            else if (game_global.Instance.sel_body == 3)
             { //four
                 variation_temp = 5.92f;
             }
-            else if (game_global.bqw.b_num == 4)
+            else if (game_global.Instance.sel_body == 4)
             { //five
                 variation_temp = 5.52f;
             }
         }
         else if (temp_part == 3)
         {
-            if (game_global.bqw.w_num == 0)
+            if (game_global.Instance.sel_wing == 0)
             {   //base
                 variation_temp = 5.52f;
             }
-            else if (game_global.bqw.w_num == 1)
+            else if (game_global.Instance.sel_wing == 1)
             { //two
                 variation_temp = 4.86f;
             }
-            else if (game_global.bqw.w_num == 2)
+            else if (game_global.Instance.sel_wing == 2)
             { //three
                 variation_temp = 9.12f;
             }
-            else if (game_global.bqw.w_num == 3)
+            else if (game_global.Instance.sel_wing == 3)
             { //four
                 variation_temp = 6.96f;
             }
-            else if (game_global.bqw.w_num == 4)
+            else if (game_global.Instance.sel_wing == 4)
             { //five
                 variation_temp = 5.64f;
             }
@@ -585,7 +588,7 @@ public class buliding_scroll : MonoBehaviour
         else if (temp_part == 4)
         {
             int a;
-            a = game_global.bqw.engint_num;
+            a = game_global.Instance.sel_engine;
             if (a == 0)
             {
                 variation_temp = 5.64f;
@@ -614,13 +617,13 @@ public class buliding_scroll : MonoBehaviour
     /// </summary>
     public void click_particle_open()
     {
-        paintname.paint_name = "achievement_button_flamecolor";
+        paintname.spriteName = "achievement_button_flamecolor";
         paint_obj.SetActive(false);
         particle_obj.SetActive(true);
     }
     public void click_paint_open()
     {
-        paintname.paint_name = "achievement_button_shipcolor";
+        paintname.spriteName = "achievement_button_shipcolor";
         paint_obj.SetActive(true);
         particle_obj.SetActive(false);
     }
@@ -632,31 +635,31 @@ public class buliding_scroll : MonoBehaviour
     {
         if (temp_part == 1)
         {
-            if (game_global.bqw.h_num_max == 0)
-                pointerlabel.ponit_string = head_now.ToString() + "  /  " + (game_global.bqw.h_num_max + 1).ToString();
+            if (game_global.Instance.max_i_head == 0)
+                pointerlabel.text = head_now.ToString() + "  /  " + (game_global.Instance.max_i_head + 1).ToString();
             else
-                pointerlabel.ponit_string = head_now.ToString() + "  /  " + (game_global.bqw.h_num_max).ToString();
+                pointerlabel.text = head_now.ToString() + "  /  " + (game_global.Instance.max_i_head).ToString();
         }
         else if (temp_part == 2)
         {
-            if (game_global.bqw.b_num_max == 0)
-                pointerlabel.ponit_string = body_now.ToString() + "  /  " + (game_global.bqw.b_num_max + 1).ToString();
+            if (game_global.Instance.max_i_body == 0)
+                pointerlabel.text = body_now.ToString() + "  /  " + (game_global.Instance.max_i_body + 1).ToString();
             else
-                pointerlabel.ponit_string = body_now.ToString() + "  /  " + (game_global.bqw.b_num_max).ToString();
+                pointerlabel.text = body_now.ToString() + "  /  " + (game_global.Instance.max_i_body).ToString();
         }
         else if (temp_part == 3)
         {
-            if (game_global.bqw.w_num_max == 0)
-                pointerlabel.ponit_string = wing_now.ToString() + "  /  " + (game_global.bqw.w_num_max + 1).ToString();
+            if (game_global.Instance.max_i_wing == 0)
+                pointerlabel.text = wing_now.ToString() + "  /  " + (game_global.Instance.max_i_wing + 1).ToString();
             else
-                pointerlabel.ponit_string = wing_now.ToString() + "  /  " + (game_global.bqw.w_num_max).ToString();
+                pointerlabel.text = wing_now.ToString() + "  /  " + (game_global.Instance.max_i_wing).ToString();
         }
         else if (temp_part == 4)
         {
-            if (game_global.bqw.engint_num_max == 0)
-                pointerlabel.ponit_string = engine_now.ToString() + "  /  " + (game_global.bqw.engint_num_max + 1).ToString();
+            if (game_global.Instance.max_i_engine == 0)
+                pointerlabel.text = engine_now.ToString() + "  /  " + (game_global.Instance.max_i_engine + 1).ToString();
             else
-                pointerlabel.ponit_string = engine_now.ToString() + "  /  " + (game_global.bqw.engint_num_max).ToString();
+                pointerlabel.text = engine_now.ToString() + "  /  " + (game_global.Instance.max_i_engine).ToString();
         }
     }
     //paint area
@@ -719,92 +722,92 @@ public class buliding_scroll : MonoBehaviour
     //particle new 
     public void e0_c()
     {
-        game_global.bqw.p_p00 = 0;
-        ParticleSystem[] temppar = engine_par.transform.GetChild(game_global.bqw.engint_num).GetComponentsInChildren<ParticleSystem>();
+        game_global.Instance.select_particle_index = 0;
+        ParticleSystem[] temppar = engine_par.transform.GetChild(game_global.Instance.sel_engine).GetComponentsInChildren<ParticleSystem>();
         for (int i = 0; i < temppar.Length; i++)
         {
-            temppar[i].startColor = game_global.bqw.particle_return();
+            temppar[i].startColor = game_global.Instance.particle_return();
         }
     }
     public void e1_c()
     {
-        game_global.bqw.p_p00 = 1;
-        ParticleSystem[] temppar = engine_par.transform.GetChild(game_global.bqw.engint_num).GetComponentsInChildren<ParticleSystem>();
+        game_global.Instance.select_particle_index = 1;
+        ParticleSystem[] temppar = engine_par.transform.GetChild(game_global.Instance.sel_engine).GetComponentsInChildren<ParticleSystem>();
         for (int i = 0; i < temppar.Length; i++)
         {
-            temppar[i].startColor = game_global.bqw.particle_return();
+            temppar[i].startColor = game_global.Instance.particle_return();
         }
     }
     public void e2_c()
     {
-        game_global.bqw.p_p00 = 2;
-        ParticleSystem[] temppar = engine_par.transform.GetChild(game_global.bqw.engint_num).GetComponentsInChildren<ParticleSystem>();
+        game_global.Instance.select_particle_index = 2;
+        ParticleSystem[] temppar = engine_par.transform.GetChild(game_global.Instance.sel_engine).GetComponentsInChildren<ParticleSystem>();
         for (int i = 0; i < temppar.Length; i++)
         {
-            temppar[i].startColor = game_global.bqw.particle_return();
+            temppar[i].startColor = game_global.Instance.particle_return();
         }
     }
     public void e3_c()
     {
-        game_global.bqw.p_p00 = 3;
-        ParticleSystem[] temppar = engine_par.transform.GetChild(game_global.bqw.engint_num).GetComponentsInChildren<ParticleSystem>();
+        game_global.Instance.select_particle_index = 3;
+        ParticleSystem[] temppar = engine_par.transform.GetChild(game_global.Instance.sel_engine).GetComponentsInChildren<ParticleSystem>();
         for (int i = 0; i < temppar.Length; i++)
         {
-            temppar[i].startColor = game_global.bqw.particle_return();
+            temppar[i].startColor = game_global.Instance.particle_return();
         }
     }
     public void e4_c()
     {
-        game_global.bqw.p_p00 = 4;
-        ParticleSystem[] temppar = engine_par.transform.GetChild(game_global.bqw.engint_num).GetComponentsInChildren<ParticleSystem>();
+        game_global.Instance.select_particle_index = 4;
+        ParticleSystem[] temppar = engine_par.transform.GetChild(game_global.Instance.sel_engine).GetComponentsInChildren<ParticleSystem>();
         for (int i = 0; i < temppar.Length; i++)
         {
-            temppar[i].startColor = game_global.bqw.particle_return();
+            temppar[i].startColor = game_global.Instance.particle_return();
         }
     }
     public void e5_c()
     {
-        game_global.bqw.p_p00 = 5;
-        ParticleSystem[] temppar = engine_par.transform.GetChild(game_global.bqw.engint_num).GetComponentsInChildren<ParticleSystem>();
+        game_global.Instance.select_particle_index = 5;
+        ParticleSystem[] temppar = engine_par.transform.GetChild(game_global.Instance.sel_engine).GetComponentsInChildren<ParticleSystem>();
         for (int i = 0; i < temppar.Length; i++)
         {
-            temppar[i].startColor = game_global.bqw.particle_return();
+            temppar[i].startColor = game_global.Instance.particle_return();
         }
     }
     public void e6_c()
     {
-        game_global.bqw.p_p00 = 6;
-        ParticleSystem[] temppar = engine_par.transform.GetChild(game_global.bqw.engint_num).GetComponentsInChildren<ParticleSystem>();
+        game_global.Instance.select_particle_index = 6;
+        ParticleSystem[] temppar = engine_par.transform.GetChild(game_global.Instance.sel_engine).GetComponentsInChildren<ParticleSystem>();
         for (int i = 0; i < temppar.Length; i++)
         {
-            temppar[i].startColor = game_global.bqw.particle_return();
+            temppar[i].startColor = game_global.Instance.particle_return();
         }
     }
     public void e7_c()
     {
-        game_global.bqw.p_p00 = 7;
-        ParticleSystem[] temppar = engine_par.transform.GetChild(game_global.bqw.engint_num).GetComponentsInChildren<ParticleSystem>();
+        game_global.Instance.select_particle_index = 7;
+        ParticleSystem[] temppar = engine_par.transform.GetChild(game_global.Instance.sel_engine).GetComponentsInChildren<ParticleSystem>();
         for (int i = 0; i < temppar.Length; i++)
         {
-            temppar[i].startColor = game_global.bqw.particle_return();
+            temppar[i].startColor = game_global.Instance.particle_return();
         }
     }
     public void e8_c()
     {
-        game_global.bqw.p_p00 = 8;
-        ParticleSystem[] temppar = engine_par.transform.GetChild(game_global.bqw.engint_num).GetComponentsInChildren<ParticleSystem>();
+        game_global.Instance.select_particle_index = 8;
+        ParticleSystem[] temppar = engine_par.transform.GetChild(game_global.Instance.sel_engine).GetComponentsInChildren<ParticleSystem>();
         for (int i = 0; i < temppar.Length; i++)
         {
-            temppar[i].startColor = game_global.bqw.particle_return();
+            temppar[i].startColor = game_global.Instance.particle_return();
         }
     }
     public void e9_c()
     {
-        game_global.bqw.p_p00 = 9;
-        ParticleSystem[] temppar = engine_par.transform.GetChild(game_global.bqw.engint_num).GetComponentsInChildren<ParticleSystem>();
+        game_global.Instance.select_particle_index = 9;
+        ParticleSystem[] temppar = engine_par.transform.GetChild(game_global.Instance.sel_engine).GetComponentsInChildren<ParticleSystem>();
         for (int i = 0; i < temppar.Length; i++)
         {
-            temppar[i].startColor = game_global.bqw.particle_return();
+            temppar[i].startColor = game_global.Instance.particle_return();
         }
     }
 

@@ -2,6 +2,15 @@ using UnityEngine;
 
 public partial class bulidng_infor : MonoBehaviour {
 
+	public UISprite info_head;
+	public UISprite info_body;
+	public UISprite info_wing;
+	public UISprite info_engine;
+	public UISprite state_head;
+	public UISprite state_body;
+	public UISprite state_wing;
+	public UISprite state_engine;
+
 	/// <summary>
 	/// Spelled Strat, so Unity does not call this as Start.
 	/// </summary>
@@ -22,68 +31,68 @@ public partial class bulidng_infor : MonoBehaviour {
 	/// was.
 	/// </summary>
 	void infor(){
-		if (game_global.check_data_game.hp_head == 0) {
+		if (game_global.Instance.sel_head == 0) {
 			info_head.spriteName = "status_head_parts_0";
 		}
-		else if (game_global.check_data_game.hp_head == 1) {
+		else if (game_global.Instance.sel_head == 1) {
 			info_head.spriteName = "status_head_parts_1";
 		}
-		else if (game_global.check_data_game.hp_head == 2) {
+		else if (game_global.Instance.sel_head == 2) {
 			info_head.spriteName = "status_head_parts_2";
 		}
-		else if (game_global.check_data_game.hp_head == 3) {
+		else if (game_global.Instance.sel_head == 3) {
 			info_head.spriteName = "status_head_parts_3";
 		}
-		else if (game_global.check_data_game.hp_head == 4) {
+		else if (game_global.Instance.sel_head == 4) {
 			info_head.spriteName = "status_head_parts_4";
 		}
 
-		if (game_global.check_data_game.hp_body == 0) {
+		if (game_global.Instance.sel_body == 0) {
 			info_body.spriteName = "status_body_parts_0";
 		}
-		else if (game_global.check_data_game.hp_body == 1) {
+		else if (game_global.Instance.sel_body == 1) {
 			info_body.spriteName = "status_body_parts_1";
 		}
-		else if (game_global.check_data_game.hp_body == 2) {
+		else if (game_global.Instance.sel_body == 2) {
 			info_body.spriteName = "status_body_parts_2";
 		}
-		else if (game_global.check_data_game.hp_body == 3) {
+		else if (game_global.Instance.sel_body == 3) {
 			info_body.spriteName = "status_body_parts_3";
 		}
-		else if (game_global.check_data_game.hp_body == 4) {
+		else if (game_global.Instance.sel_body == 4) {
 			info_body.spriteName = "status_body_parts_4";
 		}
 
-		if (game_global.check_data_game.hp_wing == 0) {
+		if (game_global.Instance.sel_wing == 0) {
 			info_wing.spriteName = "status_wing_parts_0";
 		}
-		else if (game_global.check_data_game.hp_wing == 1) {
+		else if (game_global.Instance.sel_wing == 1) {
 			info_wing.spriteName = "status_wing_parts_1";
 		}
-		else if (game_global.check_data_game.hp_wing == 2) {
+		else if (game_global.Instance.sel_wing == 2) {
 			info_wing.spriteName = "status_wing_parts_2";
 		}
-		else if (game_global.check_data_game.hp_wing == 3) {
+		else if (game_global.Instance.sel_wing == 3) {
 			info_wing.spriteName = "status_wing_parts_3";
 		}
-		else if (game_global.check_data_game.hp_wing == 4) {
+		else if (game_global.Instance.sel_wing == 4) {
 			info_wing.spriteName = "status_wing_parts_4";
 		}
 
 
-		if (game_global.check_data_game.hp_engine == 0) {
+		if (game_global.Instance.sel_engine == 0) {
 			info_engine.spriteName = "status_engine_parts_0";
 		}
-		else if (game_global.check_data_game.hp_engine == 1) {
+		else if (game_global.Instance.sel_engine == 1) {
 			info_engine.spriteName = "status_engine_parts_1";
 		}
-		else if (game_global.check_data_game.hp_engine == 2) {
+		else if (game_global.Instance.sel_engine == 2) {
 			info_engine.spriteName = "status_engine_parts_2";
 		}
-		else if (game_global.check_data_game.hp_engine == 3) {
+		else if (game_global.Instance.sel_engine == 3) {
 			info_engine.spriteName = "status_engine_parts_3";
 		}
-		else if (game_global.check_data_game.hp_engine == 4) {
+		else if (game_global.Instance.sel_engine == 4) {
 			info_engine.spriteName = "status_engine_parts_4";
 		}
 	}
@@ -100,70 +109,70 @@ public partial class bulidng_infor : MonoBehaviour {
 		// mapping as the icons.
 		if (checks == 1) {
 			state_head.gameObject.SetActive (true);
-			if (game_global.check_data_game.hp_head == 0) {
+			if (game_global.Instance.sel_head == 0) {
 				state_head.spriteName = "info_head_parts_0";
 			}
-			else if (game_global.check_data_game.hp_head == 1) {
+			else if (game_global.Instance.sel_head == 1) {
 				state_head.spriteName = "info_head_parts_1";
 			}
-			else if (game_global.check_data_game.hp_head == 2) {
+			else if (game_global.Instance.sel_head == 2) {
 				state_head.spriteName = "info_head_parts_2";
 			}
-			else if (game_global.check_data_game.hp_head == 3) {
+			else if (game_global.Instance.sel_head == 3) {
 				state_head.spriteName = "info_head_parts_3";
 			}
-			else if (game_global.check_data_game.hp_head == 4) {
+			else if (game_global.Instance.sel_head == 4) {
 				state_head.spriteName = "info_head_parts_4";
 			}
 		}else if (checks == 2) {
 			state_body.gameObject.SetActive (true);
-			if (game_global.check_data_game.hp_body == 0) {
+			if (game_global.Instance.sel_body == 0) {
 				state_body.spriteName = "info_body_parts_0";
 			}
-			else if (game_global.check_data_game.hp_body == 1) {
+			else if (game_global.Instance.sel_body == 1) {
 				state_body.spriteName = "info_body_parts_1";
 			}
-			else if (game_global.check_data_game.hp_body == 2) {
+			else if (game_global.Instance.sel_body == 2) {
 				state_body.spriteName = "info_body_parts_2";
 			}
-			else if (game_global.check_data_game.hp_body == 3) {
+			else if (game_global.Instance.sel_body == 3) {
 				state_body.spriteName = "info_body_parts_3";
 			}
-			else if (game_global.check_data_game.hp_body == 4) {
+			else if (game_global.Instance.sel_body == 4) {
 				state_body.spriteName = "info_body_parts_4";
 			}
 		}else if (checks == 3) {
 			state_wing.gameObject.SetActive (true);
-			if (game_global.check_data_game.hp_wing == 0) {
+			if (game_global.Instance.sel_wing == 0) {
 				state_wing.spriteName = "info_wing_parts_0";
 			}
-			else if (game_global.check_data_game.hp_wing == 1) {
+			else if (game_global.Instance.sel_wing == 1) {
 				state_wing.spriteName = "info_wing_parts_1";
 			}
-			else if (game_global.check_data_game.hp_wing == 2) {
+			else if (game_global.Instance.sel_wing == 2) {
 				state_wing.spriteName = "info_wing_parts_2";
 			}
-			else if (game_global.check_data_game.hp_wing == 3) {
+			else if (game_global.Instance.sel_wing == 3) {
 				state_wing.spriteName = "info_wing_parts_3";
 			}
-			else if (game_global.check_data_game.hp_wing == 4) {
+			else if (game_global.Instance.sel_wing == 4) {
 				state_wing.spriteName = "info_wing_parts_4";
 			}
 		}else if (checks == 4) {
 			state_engine.gameObject.SetActive (true);
-			if (game_global.check_data_game.hp_engine == 0) {
+			if (game_global.Instance.sel_engine == 0) {
 				state_engine.spriteName = "info_engine_parts_0";
 			}
-			else if (game_global.check_data_game.hp_engine == 1) {
+			else if (game_global.Instance.sel_engine == 1) {
 				state_engine.spriteName = "info_engine_parts_1";
 			}
-			else if (game_global.check_data_game.hp_engine == 2) {
+			else if (game_global.Instance.sel_engine == 2) {
 				state_engine.spriteName = "info_engine_parts_2";
 			}
-			else if (game_global.check_data_game.hp_engine == 3) {
+			else if (game_global.Instance.sel_engine == 3) {
 				state_engine.spriteName = "info_engine_parts_3";
 			}
-			else if (game_global.check_data_game.hp_engine == 4) {
+			else if (game_global.Instance.sel_engine == 4) {
 				state_engine.spriteName = "info_engine_parts_4";
 			}
 		}

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds the settings toggles. Each flag mirrors a value in game_global.check_data_game and is
+/// Holds the settings toggles. Each flag mirrors a value in game_global.Instance and is
 /// written back on every toggle.
 /// </summary>
 public class button_manager : MonoBehaviour {
@@ -40,11 +40,11 @@ public class button_manager : MonoBehaviour {
 	/// never off, so marks left on from an earlier call remain.
 	/// </summary>
 	public void rest () {
-		v_check = game_global.check_data_game.vibrate_btn;
-		s_check = game_global.check_data_game.sound_btn;
-		m_check = game_global.check_data_game.music;
-		j_check = game_global.check_data_game.joystic;
-		joysenti.value = game_global.check_data_game.senti;
+		v_check = game_global.Instance.is_vibrate;
+		s_check = game_global.Instance.is_sound;
+		m_check = game_global.Instance.is_music;
+		j_check = game_global.Instance.is_useJoystic;
+		joysenti.value = game_global.Instance.se_val;
 		if (v_check) {
 			// The first child of each toggle button is its check mark. The two buttons of each
 			// pair are kept in step.
@@ -81,7 +81,7 @@ public class button_manager : MonoBehaviour {
 			s_check = false;
 			audio_manager_eff.GetComponent<audio_manager_eff> ().off_eff ();
 		}
-		game_global.check_data_game.sound_btn = s_check;
+		game_global.Instance.is_sound = s_check;
 	}
 
 	/// <summary>
@@ -99,7 +99,7 @@ public class button_manager : MonoBehaviour {
 			m_check = false;
 			audio_manager.GetComponent<audio_manager> ().off_audio ();
 		}
-		game_global.check_data_game.music = m_check;
+		game_global.Instance.is_music = m_check;
 	}
 
 
@@ -116,7 +116,7 @@ public class button_manager : MonoBehaviour {
 			cheak_vibrate2.transform.GetChild (0).gameObject.SetActive (false);
 			v_check = false;
 		}
-		game_global.check_data_game.vibrate_btn = v_check;
+		game_global.Instance.is_vibrate = v_check;
 	}
 
 	/// <summary>
@@ -131,7 +131,7 @@ public class button_manager : MonoBehaviour {
 			cheak_joystic.transform.GetChild (0).gameObject.SetActive (false);
 			j_check = false;
 		}
-		game_global.check_data_game.joystic = j_check;
+		game_global.Instance.is_useJoystic = j_check;
 	}
 
 	/// <summary>

@@ -46,10 +46,10 @@ public class define_ship : MonoBehaviour {
 		transform.FindChild ("m_lwing").transform.localScale = transform.FindChild ("lwing").transform.localScale;
 
 		//head meh
-		transform.FindChild ("m_head").GetComponent<MeshFilter> ().mesh = head_i [game_global.instance.head_index].GetComponent<MeshFilter> ().mesh;
+		transform.FindChild ("m_head").GetComponent<MeshFilter> ().mesh = head_i [game_global.Instance.sel_head].GetComponent<MeshFilter> ().mesh;
 		// The index must be within head_i's length, or the array access throws before the rest of
 		// Start runs. The same applies to body_i, rwing_i, lwing_i and engine_i below.
-		transform.FindChild ("m_head").GetComponent<MeshRenderer> ().material = head_i [game_global.instance.head_index].GetComponent<MeshRenderer> ().material;
+		transform.FindChild ("m_head").GetComponent<MeshRenderer> ().material = head_i [game_global.Instance.sel_head].GetComponent<MeshRenderer> ().material;
 		
 		//head colleder
 		transform.FindChild ("head").GetComponent<MeshCollider> ().sharedMesh = head_i [0].GetComponent<MeshFilter> ().mesh;
@@ -58,11 +58,11 @@ public class define_ship : MonoBehaviour {
 		transform.FindChild ("head").transform.localScale = new Vector3 (100, 100, 100);
 		
 		//head texture
-		transform.FindChild ("m_head").GetComponent<MeshRenderer> ().material.mainTexture = Resources.Load (game_global.instance.head_texture) as Texture;
+		transform.FindChild ("m_head").GetComponent<MeshRenderer> ().material.mainTexture = Resources.Load (game_global.Instance.cl_head) as Texture;
 		
 		//body meh
-		transform.FindChild ("m_body").GetComponent<MeshFilter> ().mesh = body_i [game_global.instance.body_index].GetComponent<MeshFilter> ().mesh;
-		transform.FindChild ("m_body").GetComponent<MeshRenderer> ().material = body_i [game_global.instance.body_index].GetComponent<MeshRenderer> ().material;
+		transform.FindChild ("m_body").GetComponent<MeshFilter> ().mesh = body_i [game_global.Instance.sel_body].GetComponent<MeshFilter> ().mesh;
+		transform.FindChild ("m_body").GetComponent<MeshRenderer> ().material = body_i [game_global.Instance.sel_body].GetComponent<MeshRenderer> ().material;
 		
 		//body colleder
 		transform.FindChild ("body").GetComponent<MeshCollider> ().sharedMesh = body_i [0].GetComponent<MeshFilter> ().mesh;
@@ -71,34 +71,34 @@ public class define_ship : MonoBehaviour {
 		transform.FindChild ("body").localScale = new Vector3 (100, 100, 100);
 
 		//body texture
-		transform.FindChild ("m_body").GetComponent<MeshRenderer> ().material.mainTexture = Resources.Load (game_global.instance.body_texture) as Texture;
+		transform.FindChild ("m_body").GetComponent<MeshRenderer> ().material.mainTexture = Resources.Load (game_global.Instance.cl_body) as Texture;
 		
 		//rwing meh
-		transform.FindChild ("m_rwing").GetComponent<MeshFilter> ().mesh = rwing_i [game_global.instance.wing_index].GetComponent<MeshFilter> ().mesh;
-		transform.FindChild ("m_rwing").GetComponent<MeshRenderer> ().material = rwing_i [game_global.instance.wing_index].GetComponent<MeshRenderer> ().material;
+		transform.FindChild ("m_rwing").GetComponent<MeshFilter> ().mesh = rwing_i [game_global.Instance.sel_wing].GetComponent<MeshFilter> ().mesh;
+		transform.FindChild ("m_rwing").GetComponent<MeshRenderer> ().material = rwing_i [game_global.Instance.sel_wing].GetComponent<MeshRenderer> ().material;
 		
 		//rwing colleder
-		transform.FindChild ("rwing").GetComponent<MeshCollider> ().sharedMesh = rwing_i [game_global.instance.wing_index].GetComponent<MeshFilter> ().mesh;
+		transform.FindChild ("rwing").GetComponent<MeshCollider> ().sharedMesh = rwing_i [game_global.Instance.sel_wing].GetComponent<MeshFilter> ().mesh;
 		
 		//rwing texture
-		transform.FindChild ("m_rwing").GetComponent<MeshRenderer> ().material.mainTexture = Resources.Load (game_global.instance.rwing_texture) as Texture;
+		transform.FindChild ("m_rwing").GetComponent<MeshRenderer> ().material.mainTexture = Resources.Load (game_global.Instance.cl_rwing) as Texture;
 		
 		//lwing meh
-		transform.FindChild ("m_lwing").GetComponent<MeshFilter> ().mesh = lwing_i [game_global.instance.wing_index].GetComponent<MeshFilter> ().mesh;
-		transform.FindChild ("m_lwing").GetComponent<MeshRenderer> ().material = lwing_i [game_global.instance.wing_index].GetComponent<MeshRenderer> ().material;
+		transform.FindChild ("m_lwing").GetComponent<MeshFilter> ().mesh = lwing_i [game_global.Instance.sel_wing].GetComponent<MeshFilter> ().mesh;
+		transform.FindChild ("m_lwing").GetComponent<MeshRenderer> ().material = lwing_i [game_global.Instance.sel_wing].GetComponent<MeshRenderer> ().material;
 		
 		//lwing colleder
-		transform.FindChild ("lwing").GetComponent<MeshCollider> ().sharedMesh = lwing_i [game_global.instance.wing_index].GetComponent<MeshFilter> ().mesh;
+		transform.FindChild ("lwing").GetComponent<MeshCollider> ().sharedMesh = lwing_i [game_global.Instance.sel_wing].GetComponent<MeshFilter> ().mesh;
 		
 		//lwing texture
-		transform.FindChild ("m_lwing").GetComponent<MeshRenderer> ().material.mainTexture = Resources.Load (game_global.instance.lwing_texture) as Texture;
+		transform.FindChild ("m_lwing").GetComponent<MeshRenderer> ().material.mainTexture = Resources.Load (game_global.Instance.cl_lwing) as Texture;
 		
 		//engine meh
-		transform.FindChild ("engine").GetComponent<MeshFilter> ().mesh = engine_i [game_global.instance.engine_index].GetComponent<MeshFilter> ().mesh;
-		transform.FindChild ("engine").GetComponent<MeshRenderer> ().material = engine_i [game_global.instance.engine_index].GetComponent<MeshRenderer> ().material;
+		transform.FindChild ("engine").GetComponent<MeshFilter> ().mesh = engine_i [game_global.Instance.sel_engine].GetComponent<MeshFilter> ().mesh;
+		transform.FindChild ("engine").GetComponent<MeshRenderer> ().material = engine_i [game_global.Instance.sel_engine].GetComponent<MeshRenderer> ().material;
 
 		//engine texture
-		transform.FindChild ("engine").GetComponent<MeshRenderer> ().material.mainTexture = Resources.Load (game_global.instance.engine_texture) as Texture;
+		transform.FindChild ("engine").GetComponent<MeshRenderer> ().material.mainTexture = Resources.Load (game_global.Instance.cl_engine) as Texture;
 
 		// Transform.parent keeps each child's world position, rotation and scale by default, so
 		// reparenting here does not move any part.
@@ -130,27 +130,27 @@ public class define_ship : MonoBehaviour {
 
 		transform.FindChild ("head").transform.localScale = new Vector3 (100, 100, 100);
 
-		if (game_global.instance.head_index == 0) {
+		if (game_global.Instance.sel_head == 0) {
 
 			transform.FindChild ("head").GetComponent<BoxCollider> ().size = new Vector3 (0.012f, 0.007f, 0.011f);
 			transform.FindChild ("head").GetComponent<BoxCollider> ().center = new Vector3 (0f, 0f, -0.001f);
 
-		} else if (game_global.instance.head_index == 1) {
+		} else if (game_global.Instance.sel_head == 1) {
 
 			transform.FindChild ("head").GetComponent<BoxCollider> ().size = new Vector3 (0.012f, 0.007f, 0.010f);
 			transform.FindChild ("head").GetComponent<BoxCollider> ().center = new Vector3 (0f, 0f, -0.002f);
 
-		} else if (game_global.instance.head_index == 2) {
+		} else if (game_global.Instance.sel_head == 2) {
 		
 			transform.FindChild ("head").GetComponent<BoxCollider> ().size = new Vector3 (0.013f, 0.010f, 0.010f);
 			transform.FindChild ("head").GetComponent<BoxCollider> ().center = new Vector3 (0f, -0.0015f, 0.002f);
 
-		} else if (game_global.instance.head_index == 3) {
+		} else if (game_global.Instance.sel_head == 3) {
 		
 			transform.FindChild ("head").GetComponent<BoxCollider> ().size = new Vector3 (0.012f, 0.015f, 0.010f);
 			transform.FindChild ("head").GetComponent<BoxCollider> ().center = new Vector3 (0f, 0f, 0.002f);
 		
-		} else if (game_global.instance.head_index == 4) {
+		} else if (game_global.Instance.sel_head == 4) {
 		
 			transform.FindChild ("head").GetComponent<BoxCollider> ().size = new Vector3 (0.012f, 0.020f, 0.009f);
 			transform.FindChild ("head").GetComponent<BoxCollider> ().center = new Vector3 (0f, 0f, 0f);
@@ -172,7 +172,7 @@ public class define_ship : MonoBehaviour {
 	/// </summary>
 	void if_position_body(){
 
-		if (game_global.instance.body_index == 0) {
+		if (game_global.Instance.sel_body == 0) {
 			
 			transform.FindChild("body").transform.localPosition = new Vector3(0.00f,0.14f,-0.02f);
 			
@@ -191,93 +191,93 @@ public class define_ship : MonoBehaviour {
 		// Positions are local to this object, not to body, because the head is reparented under
 		// body only later in Start. The z offset of about 1 to 1.8 places the nose ahead of the
 		// body.
-		if (game_global.instance.body_index == 0) {
+		if (game_global.Instance.sel_body == 0) {
 			
-			if (game_global.instance.head_index == 0) {
+			if (game_global.Instance.sel_head == 0) {
 				transform.FindChild ("head").transform.localPosition = new Vector3 (0.00f, 0.141f, 1.43f);
 				transform.FindChild ("head").transform.localScale = new Vector3(100.0f,100.0f,100.0f);
-			} else if (game_global.instance.head_index == 1) {
+			} else if (game_global.Instance.sel_head == 1) {
 				transform.FindChild ("head").transform.localPosition = new Vector3 (0.025f, 0.045f, 1.244f);
 				transform.FindChild ("head").transform.localScale = new Vector3(77.00f,77.00f,77.00f);
-			} else if (game_global.instance.head_index == 2) {
+			} else if (game_global.Instance.sel_head == 2) {
 				transform.FindChild ("head").transform.localPosition = new Vector3 (0.032f, 0.175f, 1.329f);
 				transform.FindChild ("head").transform.localScale = new Vector3(159.00f,159.00f,159.00f);
-			} else if (game_global.instance.head_index == 3) {
+			} else if (game_global.Instance.sel_head == 3) {
 				transform.FindChild ("head").transform.localPosition = new Vector3 (0.02f, -0.06f, 1.8f);
 				transform.FindChild ("head").transform.localScale = new Vector3(100.0f,100.00f,100.00f);
-			}else if(game_global.instance.head_index == 4){
+			}else if(game_global.Instance.sel_head == 4){
 				transform.FindChild ("head").transform.localPosition = new Vector3 (0.029f, -0.13f, 1.805f);
 				transform.FindChild ("head").transform.localScale = new Vector3(100.0f,100.00f,100.00f);
 			}
-		} else if (game_global.instance.body_index == 1) {
+		} else if (game_global.Instance.sel_body == 1) {
 			
-			if (game_global.instance.head_index == 0) {
+			if (game_global.Instance.sel_head == 0) {
 				transform.FindChild ("head").transform.localPosition = new Vector3 (0.00f, 0.128f, 1.43f);
 				transform.FindChild ("head").transform.localScale = new Vector3(100.0f,100.0f,100.0f);
-			} else if (game_global.instance.head_index == 1) {
+			} else if (game_global.Instance.sel_head == 1) {
 				transform.FindChild ("head").transform.localPosition = new Vector3 (0.00f, 0.117f, 1.332f);
 				transform.FindChild ("head").transform.localScale = new Vector3(100.0f,100.0f,100.0f);
-			} else if (game_global.instance.head_index == 2) {
+			} else if (game_global.Instance.sel_head == 2) {
 				transform.FindChild ("head").transform.localPosition = new Vector3 (0.00f, 0.117f, 1.332f);
 				transform.FindChild ("head").transform.localScale = new Vector3(150.0f,150.0f,150.0f);
-			} else if (game_global.instance.head_index == 3) {
+			} else if (game_global.Instance.sel_head == 3) {
 				transform.FindChild ("head").transform.localPosition = new Vector3 (0.000f, 0.020f, 1.820f);
 				transform.FindChild ("head").transform.localScale = new Vector3(100.0f,100.0f,100.0f);
-			}else if(game_global.instance.head_index == 4){
+			}else if(game_global.Instance.sel_head == 4){
 				transform.FindChild ("head").transform.localPosition = new Vector3 (0.000f, -0.102f, 1.827f);
 				transform.FindChild ("head").transform.localScale = new Vector3(100.0f,100.0f,100.0f);
 			}
-		} else if (game_global.instance.body_index == 2) {
+		} else if (game_global.Instance.sel_body == 2) {
 			
-			if (game_global.instance.head_index == 0) {
+			if (game_global.Instance.sel_head == 0) {
 				transform.FindChild ("head").transform.localPosition = new Vector3 (0.00f, -0.014f, 1.291f);
 				transform.FindChild ("head").transform.localScale = new Vector3(100.0f,100.0f,100.0f);
-			} else if (game_global.instance.head_index == 1) {
+			} else if (game_global.Instance.sel_head == 1) {
 				transform.FindChild ("head").transform.localPosition = new Vector3 (0.00f, 0.0151f, 1.094f);
 				transform.FindChild ("head").transform.localScale = new Vector3(71.00f,71.00f,71.00f);
-			} else if (game_global.instance.head_index == 2) {
+			} else if (game_global.Instance.sel_head == 2) {
 				transform.FindChild ("head").transform.localPosition = new Vector3 (0.00f, 0.034f, 1.173f);
 				transform.FindChild ("head").transform.localScale = new Vector3(150.0f,150.0f,150.0f);
-			} else if (game_global.instance.head_index == 3) {
+			} else if (game_global.Instance.sel_head == 3) {
 				transform.FindChild ("head").transform.localPosition = new Vector3 (0.00f, -0.228f, 1.656f);
 				transform.FindChild ("head").transform.localScale = new Vector3(100.0f,100.00f,100.00f);
-			}else if(game_global.instance.head_index == 4){
+			}else if(game_global.Instance.sel_head == 4){
 				transform.FindChild ("head").transform.localPosition = new Vector3 (0.00f, -0.24f, 1.641f);
 				transform.FindChild ("head").transform.localScale = new Vector3(97.0f,97.00f,97.00f);
 			}
-		} else if (game_global.instance.body_index == 3) {
+		} else if (game_global.Instance.sel_body == 3) {
 			
-			if (game_global.instance.head_index == 0) {
+			if (game_global.Instance.sel_head == 0) {
 				transform.FindChild ("head").transform.localPosition = new Vector3 (0.00f, 0.058f, 1.191f);
 				transform.FindChild ("head").transform.localScale = new Vector3(100.0f,100.0f,100.0f);
-			} else if (game_global.instance.head_index == 1) {
+			} else if (game_global.Instance.sel_head == 1) {
 				transform.FindChild ("head").transform.localPosition = new Vector3 (0.00f, 0.085f, 0.994f);
 				transform.FindChild ("head").transform.localScale = new Vector3(71.00f,71.00f,71.00f);
-			} else if (game_global.instance.head_index == 2) {
+			} else if (game_global.Instance.sel_head == 2) {
 				transform.FindChild ("head").transform.localPosition = new Vector3 (0.00f, 0.010f, 1.073f);
 				transform.FindChild ("head").transform.localScale = new Vector3(150.0f,150.0f,150.0f);
-			} else if (game_global.instance.head_index == 3) {
+			} else if (game_global.Instance.sel_head == 3) {
 				transform.FindChild ("head").transform.localPosition = new Vector3 (0.00f, -0.314f, 1.556f);
 				transform.FindChild ("head").transform.localScale = new Vector3(100.0f,100.00f,100.00f);
-			}else if(game_global.instance.head_index == 4){
+			}else if(game_global.Instance.sel_head == 4){
 				transform.FindChild ("head").transform.localPosition = new Vector3 (0.00f, -0.288f, 1.533f);
 				transform.FindChild ("head").transform.localScale = new Vector3(96.0f,96.00f,96.00f);
 			}
-		} else if (game_global.instance.body_index == 4) {
+		} else if (game_global.Instance.sel_body == 4) {
 			
-			if (game_global.instance.head_index == 0) {
+			if (game_global.Instance.sel_head == 0) {
 				transform.FindChild ("head").transform.localPosition = new Vector3 (0.00f, 0.140f, 1.201f);
 				transform.FindChild ("head").transform.localScale = new Vector3(100.0f,100.0f,100.0f);
-			} else if (game_global.instance.head_index == 1) {
+			} else if (game_global.Instance.sel_head == 1) {
 				transform.FindChild ("head").transform.localPosition = new Vector3 (0.00f, -0.015f, 1.012f);
 				transform.FindChild ("head").transform.localScale = new Vector3(75.00f,75.00f,75.00f);
-			} else if (game_global.instance.head_index == 2) {
+			} else if (game_global.Instance.sel_head == 2) {
 				transform.FindChild ("head").transform.localPosition = new Vector3 (0.00f, 0.185f, 1.083f);
 				transform.FindChild ("head").transform.localScale = new Vector3(150.0f,150.0f,150.0f);
-			} else if (game_global.instance.head_index == 3) {
+			} else if (game_global.Instance.sel_head == 3) {
 				transform.FindChild ("head").transform.localPosition = new Vector3 (0.00f, -0.074f, 1.566f);
 				transform.FindChild ("head").transform.localScale = new Vector3(100.0f,100.00f,100.00f);
-			}else if(game_global.instance.head_index == 4){
+			}else if(game_global.Instance.sel_head == 4){
 				transform.FindChild ("head").transform.localPosition = new Vector3 (0.00f, -0.086f, 1.573f);
 				transform.FindChild ("head").transform.localScale = new Vector3(100.0f,100.00f,100.00f);
 			}
@@ -291,7 +291,7 @@ public class define_ship : MonoBehaviour {
 	void if_scale(){
 		
 		// head scale
-		if (game_global.instance.head_index == 2) {
+		if (game_global.Instance.sel_head == 2) {
 			
 			transform.FindChild ("head").transform.localScale = new Vector3(150,150,150);
 			transform.FindChild
@@ -306,7 +306,7 @@ public class define_ship : MonoBehaviour {
 		}
 		
 		// body scale
-		if (game_global.instance.body_index == 2) {
+		if (game_global.Instance.sel_body == 2) {
 			
 			transform.FindChild ("body").transform.localScale = new Vector3(150,150,150);
 		}
@@ -316,7 +316,7 @@ public class define_ship : MonoBehaviour {
 		}
 		
 		//wing scale
-		if (game_global.instance.wing_index == 2) {
+		if (game_global.Instance.sel_wing == 2) {
 			
 			transform.FindChild ("rwing").transform.localScale = new Vector3(150,150,150);
 			transform.FindChild ("lwing").transform.localScale = new Vector3(150,150,150);
@@ -328,7 +328,7 @@ public class define_ship : MonoBehaviour {
 		}
 		
 		//engine scale
-		if (game_global.instance.engine_index == 2) {
+		if (game_global.Instance.sel_engine == 2) {
 			
 			transform.FindChild ("engine").transform.localScale = new Vector3(150,150,150);
 		}
@@ -346,29 +346,29 @@ public class define_ship : MonoBehaviour {
 	
 		transform.FindChild ("engine").transform.localRotation = Quaternion.Euler (-90.0f,0.0f,0.0f);
 		
-		if (game_global.instance.body_index == 0) {
+		if (game_global.Instance.sel_body == 0) {
 			
-			if (game_global.instance.engine_index == 0) {
+			if (game_global.Instance.sel_engine == 0) {
 				
 				transform.FindChild ("engine").transform.localPosition = new Vector3 (0.00f, 0.02f, -0.81f);
 				transform.FindChild ("engine").transform.localScale = new Vector3(100,100,100);
 			} 
-			else if (game_global.instance.engine_index == 1) {
+			else if (game_global.Instance.sel_engine == 1) {
 				
 				transform.FindChild ("engine").transform.localPosition = new Vector3 (0.00f, 0.069f, -0.604f);
 				transform.FindChild ("engine").transform.localScale = new Vector3(71.0f,71.0f,71.0f);
 			} 
-			else if (game_global.instance.engine_index == 2) {
+			else if (game_global.Instance.sel_engine == 2) {
 				
 				transform.FindChild ("engine").transform.localPosition = new Vector3 (0.012f, 0.082f, -0.635f);
 				transform.FindChild ("engine").transform.localScale = new Vector3(140,140,140);
 			} 
-			else if (game_global.instance.engine_index == 3) {
+			else if (game_global.Instance.sel_engine == 3) {
 				
 				transform.FindChild ("engine").transform.localPosition = new Vector3 (0.012f, 0.082f, -0.635f);
 				transform.FindChild ("engine").transform.localScale = new Vector3(100,100,100);
 			} 
-			else if (game_global.instance.engine_index == 4) {
+			else if (game_global.Instance.sel_engine == 4) {
 				
 				transform.FindChild ("engine").transform.localPosition = new Vector3 (0.031f, -0.118f, -0.676f);
 				transform.FindChild ("engine").transform.localScale = new Vector3(100,100,100);
@@ -376,112 +376,112 @@ public class define_ship : MonoBehaviour {
 			}
 			
 		} 
-		else if (game_global.instance.body_index == 1) {
+		else if (game_global.Instance.sel_body == 1) {
 			
-			if (game_global.instance.engine_index == 0) {
+			if (game_global.Instance.sel_engine == 0) {
 				
 				transform.FindChild ("engine").transform.localPosition = new Vector3 (0.00f, 0.093f, -1.267f);
 				transform.FindChild ("engine").transform.localScale = new Vector3(100,100,100);
 			} 
-			else if (game_global.instance.engine_index == 1) {
+			else if (game_global.Instance.sel_engine == 1) {
 				
 				transform.FindChild ("engine").transform.localPosition = new Vector3 (0.00f, -0.008f, -1.188f);
 				transform.FindChild ("engine").transform.localScale = new Vector3(100,100,100);
 			}
-			else if (game_global.instance.engine_index == 2) {
+			else if (game_global.Instance.sel_engine == 2) {
 				
 				transform.FindChild ("engine").transform.localPosition = new Vector3 (0.00f, -0.01f, -1.11f);
 				transform.FindChild ("engine").transform.localScale = new Vector3(180,180,180);
 			}
-			else if (game_global.instance.engine_index == 3) {
+			else if (game_global.Instance.sel_engine == 3) {
 				
 				transform.FindChild ("engine").transform.localPosition = new Vector3 (0.00f, 0.00f, -1.066f);
 				transform.FindChild ("engine").transform.localScale = new Vector3(100,100,100);
 			}
-			else if (game_global.instance.engine_index == 4) {
+			else if (game_global.Instance.sel_engine == 4) {
 				
 				transform.FindChild ("engine").transform.localPosition = new Vector3 (0.00f, 0.195f, -1.134f);
 				transform.FindChild ("engine").transform.localScale = new Vector3(100,100,100);
 			}
 		} 
-		else if (game_global.instance.body_index == 2) {
+		else if (game_global.Instance.sel_body == 2) {
 			
-			if (game_global.instance.engine_index == 0) {
+			if (game_global.Instance.sel_engine == 0) {
 				
 				transform.FindChild ("engine").transform.localPosition = new Vector3 (0.00f, 0.00f, -1.164f);
 				transform.FindChild ("engine").transform.localScale = new Vector3(80,80,80);
 			}
-			else if (game_global.instance.engine_index == 1) {
+			else if (game_global.Instance.sel_engine == 1) {
 				
 				transform.FindChild ("engine").transform.localPosition = new Vector3 (0.00f, 0.00f, -1.063f);
 				transform.FindChild ("engine").transform.localScale = new Vector3(65.0f,65.0f,65.0f);
 			}
-			else if (game_global.instance.engine_index == 2) {
+			else if (game_global.Instance.sel_engine == 2) {
 				
 				transform.FindChild ("engine").transform.localPosition = new Vector3 (0.00f, 0.00f, -1.063f);
 				transform.FindChild ("engine").transform.localScale = new Vector3(150.0f,150.0f,150.0f);
 			}
-			else if (game_global.instance.engine_index == 3) {
+			else if (game_global.Instance.sel_engine == 3) {
 				
 				transform.FindChild ("engine").transform.localPosition = new Vector3 (0.00f, 0.00f, -1.029f);
 				transform.FindChild ("engine").transform.localScale = new Vector3(100,100,100);
 			}
-			else if (game_global.instance.engine_index == 4) {
+			else if (game_global.Instance.sel_engine == 4) {
 				transform.FindChild ("engine").transform.localPosition = new Vector3 (0.00f, 0.245f, -1.097f);
 				// This is a non-uniform scale: narrower along z, at 70, than along x, at 104.
 				transform.FindChild ("engine").transform.localScale = new Vector3(104.0f,100.0f,70.0f);
 			}
 		} 
-		else if (game_global.instance.body_index == 3) {
+		else if (game_global.Instance.sel_body == 3) {
 			
-			if (game_global.instance.engine_index == 0) {
+			if (game_global.Instance.sel_engine == 0) {
 				transform.FindChild ("engine").transform.localPosition = new Vector3 (0.00f, 0.051f, -1.008f);
 				transform.FindChild ("engine").transform.localScale = new Vector3(90.0f,90.0f,90.0f);
 			}
-			else if (game_global.instance.engine_index == 1) {
+			else if (game_global.Instance.sel_engine == 1) {
 				
 				transform.FindChild ("engine").transform.localPosition = new Vector3 (0.00f, 0.00f, -0.888f);
 				transform.FindChild ("engine").transform.localScale = new Vector3(70.0f,70.0f,70.0f);
 			}
-			else if (game_global.instance.engine_index == 2) {
+			else if (game_global.Instance.sel_engine == 2) {
 				
 				transform.FindChild ("engine").transform.localPosition = new Vector3 (0.00f, 0.00f, -0.888f);
 				transform.FindChild ("engine").transform.localScale = new Vector3(150.0f,150.0f,150.0f);
 			}
-			else if (game_global.instance.engine_index == 3) {
+			else if (game_global.Instance.sel_engine == 3) {
 				
 				transform.FindChild ("engine").transform.localPosition = new Vector3 (0.00f, 0.00f, -0.841f);
 				transform.FindChild ("engine").transform.localScale = new Vector3(100,100,100);
 			}
-			else if (game_global.instance.engine_index == 4) {
+			else if (game_global.Instance.sel_engine == 4) {
 				transform.FindChild ("engine").transform.localPosition = new Vector3 (0.00f, -0.165f, -0.887f);
 				transform.FindChild ("engine").transform.localScale = new Vector3(89.0f,89.0f,89.0f);
 				transform.FindChild ("engine").transform.localRotation = Quaternion.Euler (90.0f,-180.0f,0.0f);
 				
 			}
 		}
-		else if (game_global.instance.body_index == 4) {
+		else if (game_global.Instance.sel_body == 4) {
 			
-			if (game_global.instance.engine_index == 0) {
+			if (game_global.Instance.sel_engine == 0) {
 				transform.FindChild ("engine").transform.localPosition = new Vector3 (0.00f, 0.00f, -1.12f);
 				transform.FindChild ("engine").transform.localScale = new Vector3(100,100,100);
 			}
-			else if (game_global.instance.engine_index == 1) {
+			else if (game_global.Instance.sel_engine == 1) {
 				
 				transform.FindChild ("engine").transform.localPosition = new Vector3 (0.00f, -0.247f, -0.97f);
 				transform.FindChild ("engine").transform.localScale = new Vector3(73.0f,73.0f,73.0f);
 			}
-			else if (game_global.instance.engine_index == 2) {
+			else if (game_global.Instance.sel_engine == 2) {
 				
 				transform.FindChild ("engine").transform.localPosition = new Vector3 (0.00f, -0.226f, -0.917f);
 				transform.FindChild ("engine").transform.localScale = new Vector3(140.0f,140.0f,140.0f);
 			}
-			else if (game_global.instance.engine_index == 3) {
+			else if (game_global.Instance.sel_engine == 3) {
 				
 				transform.FindChild ("engine").transform.localPosition = new Vector3 (0.00f, 0.057f, -0.921f);
 				transform.FindChild ("engine").transform.localScale = new Vector3(100,100,100);
 			}
-			else if (game_global.instance.engine_index == 4) {
+			else if (game_global.Instance.sel_engine == 4) {
 				transform.FindChild ("engine").transform.localPosition = new Vector3 (0.00f, -0.144f, -0.883f);
 				transform.FindChild ("engine").transform.localScale = new Vector3(100,100,100);
 			}
@@ -495,9 +495,9 @@ public class define_ship : MonoBehaviour {
 	/// </summary>
 	void if_position_wings(){
 		
-		if (game_global.instance.body_index == 0) {
+		if (game_global.Instance.sel_body == 0) {
 			
-			if (game_global.instance.wing_index == 0) {
+			if (game_global.Instance.sel_wing == 0) {
 				
 				transform.FindChild ("rwing").transform.localPosition = new Vector3 (1.16f, 0.02f, 0.03f);
 				transform.FindChild ("rwing").transform.localScale = new Vector3(100,100,100);
@@ -505,7 +505,7 @@ public class define_ship : MonoBehaviour {
 				transform.FindChild ("lwing").transform.localPosition = new Vector3 (-1.09f, 0.02f, 0.03f);
 				transform.FindChild ("lwing").transform.localScale = new Vector3(100,100,100);
 			} 
-			else if (game_global.instance.wing_index == 1) {
+			else if (game_global.Instance.sel_wing == 1) {
 				
 				transform.FindChild ("rwing").transform.localPosition = new Vector3 (1.14f, 0.04f, 0.07f);
 				transform.FindChild ("rwing").transform.localScale = new Vector3(70.0f,70.0f,70.0f);
@@ -513,7 +513,7 @@ public class define_ship : MonoBehaviour {
 				transform.FindChild ("lwing").transform.localPosition = new Vector3 (-1.076f, 0.04f, 0.07f);
 				transform.FindChild ("lwing").transform.localScale = new Vector3(70.0f,70.0f,70.0f);
 			} 
-			else if (game_global.instance.wing_index == 2) {
+			else if (game_global.Instance.sel_wing == 2) {
 				
 				transform.FindChild ("rwing").transform.localPosition = new Vector3 (0.952f, 0.121f, 0.255f);
 				transform.FindChild ("rwing").transform.localScale = new Vector3(127.0f,127.0f,127.0f);
@@ -521,7 +521,7 @@ public class define_ship : MonoBehaviour {
 				transform.FindChild ("lwing").transform.localPosition = new Vector3 (-0.888f, 0.121f, 0.255f);
 				transform.FindChild ("lwing").transform.localScale = new Vector3(127.0f,127.0f,127.0f);
 			} 
-			else if (game_global.instance.wing_index == 3) {
+			else if (game_global.Instance.sel_wing == 3) {
 				
 				transform.FindChild ("rwing").transform.localPosition = new Vector3 (1.510f, 0.121f, 0.255f);
 				transform.FindChild ("rwing").transform.localScale = new Vector3(100,100,100);
@@ -529,7 +529,7 @@ public class define_ship : MonoBehaviour {
 				transform.FindChild ("lwing").transform.localPosition = new Vector3 (-1.448f, 0.121f, 0.255f);
 				transform.FindChild ("lwing").transform.localScale = new Vector3(100,100,100);
 			}
-			else if (game_global.instance.wing_index == 4) {
+			else if (game_global.Instance.sel_wing == 4) {
 				
 				transform.FindChild ("rwing").transform.localPosition = new Vector3 (1.374f, -0.039f, 0.216f);
 				transform.FindChild ("rwing").transform.localScale = new Vector3(94.0f,94.0f,94.0f);
@@ -538,9 +538,9 @@ public class define_ship : MonoBehaviour {
 				transform.FindChild ("lwing").transform.localScale = new Vector3(94.0f,94.0f,94.0f);
 			}
 		} 
-		else if (game_global.instance.body_index == 1) {
+		else if (game_global.Instance.sel_body == 1) {
 			
-			if (game_global.instance.wing_index == 0) {
+			if (game_global.Instance.sel_wing == 0) {
 				
 				transform.FindChild ("rwing").transform.localPosition = new Vector3 (1.366f, 0.00f, 0.00f);
 				transform.FindChild ("rwing").transform.localScale = new Vector3(100,100,100);
@@ -548,7 +548,7 @@ public class define_ship : MonoBehaviour {
 				transform.FindChild ("lwing").transform.localPosition = new Vector3 (-1.366f, 0.00f, 0.00f);
 				transform.FindChild ("lwing").transform.localScale = new Vector3(100,100,100);
 			} 
-			else if (game_global.instance.wing_index == 1) {
+			else if (game_global.Instance.sel_wing == 1) {
 				
 				transform.FindChild ("rwing").transform.localPosition = new Vector3 (1.498f, 0.00f, -0.151f);
 				transform.FindChild ("rwing").transform.localScale = new Vector3(100,100,100);
@@ -556,7 +556,7 @@ public class define_ship : MonoBehaviour {
 				transform.FindChild ("lwing").transform.localPosition = new Vector3 (-1.498f, 0.00f, -0.151f);
 				transform.FindChild ("lwing").transform.localScale = new Vector3(100,100,100);
 			} 
-			else if (game_global.instance.wing_index == 2) {
+			else if (game_global.Instance.sel_wing == 2) {
 				
 				transform.FindChild ("rwing").transform.localPosition = new Vector3 (1.126f, 0.00f, -0.064f);
 				transform.FindChild ("rwing").transform.localScale = new Vector3(100,100,100);
@@ -564,7 +564,7 @@ public class define_ship : MonoBehaviour {
 				transform.FindChild ("lwing").transform.localPosition = new Vector3 (-1.126f, 0.00f, -0.064f);
 				transform.FindChild ("lwing").transform.localScale = new Vector3(100,100,100);
 			} 
-			else if (game_global.instance.wing_index == 3) {
+			else if (game_global.Instance.sel_wing == 3) {
 				
 				transform.FindChild ("rwing").transform.localPosition = new Vector3 (1.5f, 0.00f, -0.42f);
 				// Narrowed only along x, at 70, to shorten the span on body 1. Height and depth
@@ -574,7 +574,7 @@ public class define_ship : MonoBehaviour {
 				transform.FindChild ("lwing").transform.localPosition = new Vector3 (-1.5f, 0.00f, -0.42f);
 				transform.FindChild ("lwing").transform.localScale = new Vector3(70.0f,100.0f,100.0f);
 			} 
-			else if (game_global.instance.wing_index == 4) {
+			else if (game_global.Instance.sel_wing == 4) {
 				
 				transform.FindChild ("rwing").transform.localPosition = new Vector3 (1.683f, -0.032f, 0.00f);
 				transform.FindChild ("rwing").transform.localScale = new Vector3(100,100,100);
@@ -583,9 +583,9 @@ public class define_ship : MonoBehaviour {
 				transform.FindChild ("lwing").transform.localScale = new Vector3(100,100,100);
 			}
 		} 
-		else if (game_global.instance.body_index == 2) {
+		else if (game_global.Instance.sel_body == 2) {
 			
-			if (game_global.instance.wing_index == 0) {
+			if (game_global.Instance.sel_wing == 0) {
 				
 				transform.FindChild ("rwing").transform.localPosition = new Vector3 (1.083f, 0.00f, -0.385f);
 				transform.FindChild ("rwing").transform.localScale = new Vector3(100,100,100);
@@ -593,7 +593,7 @@ public class define_ship : MonoBehaviour {
 				transform.FindChild ("lwing").transform.localPosition = new Vector3 (-1.083f, 0.00f, -0.385f);
 				transform.FindChild ("lwing").transform.localScale = new Vector3(100,100,100);
 			} 
-			else if (game_global.instance.wing_index == 1) {
+			else if (game_global.Instance.sel_wing == 1) {
 				
 				transform.FindChild ("rwing").transform.localPosition = new Vector3 (1.06f, 0.00f, -0.35f);
 				transform.FindChild ("rwing").transform.localScale = new Vector3(70.0f,70.0f,70.0f);
@@ -601,7 +601,7 @@ public class define_ship : MonoBehaviour {
 				transform.FindChild ("lwing").transform.localPosition = new Vector3 (-1.06f, 0.00f, -0.35f);
 				transform.FindChild ("lwing").transform.localScale = new Vector3(70.0f,70.0f,70.0f);
 			} 
-			else if (game_global.instance.wing_index == 2) {
+			else if (game_global.Instance.sel_wing == 2) {
 				
 				transform.FindChild ("rwing").transform.localPosition = new Vector3 (0.842f, 0.00f, -0.027f);
 				transform.FindChild ("rwing").transform.localScale = new Vector3(100,100,100);
@@ -609,7 +609,7 @@ public class define_ship : MonoBehaviour {
 				transform.FindChild ("lwing").transform.localPosition = new Vector3 (-0.842f, 0.00f, -0.027f);
 				transform.FindChild ("lwing").transform.localScale = new Vector3(100,100,100);
 			} 
-			else if (game_global.instance.wing_index == 3) {
+			else if (game_global.Instance.sel_wing == 3) {
 				
 				transform.FindChild ("rwing").transform.localPosition = new Vector3 (1.44f, 0.00f, -0.38f);
 				transform.FindChild ("rwing").transform.localScale = new Vector3(100,100,100);
@@ -617,7 +617,7 @@ public class define_ship : MonoBehaviour {
 				transform.FindChild ("lwing").transform.localPosition = new Vector3 (-1.44f, 0.00f, -0.38f);
 				transform.FindChild ("lwing").transform.localScale = new Vector3(100,100,100);
 			}
-			else if (game_global.instance.wing_index == 4) {
+			else if (game_global.Instance.sel_wing == 4) {
 				
 				transform.FindChild ("rwing").transform.localPosition = new Vector3 (1.399f, 0.238f, 0.037f);
 				transform.FindChild ("rwing").transform.localScale = new Vector3(100,100,100);
@@ -626,9 +626,9 @@ public class define_ship : MonoBehaviour {
 				transform.FindChild ("lwing").transform.localScale = new Vector3(100,100,100);
 			}
 		} 
-		else if (game_global.instance.body_index == 3) {
+		else if (game_global.Instance.sel_body == 3) {
 			
-			if (game_global.instance.wing_index == 0) {
+			if (game_global.Instance.sel_wing == 0) {
 				
 				transform.FindChild ("rwing").transform.localPosition = new Vector3 (1.085f, -0.053f, -0.197f);
 				transform.FindChild ("rwing").transform.localScale = new Vector3(100,100,100);
@@ -636,7 +636,7 @@ public class define_ship : MonoBehaviour {
 				transform.FindChild ("lwing").transform.localPosition = new Vector3 (-1.085f, -0.053f, -0.197f);
 				transform.FindChild ("lwing").transform.localScale = new Vector3(100,100,100);
 			} 
-			else if (game_global.instance.wing_index == 1) {
+			else if (game_global.Instance.sel_wing == 1) {
 				
 				transform.FindChild ("rwing").transform.localPosition = new Vector3 (1.070f, 0.00f, -0.16f);
 				transform.FindChild ("rwing").transform.localScale = new Vector3(70.0f,70.0f,70.0f);
@@ -644,7 +644,7 @@ public class define_ship : MonoBehaviour {
 				transform.FindChild ("lwing").transform.localPosition = new Vector3 (-1.070f, 0.00f, -0.16f);
 				transform.FindChild ("lwing").transform.localScale = new Vector3(70.0f,70.0f,70.0f);
 			} 
-			else if (game_global.instance.wing_index == 2) {
+			else if (game_global.Instance.sel_wing == 2) {
 				
 				transform.FindChild ("rwing").transform.localPosition = new Vector3 (0.846f, 0.06f, 0.015f);
 				// Stretched only along y, at 125, for wing 2 on body 3.
@@ -653,7 +653,7 @@ public class define_ship : MonoBehaviour {
 				transform.FindChild ("lwing").transform.localPosition = new Vector3 (-0.846f, 0.06f, 0.015f);
 				transform.FindChild ("lwing").transform.localScale = new Vector3(100.0f,125.0f,100.0f);
 			} 
-			else if (game_global.instance.wing_index == 3) {
+			else if (game_global.Instance.sel_wing == 3) {
 				
 				transform.FindChild ("rwing").transform.localPosition = new Vector3 (1.44f, 0.00f, -0.2f);
 				transform.FindChild ("rwing").transform.localScale = new Vector3(100,100,100);
@@ -661,7 +661,7 @@ public class define_ship : MonoBehaviour {
 				transform.FindChild ("lwing").transform.localPosition = new Vector3 (-1.44f, 0.00f, -0.2f);
 				transform.FindChild ("lwing").transform.localScale = new Vector3(100,100,100);
 			}
-			else if (game_global.instance.wing_index == 4) {
+			else if (game_global.Instance.sel_wing == 4) {
 				
 				transform.FindChild ("rwing").transform.localPosition = new Vector3 (1.361f, -0.214f, -0.011f);
 				transform.FindChild ("rwing").transform.localScale = new Vector3(94.0f,94.0f,94.0f);
@@ -670,9 +670,9 @@ public class define_ship : MonoBehaviour {
 				transform.FindChild ("lwing").transform.localScale = new Vector3(94.0f,94.0f,94.0f);
 			}
 		} 
-		else if (game_global.instance.body_index == 4) {
+		else if (game_global.Instance.sel_body == 4) {
 			
-			if (game_global.instance.wing_index == 0) {
+			if (game_global.Instance.sel_wing == 0) {
 				
 				transform.FindChild ("rwing").transform.localPosition = new Vector3 (1.09f, 0.00f, -0.08f);
 				transform.FindChild ("rwing").transform.localScale = new Vector3(100,100,100);
@@ -680,7 +680,7 @@ public class define_ship : MonoBehaviour {
 				transform.FindChild ("lwing").transform.localPosition = new Vector3 (-1.09f, 0.00f, -0.08f);
 				transform.FindChild ("lwing").transform.localScale = new Vector3(100,100,100);
 			} 
-			else if (game_global.instance.wing_index == 1) {
+			else if (game_global.Instance.sel_wing == 1) {
 				
 				transform.FindChild ("rwing").transform.localPosition = new Vector3 (1.134f, -0.085f, -0.168f);
 				transform.FindChild ("rwing").transform.localScale = new Vector3(80.0f,80.0f,80.0f);
@@ -688,7 +688,7 @@ public class define_ship : MonoBehaviour {
 				transform.FindChild ("lwing").transform.localPosition = new Vector3 (-1.134f, -0.085f, -0.168f);
 				transform.FindChild ("lwing").transform.localScale = new Vector3(80.0f,80.0f,80.0f);
 			} 
-			else if (game_global.instance.wing_index == 2) {
+			else if (game_global.Instance.sel_wing == 2) {
 				
 				transform.FindChild ("rwing").transform.localPosition = new Vector3 (0.901f, -0.024f, -0.035f);
 				transform.FindChild ("rwing").transform.localScale = new Vector3(130,130,130);
@@ -696,7 +696,7 @@ public class define_ship : MonoBehaviour {
 				transform.FindChild ("lwing").transform.localPosition = new Vector3 (-0.901f, -0.024f, -0.035f);
 				transform.FindChild ("lwing").transform.localScale = new Vector3(130,130,130);
 			} 
-			else if (game_global.instance.wing_index == 3) {
+			else if (game_global.Instance.sel_wing == 3) {
 				
 				transform.FindChild ("rwing").transform.localPosition = new Vector3 (1.46f, 0.064f, -0.27f);
 				transform.FindChild ("rwing").transform.localScale = new Vector3(100,100,100);
@@ -704,7 +704,7 @@ public class define_ship : MonoBehaviour {
 				transform.FindChild ("lwing").transform.localPosition = new Vector3 (-1.46f, 0.064f, -0.27f);
 				transform.FindChild ("lwing").transform.localScale = new Vector3(100,100,100);
 			}
-			else if (game_global.instance.wing_index == 4) {
+			else if (game_global.Instance.sel_wing == 4) {
 				
 				transform.FindChild ("rwing").transform.localPosition = new Vector3 (1.419f, -0.015f, -0.053f);
 				transform.FindChild ("rwing").transform.localScale = new Vector3(100,100,100);

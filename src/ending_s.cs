@@ -23,6 +23,8 @@ public partial class ending_s : MonoBehaviour {
 	public GameObject target_position_obj2;
 	public GameObject target_position_obj3;
 	public GameObject stage_pp;
+	public UILabel dialog;
+	public UISprite mouse;
 	int dialog_sq;
 	bool flag;
 	LTDescr delay;
@@ -47,21 +49,21 @@ public partial class ending_s : MonoBehaviour {
 
 	public void load_main(){
 		Object.Destroy(GameObject.Find ("root_object"));
-		game_global.game_global_instance.now_select_stage = 0;
+		game_global.Instance.sel_stage = 0;
 		Application.LoadLevel("loading");
 	}
 	void camera_shake(){	
 		// Record [0,12,2] is marked cleared and the last chosen ship parts are copied into it
 		// before the save below.
-		game_global.game_global_instance. record [0, 12, 2].is_clear = true;
-		Debug.Log (game_global.game_global_instance. record [0, 12, 2].is_clear);
-		game_global.game_global_instance.stage_clear_count++;
-		game_global.game_global_instance.record[0,12,2].last_body = game_global.game_global_instance.last_selected_body ;
-		game_global.game_global_instance.record[0,12,2].last_engine =game_global.game_global_instance.last_selected_engine ;
-		game_global.game_global_instance.record[0,12,2].last_head =  game_global.game_global_instance.last_selected_head;
-		game_global.game_global_instance.record[0,12,2].last_wing = game_global.game_global_instance.last_selected_wing;
+		game_global.Instance. p_stage_info [0, 12, 2].is_clear = true;
+		Debug.Log (game_global.Instance. p_stage_info [0, 12, 2].is_clear);
+		game_global.Instance.dc++;
+		game_global.Instance.p_stage_info[0,12,2].last_body = game_global.Instance.sel_body ;
+		game_global.Instance.p_stage_info[0,12,2].last_engine =game_global.Instance.sel_engine ;
+		game_global.Instance.p_stage_info[0,12,2].last_head =  game_global.Instance.sel_head;
+		game_global.Instance.p_stage_info[0,12,2].last_wing = game_global.Instance.sel_wing;
 			Time.timeScale = 1;
-		game_global.game_global_instance.stage_can_play [12] = true;
+		game_global.Instance.sp_event [12] = true;
 		PlayerPrefs.SetInt ("load_flg", 1);
 
 		string ID = "ACHIEVEMENT_ID_HARD";//hard 
@@ -79,16 +81,16 @@ public partial class ending_s : MonoBehaviour {
 	
 		// The no-death achievement is reported only when all three records of stage 12 have a
 		// death count of zero.
-		if (game_global.game_global_instance.record [0, 12, 0].deth_count + game_global.game_global_instance.record [0, 12, 1].deth_count+ game_global.game_global_instance.record [0, 12, 2].deth_count == 0) {
+		if (game_global.Instance.p_stage_info [0, 12, 0].deth_count + game_global.Instance.p_stage_info [0, 12, 1].deth_count+ game_global.Instance.p_stage_info [0, 12, 2].deth_count == 0) {
 			Progress = 100d;
 			Social.ReportProgress(ID, Progress,(bool result) => {
 			});
 		}
 		
-		game_global.game_global_instance.setting_game_informaion_save();
-		game_global.game_global_instance.event_ch ();
+		game_global.Instance.setting_game_informaion_save();
+		game_global.Instance.event_ch ();
 		space_man.SetActive(false);
-		if (game_global.game_global_instance.is_vibration) {
+		if (game_global.Instance.is_vibrate) {
 			// Started by its string name so remove_shake can stop it with StopCoroutine by the
 			// same name.
 			StartCoroutine("vibehke");
@@ -121,7 +123,7 @@ public partial class ending_s : MonoBehaviour {
 		Invoke ("remove_shake", 1f);
 	}
 	void remove_shake(){
-		if (game_global.game_global_instance.is_vibration) {
+		if (game_global.Instance.is_vibrate) {
 			StopCoroutine("vibehke");
 		}
 		LeanTween.cancel (camera_stage);
@@ -223,8 +225,8 @@ shipboy.GetComponent<Rigidbody> ().velocity = new Vector3 (0, 0, 0);
 			if (col.transform.name.ToString () == "body") {
 				// The same timer value is stored twice, once as it is and once cut to whole
 				// seconds.
-				game_global.game_global_instance. record [0, 12, 2].min_clear_time = stage_m.GetComponent<state_controll> ().send_p_time ();
-				game_global.game_global_instance. record [0, 12, 2].play_time = (int)stage_m.GetComponent<state_controll> ().send_p_time ();
+				game_global.Instance. p_stage_info [0, 12, 2].min_clear_time = stage_m.GetComponent<state_controll> ().send_p_time ();
+				game_global.Instance. p_stage_info [0, 12, 2].play_time = (int)stage_m.GetComponent<state_controll> ().send_p_time ();
 				Vector3 first_position = target_position_obj.transform.position;
 				Vector3 second_position = target_position_obj1.transform.position;
 				Vector3 third_position = target_position_obj2.transform.position;

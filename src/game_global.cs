@@ -430,10 +430,10 @@ public class game_global
 			{
 				for (int k = 0; k < 3; k++)
 				{
-					this.item_hash[i, j, k].price = 0;
-					this.item_hash[i, j, k].option2 = "none";
-					this.item_hash[i, j, k].option1 = "none";
-					this.item_hash[i, j, k].is_Sell = false;
+					this.item_hash[i, j, k].num = 0;
+					this.item_hash[i, j, k].die_cho = "none";
+					this.item_hash[i, j, k].type = "none";
+					this.item_hash[i, j, k].beffect = false;
 				}
 			}
 		}
@@ -581,67 +581,67 @@ public class game_global
 			{
 				for (int j = 0; j < this.ls_num; j++)
 				{
-					this.item_hash[0, i, j].is_Sell = true;
+					this.item_hash[0, i, j].beffect = true;
 				}
 			}
 			else
 			{
 				for (int k = 0; k < 3; k++)
 				{
-					this.item_hash[0, i, k].is_Sell = true;
+					this.item_hash[0, i, k].beffect = true;
 				}
 			}
 		}
 		// Prices and kinds are set only for slots 0 and 2 of sectors 0 to 11. Slot 1, and all of
 		// sector 12, keep price 0 and option1 "none" from hash_table_create.
-		this.item_hash[0, 0, 0].price = 1;
-		this.item_hash[0, 0, 0].option1 = "head";
-		this.item_hash[0, 0, 2].price = 1;
-		this.item_hash[0, 0, 2].option1 = "paint";
-		this.item_hash[0, 1, 0].price = 1;
-		this.item_hash[0, 1, 0].option1 = "engine";
-		this.item_hash[0, 1, 2].price = 2;
-		this.item_hash[0, 1, 2].option1 = "paint";
-		this.item_hash[0, 2, 0].price = 1;
-		this.item_hash[0, 2, 0].option1 = "wing";
-		this.item_hash[0, 2, 2].price = 1;
-		this.item_hash[0, 2, 2].option1 = "body";
-		this.item_hash[0, 3, 0].price = 3;
-		this.item_hash[0, 3, 0].option1 = "paint";
-		this.item_hash[0, 3, 2].price = 2;
-		this.item_hash[0, 3, 2].option1 = "wing";
-		this.item_hash[0, 4, 0].price = 4;
-		this.item_hash[0, 4, 0].option1 = "paint";
-		this.item_hash[0, 4, 2].price = 2;
-		this.item_hash[0, 4, 2].option1 = "body";
-		this.item_hash[0, 5, 0].price = 2;
-		this.item_hash[0, 5, 0].option1 = "head";
-		this.item_hash[0, 5, 2].price = 2;
-		this.item_hash[0, 5, 2].option1 = "engine";
-		this.item_hash[0, 6, 0].price = 3;
-		this.item_hash[0, 6, 0].option1 = "wing";
-		this.item_hash[0, 6, 2].price = 5;
-		this.item_hash[0, 6, 2].option1 = "paint";
-		this.item_hash[0, 7, 0].price = 3;
-		this.item_hash[0, 7, 0].option1 = "engine";
-		this.item_hash[0, 7, 2].price = 3;
-		this.item_hash[0, 7, 2].option1 = "body";
-		this.item_hash[0, 8, 0].price = 3;
-		this.item_hash[0, 8, 0].option1 = "head";
-		this.item_hash[0, 8, 2].price = 4;
-		this.item_hash[0, 8, 2].option1 = "body";
-		this.item_hash[0, 9, 0].price = 6;
-		this.item_hash[0, 9, 0].option1 = "paint";
-		this.item_hash[0, 9, 2].price = 4;
-		this.item_hash[0, 9, 2].option1 = "wing";
-		this.item_hash[0, 10, 0].price = 7;
-		this.item_hash[0, 10, 0].option1 = "paint";
-		this.item_hash[0, 10, 2].price = 4;
-		this.item_hash[0, 10, 2].option1 = "engine";
-		this.item_hash[0, 11, 0].price = 8;
-		this.item_hash[0, 11, 0].option1 = "paint";
-		this.item_hash[0, 11, 2].price = 4;
-		this.item_hash[0, 11, 2].option1 = "head";
+		this.item_hash[0, 0, 0].num = 1;
+		this.item_hash[0, 0, 0].type = "head";
+		this.item_hash[0, 0, 2].num = 1;
+		this.item_hash[0, 0, 2].type = "paint";
+		this.item_hash[0, 1, 0].num = 1;
+		this.item_hash[0, 1, 0].type = "engine";
+		this.item_hash[0, 1, 2].num = 2;
+		this.item_hash[0, 1, 2].type = "paint";
+		this.item_hash[0, 2, 0].num = 1;
+		this.item_hash[0, 2, 0].type = "wing";
+		this.item_hash[0, 2, 2].num = 1;
+		this.item_hash[0, 2, 2].type = "body";
+		this.item_hash[0, 3, 0].num = 3;
+		this.item_hash[0, 3, 0].type = "paint";
+		this.item_hash[0, 3, 2].num = 2;
+		this.item_hash[0, 3, 2].type = "wing";
+		this.item_hash[0, 4, 0].num = 4;
+		this.item_hash[0, 4, 0].type = "paint";
+		this.item_hash[0, 4, 2].num = 2;
+		this.item_hash[0, 4, 2].type = "body";
+		this.item_hash[0, 5, 0].num = 2;
+		this.item_hash[0, 5, 0].type = "head";
+		this.item_hash[0, 5, 2].num = 2;
+		this.item_hash[0, 5, 2].type = "engine";
+		this.item_hash[0, 6, 0].num = 3;
+		this.item_hash[0, 6, 0].type = "wing";
+		this.item_hash[0, 6, 2].num = 5;
+		this.item_hash[0, 6, 2].type = "paint";
+		this.item_hash[0, 7, 0].num = 3;
+		this.item_hash[0, 7, 0].type = "engine";
+		this.item_hash[0, 7, 2].num = 3;
+		this.item_hash[0, 7, 2].type = "body";
+		this.item_hash[0, 8, 0].num = 3;
+		this.item_hash[0, 8, 0].type = "head";
+		this.item_hash[0, 8, 2].num = 4;
+		this.item_hash[0, 8, 2].type = "body";
+		this.item_hash[0, 9, 0].num = 6;
+		this.item_hash[0, 9, 0].type = "paint";
+		this.item_hash[0, 9, 2].num = 4;
+		this.item_hash[0, 9, 2].type = "wing";
+		this.item_hash[0, 10, 0].num = 7;
+		this.item_hash[0, 10, 0].type = "paint";
+		this.item_hash[0, 10, 2].num = 4;
+		this.item_hash[0, 10, 2].type = "engine";
+		this.item_hash[0, 11, 0].num = 8;
+		this.item_hash[0, 11, 0].type = "paint";
+		this.item_hash[0, 11, 2].num = 4;
+		this.item_hash[0, 11, 2].type = "head";
 	}
 
 	/// <summary>

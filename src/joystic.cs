@@ -55,7 +55,7 @@ public class joystic : MonoBehaviour
 	private void Start()
 	{
 		joy_origin_camera = came.GetComponent<Camera>();
-		if (game_global.instance.off_joy)
+		if (game_global.Instance.is_useJoystic)
 		{
 			j1.SetActive(value: true);
 			stickImage = j1.transform.GetChild(0).transform;
@@ -72,17 +72,17 @@ public class joystic : MonoBehaviour
 		// 0.5, 1.0 gives 0.85, 0.0 gives 0.1, 0.25 gives 0.3. Larger values need a steeper drag
 		// before an axis counts.
 		float num = 0f;
-		if (game_global.instance.control_slider_value == 0.5f)
+		if (game_global.Instance.se_val == 0.5f)
 		{
-			num = game_global.instance.control_slider_value;
+			num = game_global.Instance.se_val;
 		}
-		else if (game_global.instance.control_slider_value > 0.5f)
+		else if (game_global.Instance.se_val > 0.5f)
 		{
-			num = 0.5f + (game_global.instance.control_slider_value - 0.5f) * 0.7f;
+			num = 0.5f + (game_global.Instance.se_val - 0.5f) * 0.7f;
 		}
-		else if (game_global.instance.control_slider_value < 0.5f)
+		else if (game_global.Instance.se_val < 0.5f)
 		{
-			num = 0.1f + game_global.instance.control_slider_value * 0.8f;
+			num = 0.1f + game_global.Instance.se_val * 0.8f;
 		}
 		value_trans = num;
 	}

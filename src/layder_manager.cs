@@ -11,6 +11,7 @@ public partial class layder_manager : MonoBehaviour
 	public UIButton bulid;
 
 	public GameObject nomal_but;
+	public GameObject nomal_but_img;
 
 	public GameObject[] sc;
 
@@ -19,6 +20,11 @@ public partial class layder_manager : MonoBehaviour
 	private string ss_nh;
 
 	public UIButton[] layder_b;
+	public UISprite s1;
+	public UISprite s2;
+	public UISprite s3;
+	public UISprite settellite_title;
+	public UISprite select_sprite;
 
 	private LTDescr delay;
 
@@ -96,20 +102,20 @@ public partial class layder_manager : MonoBehaviour
 		s3.spriteName = sstat + "_c";
 		// Stages before clear_stage show all three marks; the current frontier stage shows one per
 		// normal clear, capped at three.
-		if (game_global.instance.stage < game_global.instance.clear_stage)
+		if (game_global.Instance.sel_sector < game_global.Instance.num_version_up)
 		{
 			sc[0].SetActive(value: true);
 			sc[1].SetActive(value: true);
 			sc[2].SetActive(value: true);
 		}
-		else if (game_global.instance.stage == game_global.instance.clear_stage)
+		else if (game_global.Instance.sel_sector == game_global.Instance.num_version_up)
 		{
 			sc[0].SetActive(value: false);
 			sc[1].SetActive(value: false);
 			sc[2].SetActive(value: false);
-			int num = game_global.instance.nomal_big_clear_stage;
+			int num = game_global.Instance.ls_num;
 			// The value 4 would overrun the three-element sc array, so it is reduced to 3.
-			if (game_global.instance.nomal_big_clear_stage == 4)
+			if (game_global.Instance.ls_num == 4)
 			{
 				num--;
 			}
@@ -118,7 +124,7 @@ public partial class layder_manager : MonoBehaviour
 				sc[i].SetActive(value: true);
 			}
 		}
-		else if (game_global.instance.stage > game_global.instance.clear_stage)
+		else if (game_global.Instance.sel_sector > game_global.Instance.num_version_up)
 		{
 			sc[0].SetActive(value: false);
 			sc[1].SetActive(value: false);
@@ -203,7 +209,7 @@ public partial class layder_manager : MonoBehaviour
 	{
 		// Normal difficulty is locked for stages beyond the frontier, or on the frontier when the
 		// chosen state exceeds the normal clears.
-		if (game_global.instance.state > game_global.instance.nomal_big_clear_stage && game_global.instance.stage == game_global.instance.clear_stage || game_global.instance.stage > game_global.instance.clear_stage)
+		if (game_global.Instance.sel_stage > game_global.Instance.ls_num && game_global.Instance.sel_sector == game_global.Instance.num_version_up || game_global.Instance.sel_sector > game_global.Instance.num_version_up)
 		{
 			nomal_but.GetComponent<UIButton>().enabled = false;
 			nomal_but_img.GetComponent<UISprite>().spriteName = "stage_bttn_na";
@@ -221,7 +227,7 @@ public partial class layder_manager : MonoBehaviour
 	public void stage_a()
 	{
 		GetComponent<main_manager>().settle_p_c();
-		game_global.instance.state = 0;
+		game_global.Instance.sel_stage = 0;
 		ss_nh = "-a";
 		hard_nomal_b();
 		satellite_click();
@@ -229,7 +235,7 @@ public partial class layder_manager : MonoBehaviour
 
 	public void stage_b()
 	{
-		game_global.instance.state = 1;
+		game_global.Instance.sel_stage = 1;
 		ss_nh = "-b";
 		hard_nomal_b();
 		satellite_click();
@@ -237,7 +243,7 @@ public partial class layder_manager : MonoBehaviour
 
 	public void stage_c()
 	{
-		game_global.instance.state = 2;
+		game_global.Instance.sel_stage = 2;
 		ss_nh = "-c";
 		hard_nomal_b();
 		satellite_click();
@@ -248,9 +254,9 @@ public partial class layder_manager : MonoBehaviour
 	/// </summary>
 	public void st0()
 	{
-		game_global.instance.stage = 0;
+		game_global.Instance.sel_sector = 0;
 		sstat = "alpha";
-		if (game_global.instance.first_play == "yes")
+		if (game_global.Instance.sp_comp == "yes")
 		{
 			GetComponent<main_manager>().setcot_p_c();
 		}
@@ -259,84 +265,84 @@ public partial class layder_manager : MonoBehaviour
 
 	public void st1()
 	{
-		game_global.instance.stage = 1;
+		game_global.Instance.sel_sector = 1;
 		sstat = "beta";
 		stage_click();
 	}
 
 	public void st2()
 	{
-		game_global.instance.stage = 2;
+		game_global.Instance.sel_sector = 2;
 		sstat = "gamma";
 		stage_click();
 	}
 
 	public void st3()
 	{
-		game_global.instance.stage = 3;
+		game_global.Instance.sel_sector = 3;
 		sstat = "delta";
 		stage_click();
 	}
 
 	public void st4()
 	{
-		game_global.instance.stage = 4;
+		game_global.Instance.sel_sector = 4;
 		sstat = "epsilon";
 		stage_click();
 	}
 
 	public void st5()
 	{
-		game_global.instance.stage = 5;
+		game_global.Instance.sel_sector = 5;
 		sstat = "zeta";
 		stage_click();
 	}
 
 	public void st6()
 	{
-		game_global.instance.stage = 6;
+		game_global.Instance.sel_sector = 6;
 		sstat = "eta";
 		stage_click();
 	}
 
 	public void st7()
 	{
-		game_global.instance.stage = 7;
+		game_global.Instance.sel_sector = 7;
 		sstat = "theta";
 		stage_click();
 	}
 
 	public void st8()
 	{
-		game_global.instance.stage = 8;
+		game_global.Instance.sel_sector = 8;
 		sstat = "iota";
 		stage_click();
 	}
 
 	public void st9()
 	{
-		game_global.instance.stage = 9;
+		game_global.Instance.sel_sector = 9;
 		sstat = "kappa";
 		stage_click();
 	}
 
 	public void st10()
 	{
-		game_global.instance.stage = 10;
+		game_global.Instance.sel_sector = 10;
 		sstat = "lambda";
 		stage_click();
 	}
 
 	public void st11()
 	{
-		game_global.instance.stage = 11;
+		game_global.Instance.sel_sector = 11;
 		sstat = "mu";
 		stage_click();
 	}
 
 	public void st12()
 	{
-		game_global.instance.stage = 12;
+		game_global.Instance.sel_sector = 12;
 		sstat = "nu";
 		stage_click();
 	}

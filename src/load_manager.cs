@@ -3,6 +3,8 @@ using UnityEngine;
 
 public partial class load_manager : MonoBehaviour
 {
+	public UILabel load_num;
+
 	private void Start()
 	{
 		// Resets timeScale in case the previous scene paused the game.

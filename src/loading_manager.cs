@@ -39,9 +39,9 @@ public class loading_manager : MonoBehaviour
     {
         AsyncOperation async;
         // Any ayl other than 0 or 100 loads back_stage.
-        if (game_global.bqw.ayl == 0)
+        if (game_global.Instance.s_time == 0)
             async = Application.LoadLevelAsync("game_main");
-        else if (game_global.bqw.ayl == 100)
+        else if (game_global.Instance.s_time == 100)
             async = Application.LoadLevelAsync("tutorial");
         else
             async = Application.LoadLevelAsync("back_stage");

@@ -5,24 +5,24 @@ using UnityEngine.Advertisements;
 /// <summary>
 /// Main menu controller. It runs the title-to-menu camera transition, the menu and build panels,
 /// the settings, credits and quit dialogs, post-stage saving and leaderboard reports, and rewarded
-/// ads. Most state lives in game_global.gg; the bool fields here track which overlay is open so
+/// ads. Most state lives in game_global.Instance; the bool fields here track which overlay is open so
 /// Escape can close the right one.
 /// </summary>
 public class main_manager : MonoBehaviour
 {
     void Awake()
     {
-        game_global.gg.always_key=1; //광고 게임 종료 판단 0이면 00 1이면 광고
+        game_global.Instance.s_time=1; //광고 게임 종료 판단 0이면 00 1이면 광고
         Advertisement.Initialize("UNITY_ADS_GAME_ID", false);
         // The keys are assigned before any load call below.
         EncryptedPlayerPrefs.keys = new string[]{"ENCRYPTION_KEY_1","ENCRYPTION_KEY_2","ENCRYPTION_KEY_3","ENCRYPTION_KEY_4","ENCRYPTION_KEY_5"};
         // The tables are created before hash_table_load and the other loads fill them, so this
         // order must stay.
-        game_global.gg.pl_table_create();
-        game_global.gg.create_event_table();
-        game_global.gg.setting_game_informaion_load();
-        game_global.gg.hash_table_create();
-        game_global.gg.hash_table_load();
+        game_global.Instance.pl_table_create();
+        game_global.Instance.create_event_table();
+        game_global.Instance.setting_game_informaion_load();
+        game_global.Instance.hash_table_create();
+        game_global.Instance.hash_table_load();
     }
     /// <summary>
     /// First-run setup: it resets the selected ship parts to the first variation and marks the
@@ -31,42 +31,42 @@ public class main_manager : MonoBehaviour
     /// </summary>
     void goto_beginning()
     {
-        game_global.gg.all_body_select = "variation/s#1_body";
-        game_global.gg.all_head_select = "variation/s#1_head";
-        game_global.gg.all_l_wing_select = "variation/s#1_Lwing";
-        game_global.gg.all_r_wing_select = "variation/s#1_Rwing";
-        game_global.gg.all_engine_select = "variation/s#1_engine";
+        game_global.Instance.cl_body = "variation/s#1_body";
+        game_global.Instance.cl_head = "variation/s#1_head";
+        game_global.Instance.cl_lwing = "variation/s#1_Lwing";
+        game_global.Instance.cl_rwing = "variation/s#1_Rwing";
+        game_global.Instance.cl_engine = "variation/s#1_engine";
 
-        game_global.gg.body_select = 0;
-        game_global.gg.head_select = 0;
-        game_global.gg.wing_select = 0;
-        game_global.gg.engine_select = 0;
+        game_global.Instance.sel_body = 0;
+        game_global.Instance.sel_head = 0;
+        game_global.Instance.sel_wing = 0;
+        game_global.Instance.sel_engine = 0;
 
         begin_temp = true;
 
-        game_global.gg.tutorial_key++;
+        game_global.Instance.time_gate++;
 
-        if (game_global.gg.playertime == 0)
+        if (game_global.Instance.pt_time == 0)
         {
-            game_global.gg.event_key = false;
-            game_global.gg.audio_value = 0.5f;
-            game_global.gg.audio_on_off = true;
+            game_global.Instance.is_useJoystic = false;
+            game_global.Instance.se_val = 0.5f;
+            game_global.Instance.is_music = true;
 
-            game_global.gg.sound_key_1 = true;
-            game_global.gg.sound_key_2 = true;
-            game_global.gg.sound_key_3 = true;	
+            game_global.Instance.is_sound = true;
+            game_global.Instance.is_vibrate = true;
+            game_global.Instance.is_stage_camera_hero = true;	
         }
         // playertime counts calls here, and the save right after persists it together with the
         // defaults.
-        game_global.gg.playertime += 1;
-        game_global.gg.setting_game_informaion_save();
+        game_global.Instance.pt_time += 1;
+        game_global.Instance.setting_game_informaion_save();
     }
 	void Start ()
     {
-        game_global.gg.recourd_key = false;
+        game_global.Instance.sp_flag = false;
         // This caches the event flag at startup. event_manager compares it with the live table to
         // start the drifting sprite once if the flag turns on later in the session.
-        always_key = game_global.gg.event_table[17];
+        always_key = game_global.Instance.sp_event[17];
         
         // Removing the UIAnchor components stops NGUI from repositioning these widgets, so later
         // reparenting keeps its local positions.
@@ -94,13 +94,13 @@ public class main_manager : MonoBehaviour
 
         // Stage 0,0,0 not yet cleared means a new player, so the tutorial prompt is shown after
         // the camera move (begin_temp).
-        if (!game_global.gg.stage_information[0, 0, 0].is_clear)
+        if (!game_global.Instance.p_stage_info[0, 0, 0].is_clear)
         {
             begin_temp = true;
             goto_beginning();
         }
 
-        game_global.gg.event_ch();
+        game_global.Instance.event_ch();
         GetComponent<button_manager>().rest();
         item_plane.GetComponent<buliding_scroll>().restart_sc();
 
@@ -108,7 +108,7 @@ public class main_manager : MonoBehaviour
         ship_obj.GetComponent<int_setting_ship>().re_paint();
 
         //audio on off
-        if (game_global.gg.audio_on_off == true)
+        if (game_global.Instance.is_music == true)
         {
             audiomanager.GetComponent<audio_manager>().on_audio();
         }
@@ -118,7 +118,7 @@ public class main_manager : MonoBehaviour
         }
 
         //더미 업적
-        if (game_global.gg.event_table[14] == true)
+        if (game_global.Instance.sp_event[14] == true)
         {
             p_1.gameObject.SetActive(false);
             main_b_p.gameObject.SetActive(false);
@@ -349,10 +349,10 @@ public class main_manager : MonoBehaviour
     {
         star_on = true;
         main_b_p.gameObject.SetActive(false);
-        start_b.bActionOnClick = false;
-        if (title_val.mValue >0.021f )
+        start_b.isEnabled = false;
+        if (title_val.value >0.021f )
         {
-            title_val.mValue -= Time.deltaTime;
+            title_val.value -= Time.deltaTime;
         }
         else
         {
@@ -367,7 +367,7 @@ public class main_manager : MonoBehaviour
     public void tesetingcamera()
     {
         main_b_p.gameObject.SetActive(false);
-        start_b.bActionOnClick = false;
+        start_b.isEnabled = false;
         star_anim = LeanTween.moveLocalZ(ui_3d_c.gameObject, -1000f, 0.2f).setEase(LeanTweenType.linear).id;
         ui_c.GetComponent<MotionBlur>().enabled = true;
         star_del = LeanTween.descr(star_anim);
@@ -491,7 +491,7 @@ public class main_manager : MonoBehaviour
         star.SetParticles(particles, star.particleCount);
 
         stage_scroll.enabled = false;
-        build_but.bActionOnClick = false;
+        build_but.isEnabled = false;
 
         black_p.GetComponent<TweenAlpha>().from = 0;
         black_p.GetComponent<TweenAlpha>().to = 0.85f;
@@ -506,13 +506,13 @@ public class main_manager : MonoBehaviour
 
         // When event 13 is on, it shows the engine effect for the selected engine index. That
         // index must be below engine_part's child count.
-        if (game_global.gg.event_table[13] == true)
+        if (game_global.Instance.sp_event[13] == true)
         {
-            engine_part.transform.GetChild(game_global.gg.engine_select).gameObject.SetActive(true);
-            ParticleSystem[] particleSystems = engine_part.transform.GetChild(game_global.gg.engine_select).GetComponentsInChildren<ParticleSystem>();
+            engine_part.transform.GetChild(game_global.Instance.sel_engine).gameObject.SetActive(true);
+            ParticleSystem[] particleSystems = engine_part.transform.GetChild(game_global.Instance.sel_engine).GetComponentsInChildren<ParticleSystem>();
             for (int i = 0; i < particleSystems.Length; i++)
             {
-                particleSystems[i].startColor = game_global.gg.particle_return();
+                particleSystems[i].startColor = game_global.Instance.particle_return();
             }
         }
     }
@@ -533,7 +533,7 @@ public class main_manager : MonoBehaviour
         menu_bcancle();
         bulid_s = false;
 
-        game_global.gg.setting_game_informaion_save();
+        game_global.Instance.setting_game_informaion_save();
 
         ship_obj.layer = 9;
 
@@ -562,7 +562,7 @@ public class main_manager : MonoBehaviour
         black_p.GetComponent<TweenAlpha>().PlayForward();
 
         stage_scroll.enabled = true;
-        build_but.bActionOnClick = true;
+        build_but.isEnabled = true;
 
         bulid_p.GetComponent<TweenPosition>().from = new Vector3(0, 0, 0);
         bulid_p.GetComponent<TweenPosition>().to = new Vector3(0, 1300, 0);
@@ -591,7 +591,7 @@ public class main_manager : MonoBehaviour
             menu_bcancle();
             setting_2 = false;
         }
-        game_global.gg.audio_value = jstic_sen.mValue;
+        game_global.Instance.se_val = jstic_sen.value;
 
         LeanTween.scale(setting_p, new Vector3(0, 0, 0), 0.2f).setFrom(new Vector3(0.75f, 0.75f, 0));
     }
@@ -753,10 +753,10 @@ public class main_manager : MonoBehaviour
         ship_obj.transform.localPosition = new Vector3(0, -131, -140);
         ship_obj.transform.rotation = new Quaternion(0, 0, 0, 0);
 
-        game_global.gg.event_ch();
+        game_global.Instance.event_ch();
         event_manager();
         lederbord_manager();
-        game_global.gg.setting_game_informaion_save();
+        game_global.Instance.setting_game_informaion_save();
         item_plane.GetComponent<buliding_scroll>().restart_sc();
     }
     /// <summary>
@@ -765,11 +765,11 @@ public class main_manager : MonoBehaviour
     /// </summary>
     bool all_cl()
     {
-        for (int j = 0; j < game_global.gg.sector_count; j++)
+        for (int j = 0; j < game_global.Instance.max_sector; j++)
         {
             for (int k = 0; k < 3; k++)
             {
-                if (game_global.gg.stage_information[0, j, k].is_clear == false)
+                if (game_global.Instance.p_stage_info[0, j, k].is_clear == false)
                 {                    
                     return false;
                 }
@@ -783,15 +783,15 @@ public class main_manager : MonoBehaviour
     /// </summary>
     void leder_point_sector(int lpl_ch)
     {
-        if (game_global.gg.stage_information[0, lpl_ch, 0].is_clear == true && game_global.gg.stage_information[0, lpl_ch, 1].is_clear == true && game_global.gg.stage_information[0, lpl_ch, 2].is_clear == true)
+        if (game_global.Instance.p_stage_info[0, lpl_ch, 0].is_clear == true && game_global.Instance.p_stage_info[0, lpl_ch, 1].is_clear == true && game_global.Instance.p_stage_info[0, lpl_ch, 2].is_clear == true)
         {
             int all_ddc = 0 ;
             int all_ctc = 0 ;
-            all_ddc = game_global.gg.stage_information[0, lpl_ch, 0].deth_count + game_global.gg.stage_information[0, lpl_ch, 1].deth_count + game_global.gg.stage_information[0, lpl_ch, 2].deth_count;
+            all_ddc = game_global.Instance.p_stage_info[0, lpl_ch, 0].deth_count + game_global.Instance.p_stage_info[0, lpl_ch, 1].deth_count + game_global.Instance.p_stage_info[0, lpl_ch, 2].deth_count;
             // The three times are summed and truncated once here, but each stage is truncated
             // separately in the total below. Example: 10.6 three times gives 31 here and 30 in the
             // total.
-            all_ctc =(int) (game_global.gg.stage_information[0, lpl_ch, 0].min_clear_time + game_global.gg.stage_information[0, lpl_ch, 1].min_clear_time + game_global.gg.stage_information[0, lpl_ch, 2].min_clear_time);
+            all_ctc =(int) (game_global.Instance.p_stage_info[0, lpl_ch, 0].min_clear_time + game_global.Instance.p_stage_info[0, lpl_ch, 1].min_clear_time + game_global.Instance.p_stage_info[0, lpl_ch, 2].min_clear_time);
             if (lpl_ch == 0)
             {
                 Social.ReportScore(all_ddc, "LEADERBOARD_SECTOR_0_DEATHS", (bool rc) => { });
@@ -825,7 +825,7 @@ public class main_manager : MonoBehaviour
             else if (lpl_ch == 6)
             {
                 Social.ReportScore(all_ddc, "LEADERBOARD_SECTOR_6_DEATHS", (bool rc) => { });
-                Social.ReportScore(all_ctc, "LEADERBOARD_SECTOR_5_TIME", (bool rc) => { });
+                Social.ReportScore(all_ctc, "LEADERBOARD_SECTOR_6_TIME", (bool rc) => { });
             }
             else if (lpl_ch == 7)
             {
@@ -869,18 +869,18 @@ public class main_manager : MonoBehaviour
 
             int all_d = 0;
             int all_c = 0;
-            for (int k = 0; k < game_global.gg.sector_count; k++)
+            for (int k = 0; k < game_global.Instance.max_sector; k++)
             {
                 for (int j = 0; j < 3; j++)
                 {
-                    all_d += game_global.gg.stage_information[0, k, j].deth_count;
-                    all_c += (int)game_global.gg.stage_information[0, k, j].min_clear_time;
+                    all_d += game_global.Instance.p_stage_info[0, k, j].deth_count;
+                    all_c += (int)game_global.Instance.p_stage_info[0, k, j].min_clear_time;
                 }
             }
             Social.ReportScore(all_d, "LEADERBOARD_TOTAL_DEATHS", (bool rc) => { });
             Social.ReportScore(all_c, "LEADERBOARD_TOTAL_TIME", (bool rc) => { });
         }
-        leder_point_sector(game_global.gg.last_ches);
+        leder_point_sector(game_global.Instance.sel_sector);
 
     }
     public void close_newitem()
@@ -920,7 +920,7 @@ public class main_manager : MonoBehaviour
     /// </summary>
     public void reset_go()
     {
-        game_global.gg.always_key = 0; //광고 게임 종료 판단 0이면 00 1이면 광고
+        game_global.Instance.s_time = 0; //광고 게임 종료 판단 0이면 00 1이면 광고
         PlayerPrefs.DeleteAll();
         transform.GetComponentInParent<sub_root>().destroy_object();
 
@@ -1013,13 +1013,13 @@ public class main_manager : MonoBehaviour
 	{
 		if (rec_on_t == false)
 		{
-			game_global.gg.recourd_key = true;
+			game_global.Instance.sp_flag = true;
 			rec_on.SetActive(true);
 			rec_on_t = true;
 		}
 		else
 		{
-			game_global.gg.recourd_key = false;
+			game_global.Instance.sp_flag = false;
 			rec_on.SetActive(false);
 			rec_on_t = false;
 		}
@@ -1039,7 +1039,7 @@ public class main_manager : MonoBehaviour
         ship_obj.transform.localPosition = new Vector3(0, -131, -140);
         ship_obj.transform.rotation = new Quaternion(0, 0, 0, 0);
 
-        game_global.gg.setting_game_informaion_save();
+        game_global.Instance.setting_game_informaion_save();
     }
 
     public void tutorial_mode_yes()
@@ -1048,13 +1048,13 @@ public class main_manager : MonoBehaviour
         build_but.enabled = true;
 
         audiomanager.GetComponent<audio_manager>().trans_music(13);
-        game_global.gg.tutorial_mode = "yes";
-        game_global.gg.setting_game_informaion_save();
+        game_global.Instance.sp_comp = "yes";
+        game_global.Instance.setting_game_informaion_save();
         DontDestroyOnLoad(root_object);
         sub_root_object.SetActive(false);
         tutorial_obj.SetActive(false);
         // The loading scene is entered with always_key set to 100 for tutorial mode.
-        game_global.gg.always_key = 100;
+        game_global.Instance.s_time = 100;
         Application.LoadLevel("loading");
     }
     public void tutorial_mode_no()
@@ -1063,8 +1063,8 @@ public class main_manager : MonoBehaviour
         build_but.enabled = true;
         sec_1_jaea.enabled = true;
         LeanTween.scale(tutorial_obj, new Vector3(0, 0, 0), 0.2f).setFrom(new Vector3(1, 1, 1));        
-        game_global.gg.tutorial_mode = "no";
-        game_global.gg.setting_game_informaion_save();
+        game_global.Instance.sp_comp = "no";
+        game_global.Instance.setting_game_informaion_save();
     }
     public void setcot_p()
     {
@@ -1080,9 +1080,9 @@ public class main_manager : MonoBehaviour
         p_sec.SetActive(false);
         if (star_s == "end")
         {
-            if (game_global.gg.scess_stage == 0)
+            if (game_global.Instance.ls_num == 0)
             {
-                if (game_global.gg.last_ences == 0)
+                if (game_global.Instance.num_version_up == 0)
                 {
                     star_s = null;
                     p_settle.SetActive(true);
@@ -1143,16 +1143,16 @@ public class main_manager : MonoBehaviour
     /// </summary>
     public void view_AD()
     {
-        if (game_global.gg.last_ences <= 13)
+        if (game_global.Instance.num_version_up <= 13)
         {
-            game_global.gg.last_ences++;
+            game_global.Instance.num_version_up++;
 
-            game_global.gg.scess_stage = 0;
+            game_global.Instance.ls_num = 0;
             stage_scroll.GetComponent<scroll_c>().move_p_temp();
             stage_scroll.GetComponent<scroll_c>().ad_re_fs_sc();
         }
-        game_global.gg.setting_game_informaion_save();
-        audiomanager.GetComponent<audio_manager>().trans_music(game_global.gg.last_ences);
+        game_global.Instance.setting_game_informaion_save();
+        audiomanager.GetComponent<audio_manager>().trans_music(game_global.Instance.num_version_up);
     }
 
     /// <summary>
@@ -1174,42 +1174,42 @@ public class main_manager : MonoBehaviour
     /// </summary>
     void event_manager()
     {
-        if (always_key == false && game_global.gg.event_table[17] == true)
+        if (always_key == false && game_global.Instance.sp_event[17] == true)
         {
             move_dlp();
         }
-        if (game_global.gg.event_table[15] == true && game_global.gg.qsuton_sp_events == true)
+        if (game_global.Instance.sp_event[15] == true && game_global.Instance.fromstage_timewarp == true)
         {
-            game_global.gg.qsuton_sp_events = false;
+            game_global.Instance.fromstage_timewarp = false;
             quston_man.SetActive(true);
         }
 
-        if (game_global.gg.last_ences == game_global.gg.last_ches && game_global.gg.scess_stage == game_global.gg.scess_ches)
+        if (game_global.Instance.num_version_up == game_global.Instance.sel_sector && game_global.Instance.ls_num == game_global.Instance.sel_stage)
         {
-            int temp = game_global.gg.event_requred_stages[ 0 , game_global.gg.last_ches, game_global.gg.scess_ches].ess;
+            int temp = game_global.Instance.item_hash[ 0 , game_global.Instance.sel_sector, game_global.Instance.sel_stage].num;
             // Each unlock level only rises: it becomes ess+1 when the current level is at or below
             // ess. Example: wing_huff 2 with ess 2 becomes 3.
-            if (game_global.gg.event_requred_stages[0, game_global.gg.last_ches, game_global.gg.scess_ches].what == "body" && game_global.gg.body_huff <= temp)
+            if (game_global.Instance.item_hash[0, game_global.Instance.sel_sector, game_global.Instance.sel_stage].type == "body" && game_global.Instance.max_i_body <= temp)
             {
-                game_global.gg.body_huff = temp + 1;
+                game_global.Instance.max_i_body = temp + 1;
             }
-            else if (game_global.gg.event_requred_stages[0, game_global.gg.last_ches, game_global.gg.scess_ches].what == "wing" && game_global.gg.wing_huff <= temp)
+            else if (game_global.Instance.item_hash[0, game_global.Instance.sel_sector, game_global.Instance.sel_stage].type == "wing" && game_global.Instance.max_i_wing <= temp)
             {
-                game_global.gg.wing_huff = temp + 1;
+                game_global.Instance.max_i_wing = temp + 1;
             }
-            else if (game_global.gg.event_requred_stages[0, game_global.gg.last_ches, game_global.gg.scess_ches].what == "head" && game_global.gg.head_huff <= temp)
+            else if (game_global.Instance.item_hash[0, game_global.Instance.sel_sector, game_global.Instance.sel_stage].type == "head" && game_global.Instance.max_i_head <= temp)
             {
-                game_global.gg.head_huff = temp + 1;
+                game_global.Instance.max_i_head = temp + 1;
             }
-            else if (game_global.gg.event_requred_stages[0, game_global.gg.last_ches, game_global.gg.scess_ches].what == "engine" && game_global.gg.engine_huff <= temp)
+            else if (game_global.Instance.item_hash[0, game_global.Instance.sel_sector, game_global.Instance.sel_stage].type == "engine" && game_global.Instance.max_i_engine <= temp)
             {
-                game_global.gg.engine_huff = temp + 1;
+                game_global.Instance.max_i_engine = temp + 1;
             }
             // This moves the frontier to the next stage of the sector.
-            game_global.gg.scess_stage++;
+            game_global.Instance.ls_num++;
         }
         
-        if (game_global.gg.scess_stage == 1 && game_global.gg.last_ences == 0 && game_global.gg.tutorial_mode == "yes")
+        if (game_global.Instance.ls_num == 1 && game_global.Instance.num_version_up == 0 && game_global.Instance.sp_comp == "yes")
         {
             sec_1_jaea.enabled = false;
             build_but.enabled = true;
@@ -1217,21 +1217,21 @@ public class main_manager : MonoBehaviour
             build_but.gameObject.GetComponent<TweenScale>().enabled = true;
             p_blu.SetActive(true);
         }
-        if (game_global.gg.scess_stage == 3 && game_global.gg.last_ences == 0 && game_global.gg.tutorial_mode == "yes")
+        if (game_global.Instance.ls_num == 3 && game_global.Instance.num_version_up == 0 && game_global.Instance.sp_comp == "yes")
         {
             p_swip.SetActive(true);
         }
         // Three cleared stages finish a sector. Sectors 0 and 1 advance on their own. Later
         // sectors advance only through view_AD.
-        if (game_global.gg.scess_stage == 3)
+        if (game_global.Instance.ls_num == 3)
         {
             stage_scroll.GetComponent<scroll_c>().move_p_temp();
             stage_scroll.GetComponent<scroll_c>().re_fs_sc();
         }
-        if (game_global.gg.scess_stage == 3 && game_global.gg.last_ences < 2)
+        if (game_global.Instance.ls_num == 3 && game_global.Instance.num_version_up < 2)
         {
-            game_global.gg.last_ences++;
-            game_global.gg.scess_stage = 0;
+            game_global.Instance.num_version_up++;
+            game_global.Instance.ls_num = 0;
 
         }
     }
@@ -1246,15 +1246,15 @@ public class main_manager : MonoBehaviour
         {
             for (int j = 0; j < ms; j++)
             {
-                game_global.gg.stage_information[0, i, j ].is_clear = true;
+                game_global.Instance.p_stage_info[0, i, j ].is_clear = true;
             }
         }
     }
     void event_all_clear()
     {
-        for (int i = 0; i < game_global.gg.event_table.Length; i++)
+        for (int i = 0; i < game_global.Instance.sp_event.Length; i++)
         {
-            game_global.gg.event_table[i] = true;
+            game_global.Instance.sp_event[i] = true;
         }
     }
 }

@@ -5,6 +5,12 @@ public partial class new_item : MonoBehaviour {
 	public GameObject paintmesh;
 	public GameObject ship__temp;
 	public GameObject nwi;
+	public UISprite body_inf;
+	public UISprite head_inf;
+	public UISprite engine_inf;
+	public UISprite wing_inf;
+	public UISprite paint_inf;
+	public UISprite item_label;
 	string check ;
 	int order;
 	float d;
@@ -46,7 +52,7 @@ public partial class new_item : MonoBehaviour {
 			paint_inf.gameObject.SetActive (true);
 		
 		
-			item_label.basetext = "stage_item_get_paint";
+			item_label.spriteName = "stage_item_get_paint";
 		
 			nwi.transform.GetComponent<MeshFilter> ().mesh = paintmesh.GetComponent<MeshFilter> ().mesh;
 			nwi.transform.GetComponent<MeshRenderer> ().material = paintmesh.GetComponent<MeshRenderer> ().material;
@@ -99,19 +105,19 @@ public partial class new_item : MonoBehaviour {
 			
 				order = 2;
 
-				item_label.basetext = "stage_item_get_head";
+				item_label.spriteName = "stage_item_get_head";
 
 			} else if (b == "body") {
 			
 				order = 0;
 			
-				item_label.basetext = "stage_item_get_body";
+				item_label.spriteName = "stage_item_get_body";
 			
 			
 			} else if (b == "engine") {
 			
 				order = 1;
-				item_label.basetext = "stage_item_get_engine";
+				item_label.spriteName = "stage_item_get_engine";
 			
 			
 			} else if (b == "wing") {
@@ -119,7 +125,7 @@ public partial class new_item : MonoBehaviour {
 				order = 3;
 			
 			
-				item_label.basetext = "stage_item_get_wing";
+				item_label.spriteName = "stage_item_get_wing";
 			
 			}
 
@@ -195,25 +201,25 @@ public partial class new_item : MonoBehaviour {
 			
 				d = 5.93f;
 
-				head_inf.basetext = "info_head_parts_1";
+				head_inf.spriteName = "info_head_parts_1";
 			
 			} else if (num == 2) {
 			
 				d = 10f;
 
-				head_inf.basetext = "info_head_parts_2";
+				head_inf.spriteName = "info_head_parts_2";
 			
 			} else if (num == 3) {
 			
 				d = 6.5f;
 
-				head_inf.basetext = "info_head_parts_3";
+				head_inf.spriteName = "info_head_parts_3";
 			
 			} else if (num == 4) {
 			
 				d = 4.9f;
 
-				head_inf.basetext = "info_head_parts_4";
+				head_inf.spriteName = "info_head_parts_4";
 			
 			}
 
@@ -229,25 +235,25 @@ public partial class new_item : MonoBehaviour {
 			
 				d = 4.36f;
 
-				body_inf.basetext = "info_body_parts_1";
+				body_inf.spriteName = "info_body_parts_1";
 			
 			} else if (num == 2) {
 			
 				d = 7.5f;
 
-				body_inf.basetext = "info_body_parts_2";
+				body_inf.spriteName = "info_body_parts_2";
 
 			} else if (num == 3) {
 			
 				d = 5.92f;
 
-				body_inf.basetext = "info_body_parts_3";
+				body_inf.spriteName = "info_body_parts_3";
 			
 			} else if (num == 4) {
 			
 				d = 5.52f;
 
-				body_inf.basetext = "info_body_parts_4";
+				body_inf.spriteName = "info_body_parts_4";
 			}
 
 		} else if (numb == 3) {
@@ -262,24 +268,24 @@ public partial class new_item : MonoBehaviour {
 			
 				d = 4.86f;
 
-				wing_inf.basetext = "info_wing_parts_1";
+				wing_inf.spriteName = "info_wing_parts_1";
 			
 			} else if (num == 2) {
 			
 				d = 9.12f;
-				wing_inf.basetext = "info_wing_parts_2";
+				wing_inf.spriteName = "info_wing_parts_2";
 			
 			} else if (num == 3) {
 			
 				d = 6.96f;
 
-				wing_inf.basetext = "info_wing_parts_3";
+				wing_inf.spriteName = "info_wing_parts_3";
 			
 			} else if (num == 4) {
 			
 				d = 5.64f;
 
-				wing_inf.basetext = "info_wing_parts_4";
+				wing_inf.spriteName = "info_wing_parts_4";
 			}
 		
 		} else if (numb == 4) {
@@ -294,24 +300,24 @@ public partial class new_item : MonoBehaviour {
 			
 				d = 5.64f;
 
-				engine_inf.basetext = "stage_item_get_engine_1";
+				engine_inf.spriteName = "stage_item_get_engine_1";
 			
 			} else if (num == 2) {
 			
 				d = 14.39f;
 
-				engine_inf.basetext = "stage_item_get_engine_2";
+				engine_inf.spriteName = "stage_item_get_engine_2";
 			
 			} else if (num == 3) {
 			
 				d = 9.4f;
 
-				engine_inf.basetext = "stage_item_get_engine_3";
+				engine_inf.spriteName = "stage_item_get_engine_3";
 			
 			} else if (num == 4) {
 			
 				d = 8.6f;
-				engine_inf.basetext = "stage_item_get_engine_4";
+				engine_inf.spriteName = "stage_item_get_engine_4";
 			}
 		
 		}

@@ -4,6 +4,7 @@ public class scroll_c : MonoBehaviour {
 		
 	public GameObject audio_m;
 	public GameObject main_m;
+	public UISprite sector_title;
 
     public GameObject p_temp_obj;
 
@@ -54,15 +55,15 @@ public class scroll_c : MonoBehaviour {
 	public void re_fs_sc() {
         //reset sector scroll
 		int reflesh_s=1;
-		if(game_global.instance.g_max_sect==0) {
+		if(game_global.Instance.num_version_up==0) {
 			reflesh_s=3;
-		} else if(game_global.instance.g_max_sect==1) {
+		} else if(game_global.Instance.num_version_up==1) {
 			reflesh_s=2;
 		}
 
 		// Start index into the holding object; fewer sectors unlocked means a larger offset, for
 		// example 0 unlocked gives count minus 3.
-		int i=game_global.instance.g_sect_count - game_global.instance.g_max_sect - reflesh_s;
+		int i=game_global.Instance.max_sector - game_global.Instance.num_version_up - reflesh_s;
 		while(i<p_temp_obj.transform.childCount) {
             // Each reparent removes child i from the holding object, so the loop ends once
             // everything from index i onward has moved.
@@ -70,14 +71,14 @@ public class scroll_c : MonoBehaviour {
 		}
 		
 		//to next sect
-		if(game_global.instance.g_max_sect>=12) {
+		if(game_global.Instance.num_version_up>=12) {
             // With all sectors unlocked the first child, which is kept in place as "locked", is
             // hidden.
             scrollPanelt.GetChild(0).gameObject.SetActive(false);//open sector
 		}
 
 		//tutorial
-		if(game_global.instance.g_stage_count==3 && game_global.instance.g_max_sect>=2) {
+		if(game_global.Instance.ls_num==3 && game_global.Instance.num_version_up>=2) {
             // The tutorial marker is shown only at stage count 3 once at least two sectors are
             // unlocked.
             scrollPanelt.GetChild(0).transform.GetChild(1).gameObject.SetActive(true);
@@ -96,8 +97,8 @@ public class scroll_c : MonoBehaviour {
 	public void ad_re_fs_sc() {
 
 
-		int refresh_n=game_global.instance.g_max_sect + 1;
-		int old_n=game_global.instance.g_max_sect;
+		int refresh_n=game_global.Instance.num_version_up + 1;
+		int old_n=game_global.Instance.num_version_up;
 
 		for(int i=0;i<refresh_n; i++) {
             // Takes children from the end of the holding object, counting back old_n from the last
@@ -111,7 +112,7 @@ public class scroll_c : MonoBehaviour {
         // Resets the second child's scale, since unselected entries are shrunk to 0.3.
         scrollPanelt.GetChild(1).transform.localScale=new Vector3(1f, 1f, 1f);
 
-		if(game_global.instance.g_max_sect>=12) {
+		if(game_global.Instance.num_version_up>=12) {
             scrollPanelt.GetChild(0).gameObject.SetActive(false);
 		}
           
@@ -162,7 +163,7 @@ public class scroll_c : MonoBehaviour {
 					trans_music(select);
 				
 				// The title key is built as "sector_" followed by the Greek name chosen above.
-				sector_title.ac_ext="sector_"+sector_s;
+				sector_title.spriteName="sector_"+sector_s;
 			}
 		}
 		

@@ -4,6 +4,7 @@ public class stage_camera : MonoBehaviour {
 
 	public GameObject playerObject; // player
 	public Camera main_camera;
+	public UISprite button_c;
     public float cameraTrackingSpeed=0.001f;
 	
 	public float z_TrackingSpeed=0.001f;
@@ -34,10 +35,10 @@ public class stage_camera : MonoBehaviour {
 			main_camera.transform.position.y-playerObject.transform.position.y,
 			main_camera.transform.position.z-playerObject.transform.position.z);
 		
-		camera_stats=game_global.instance.g_fsibble;
+		camera_stats=game_global.Instance.is_stage_camera_hero;
 		
 		if(!camera_stats) {
-			button_c.ac_ext="camera_b";
+			button_c.spriteName="camera_b";
 		}
 	} // Start
 
@@ -102,14 +103,14 @@ public class stage_camera : MonoBehaviour {
 	//-----------
 	private void camera_sw_c() {
 		if(camera_stats) {
-			button_c.ac_ext="camera_b";
+			button_c.spriteName="camera_b";
 			camera_stats=false;
 		} else {
-			button_c.ac_ext="camera_a";
+			button_c.spriteName="camera_a";
 			camera_stats=true;
 		}
 		
-		game_global.instance.g_fsibble=camera_stats;
+		game_global.Instance.is_stage_camera_hero=camera_stats;
 		
 	} // camera
 	

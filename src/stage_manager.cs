@@ -44,6 +44,7 @@ public partial class stage_manager : MonoBehaviour {
 
 	public UIPanel stage_p;
 	public UIPanel gameover_p;
+	public UILabel over_text;
 
 	private ObscuredFloat dd ;
 
@@ -75,7 +76,7 @@ public partial class stage_manager : MonoBehaviour {
 
 		ch_point_create ();
 
-		if (game_global.g.onair) {
+		if (game_global.Instance.sp_flag) {
 			Everyplay.StartRecording();
 			rec_sp.SetActive(true);
 		}
@@ -83,14 +84,14 @@ public partial class stage_manager : MonoBehaviour {
 		// Only the particle child matching the current sector is switched on, and only if its
 		// reward_v flag (sector - 1) is set. Child 0 is the default effect.
 		for (int i=0; i<12; i++) {
-			if(game_global.g.reward_v[i] && game_global.g.sector == i+1){
+			if(game_global.Instance.sp_event[i] && game_global.Instance.sel_sector == i+1){
 				particle_f.transform.GetChild(0).gameObject.SetActive(false);
 				particle_f.transform.GetChild(i+1).gameObject.SetActive(true);
 			}
 		}
 		// This swaps the explosion object before any death can happen, so dead() always uses the
 		// replacement once reward_v[16] is set.
-		if (game_global.g.reward_v [16]) {
+		if (game_global.Instance.sp_event [16]) {
 			boomparticle = boomparticle1;
 		}
 		internetconect ();
@@ -100,7 +101,7 @@ public partial class stage_manager : MonoBehaviour {
 		if (!Advertisement.isInitialized) {
 			Advertisement.Initialize ("YOUR_GAME_ID");
 		}
-		if (!Singleton<GPGSMng>.Instance.isAuthenticate) { 
+		if (!Singleton<GPGSMng>.Instance.Authenticated) { 
 			Singleton<GPGSMng>.Instance.InitializeGPGS();
 			Singleton<GPGSMng>.Instance.LoginGPGS();
 		}
@@ -121,8 +122,8 @@ public partial class stage_manager : MonoBehaviour {
 	void stage_on(){
 		// The child name is built from sector and climate, e.g. sector 3, climate 1 gives
 		// "stage3-1". Once sector 12, climate 2 is cleared, "stage12-2temp" is loaded instead.
-		string ch = "stage" + game_global.g.sector.ToString () + "-" + game_global.g.climate_sp.ToString ();
-		if (game_global.g.save [0, 12, 2].is_clear == true && game_global.g.sector == 12 && game_global.g.climate_sp == 2) {
+		string ch = "stage" + game_global.Instance.sel_sector.ToString () + "-" + game_global.Instance.sel_stage.ToString ();
+		if (game_global.Instance.p_stage_info [0, 12, 2].is_clear == true && game_global.Instance.sel_sector == 12 && game_global.Instance.sel_stage == 2) {
 			ch = ch + "temp";
 		}
 		stage_temp.transform.FindChild (ch).gameObject.SetActive (true);
@@ -134,8 +135,8 @@ public partial class stage_manager : MonoBehaviour {
 		string namesend = "Stars road";
 		Everyplay.SetMetadata ("name", namesend);
 		// Sector and climate are sent one-based here, while the save arrays use them as stored.
-		Everyplay.SetMetadata ("sector", game_global.g.sector+1);
-		Everyplay.SetMetadata ("settle", game_global.g.climate_sp+1);
+		Everyplay.SetMetadata ("sector", game_global.Instance.sel_sector+1);
+		Everyplay.SetMetadata ("settle", game_global.Instance.sel_stage+1);
 		if (dead_check) {
 			namesend = "dead";
 		} else {
@@ -145,7 +146,7 @@ public partial class stage_manager : MonoBehaviour {
 		Everyplay.ShowSharingModal ();
 	}
 	public void is_clear(float times){
-		if (game_global.g.onair) {
+		if (game_global.Instance.sp_flag) {
 			video_send.SetActive(true);
 			video_send.GetComponent<TweenAlpha>().enabled = true;
 			StartCoroutine("sie");
@@ -156,21 +157,21 @@ public partial class stage_manager : MonoBehaviour {
 		dd = times;
 		// The first clear always sets the best time. Later clears replace it only when they are
 		// faster.
-		if(game_global.g.save[0,game_global.g.sector,game_global.g.climate_sp].is_clear == false){
-			game_global.g.save[0,game_global.g.sector,game_global.g.climate_sp].min_clear_time = (float)dd;
+		if(game_global.Instance.p_stage_info[0,game_global.Instance.sel_sector,game_global.Instance.sel_stage].is_clear == false){
+			game_global.Instance.p_stage_info[0,game_global.Instance.sel_sector,game_global.Instance.sel_stage].min_clear_time = (float)dd;
 		}
-		else if(game_global.g.save[0,game_global.g.sector,game_global.g.climate_sp].min_clear_time > (float)dd ){
-			game_global.g.save[0,game_global.g.sector,game_global.g.climate_sp].min_clear_time = (float)dd;
+		else if(game_global.Instance.p_stage_info[0,game_global.Instance.sel_sector,game_global.Instance.sel_stage].min_clear_time > (float)dd ){
+			game_global.Instance.p_stage_info[0,game_global.Instance.sel_sector,game_global.Instance.sel_stage].min_clear_time = (float)dd;
 		}
 
 		// The time is truncated to whole units before it is added to play_time.
-		game_global.g.save [0, game_global.g.sector, game_global.g.climate_sp].play_time += (int)dd;
-		game_global.g.save[0,game_global.g.sector,game_global.g.climate_sp].is_clear = true;
-		game_global.g.save [0, game_global.g.sector, game_global.g.climate_sp].last_body = game_global.g.num_body;
-		game_global.g.save [0, game_global.g.sector, game_global.g.climate_sp].last_engine = game_global.g.num_engine;
-		game_global.g.save [0, game_global.g.sector, game_global.g.climate_sp].last_head = game_global.g.num_head;
-		game_global.g.save [0, game_global.g.sector, game_global.g.climate_sp].last_wing = game_global.g.num_wing;
-		if (game_global.g.vebration) {
+		game_global.Instance.p_stage_info [0, game_global.Instance.sel_sector, game_global.Instance.sel_stage].play_time += (int)dd;
+		game_global.Instance.p_stage_info[0,game_global.Instance.sel_sector,game_global.Instance.sel_stage].is_clear = true;
+		game_global.Instance.p_stage_info [0, game_global.Instance.sel_sector, game_global.Instance.sel_stage].last_body = game_global.Instance.sel_body;
+		game_global.Instance.p_stage_info [0, game_global.Instance.sel_sector, game_global.Instance.sel_stage].last_engine = game_global.Instance.sel_engine;
+		game_global.Instance.p_stage_info [0, game_global.Instance.sel_sector, game_global.Instance.sel_stage].last_head = game_global.Instance.sel_head;
+		game_global.Instance.p_stage_info [0, game_global.Instance.sel_sector, game_global.Instance.sel_stage].last_wing = game_global.Instance.sel_wing;
+		if (game_global.Instance.is_vibrate) {
 			Handheld.Vibrate ();
 		}
 		GetComponent<state_controll> ().enabled = false;
@@ -185,34 +186,34 @@ public partial class stage_manager : MonoBehaviour {
 
 		// A reward is granted only once per stage, and never when its type is "none". re_no tells
 		// main_manager whether one was granted this time.
-		if (game_global.g.reward [0,game_global.g.sector,game_global.g.climate_sp].is_get == false && game_global.g.reward [0,game_global.g.sector,game_global.g.climate_sp].type != "none") {
+		if (game_global.Instance.item_hash [0,game_global.Instance.sel_sector,game_global.Instance.sel_stage].beffect == false && game_global.Instance.item_hash [0,game_global.Instance.sel_sector,game_global.Instance.sel_stage].type != "none") {
 			re_no = true;
-			if (game_global.g.reward [0,game_global.g.sector,game_global.g.climate_sp].type == "paint") {
-				game_global.g.dove_colect++;
+			if (game_global.Instance.item_hash [0,game_global.Instance.sel_sector,game_global.Instance.sel_stage].type == "paint") {
+				game_global.Instance.point++;
 				get_it.transform.GetComponent<MeshFilter>().mesh = paint_temp.GetComponent<MeshFilter>().mesh;
 				get_it.transform.GetComponent<MeshRenderer>().material = paint_temp.GetComponent<MeshRenderer>().material;
-				if(game_global.g.reward[0,game_global.g.sector,game_global.g.climate_sp].num == 1){
+				if(game_global.Instance.item_hash[0,game_global.Instance.sel_sector,game_global.Instance.sel_stage].num == 1){
 					get_it.transform.GetComponent<MeshRenderer>().material.color = new Color(1,173.0f/255.0f,173.0f/255.0f,1);
 				}
-				if(game_global.g.reward[0,game_global.g.sector,game_global.g.climate_sp].num == 2){
+				if(game_global.Instance.item_hash[0,game_global.Instance.sel_sector,game_global.Instance.sel_stage].num == 2){
 					get_it.transform.GetComponent<MeshRenderer>().material.color = new Color(1,208.0f/255.0f,67.0f/255.0f,1);
 				}
-				if(game_global.g.reward[0,game_global.g.sector,game_global.g.climate_sp].num == 3){
+				if(game_global.Instance.item_hash[0,game_global.Instance.sel_sector,game_global.Instance.sel_stage].num == 3){
 					get_it.transform.GetComponent<MeshRenderer>().material.color = new Color(173.0f/255.0f,48.0f/255.0f,0.0f,1);
 				}
-				if(game_global.g.reward[0,game_global.g.sector,game_global.g.climate_sp].num == 4){
+				if(game_global.Instance.item_hash[0,game_global.Instance.sel_sector,game_global.Instance.sel_stage].num == 4){
 					get_it.transform.GetComponent<MeshRenderer>().material.color = new Color(1,105.0f/255.0f,239.0f/255.0f,1);
 				}
-				if(game_global.g.reward[0,game_global.g.sector,game_global.g.climate_sp].num == 5){
+				if(game_global.Instance.item_hash[0,game_global.Instance.sel_sector,game_global.Instance.sel_stage].num == 5){
 					get_it.transform.GetComponent<MeshRenderer>().material.color = new Color(160.0f/255.0f,227.0f/255.0f,1.0f,1);
 				}
-				if(game_global.g.reward[0,game_global.g.sector,game_global.g.climate_sp].num == 6){
+				if(game_global.Instance.item_hash[0,game_global.Instance.sel_sector,game_global.Instance.sel_stage].num == 6){
 					get_it.transform.GetComponent<MeshRenderer>().material.color = new Color(244.0f/255.0f,1.0f,86.0f/255.0f,1);
 				}
-				if(game_global.g.reward[0,game_global.g.sector,game_global.g.climate_sp].num == 7){
+				if(game_global.Instance.item_hash[0,game_global.Instance.sel_sector,game_global.Instance.sel_stage].num == 7){
 					get_it.transform.GetComponent<MeshRenderer>().material.color = new Color(86.0f/255.0f,93.0f/255.0f,1,1);
 				}
-				if(game_global.g.reward[0,game_global.g.sector,game_global.g.climate_sp].num == 8){
+				if(game_global.Instance.item_hash[0,game_global.Instance.sel_sector,game_global.Instance.sel_stage].num == 8){
 					get_it.transform.GetComponent<MeshRenderer>().material.color = new Color(108.0f/255.0f,66.0f/255.0f,0,1);
 				}
 				space = new Vector3(3.2f,3.2f,3.2f);
@@ -220,22 +221,22 @@ public partial class stage_manager : MonoBehaviour {
 			else{
 				// Ship part rewards are looked up as ship_temp/"ship#<num>"/<type>, so the reward
 				// type must be a child name under that ship.
-				string si = "ship#" + game_global.g.reward[0,game_global.g.sector,game_global.g.climate_sp].num.ToString();
-				string name = game_global.g.reward[0,game_global.g.sector,game_global.g.climate_sp].type;
+				string si = "ship#" + game_global.Instance.item_hash[0,game_global.Instance.sel_sector,game_global.Instance.sel_stage].num.ToString();
+				string name = game_global.Instance.item_hash[0,game_global.Instance.sel_sector,game_global.Instance.sel_stage].type;
 				space = transscale(si , name);
 				get_it.transform.GetComponent<MeshFilter>().mesh = ship_temp.transform.Find(si).transform.Find(name).GetComponent<MeshFilter>().mesh;
 				get_it.transform.GetComponent<MeshRenderer>().material = ship_temp.transform.Find(si).transform.Find(name).GetComponent<MeshRenderer>().material;
 				get_it.transform.localScale = space;
 			}
 			item_ef.SetActive(true);
-			game_global.g.reward [0, game_global.g.sector, game_global.g.climate_sp].is_get = true;
+			game_global.Instance.item_hash [0, game_global.Instance.sel_sector, game_global.Instance.sel_stage].beffect = true;
 		} else {
 			arrive.transform.localPosition = new Vector3(0,0,0);
 		}
 
 
 		Transform manager = GameObject.Find ("root_object").transform.GetChild (0).transform.FindChild ("main_manager");
-		manager.GetComponent<main_manager>().clear_save (re_no , game_global.g.reward [0,game_global.g.sector,game_global.g.climate_sp].type, game_global.g.reward [0,game_global.g.sector,game_global.g.climate_sp].num);
+		manager.GetComponent<main_manager>().clear_save (re_no , game_global.Instance.item_hash [0,game_global.Instance.sel_sector,game_global.Instance.sel_stage].type, game_global.Instance.item_hash [0,game_global.Instance.sel_sector,game_global.Instance.sel_stage].num);
 	}
 
 
@@ -252,7 +253,7 @@ public partial class stage_manager : MonoBehaviour {
 	}
 	public void dead(float time , int type){
 
-		if (game_global.g.onair) {
+		if (game_global.Instance.sp_flag) {
 			video_send.SetActive(true);
 			video_send.GetComponent<TweenAlpha>().enabled = true;
 			StartCoroutine("sie");
@@ -272,20 +273,20 @@ public partial class stage_manager : MonoBehaviour {
 		back_ground_route = type;
 		dd = time;
 		if ((int)back_ground_route == 0) {
-			game_global.g.touch_deth++;
+			game_global.Instance.d_crash++;
 		}
 		else if ((int)back_ground_route == 1) {
-			game_global.g.crush_deth++;
+			game_global.Instance.d_fall++;
 		}
 		else if((int)back_ground_route == 2){
-			game_global.g.no_win_deth++;
+			game_global.Instance.d_o2++;
 		}
 		else if((int)back_ground_route == 3){
-			game_global.g.time_over_death++;
+			game_global.Instance.d_dethb++;
 		}
-		game_global.g.save [0, game_global.g.sector,game_global.g.climate_sp].deth_count ++;
-		game_global.g.save [0, game_global.g.sector, game_global.g.climate_sp].play_time += (int)dd;
-		if (game_global.g.vebration) {
+		game_global.Instance.p_stage_info [0, game_global.Instance.sel_sector,game_global.Instance.sel_stage].deth_count ++;
+		game_global.Instance.p_stage_info [0, game_global.Instance.sel_sector, game_global.Instance.sel_stage].play_time += (int)dd;
+		if (game_global.Instance.is_vibrate) {
 			Handheld.Vibrate ();
 		}
 		boomparticle.transform.position = ch_ter.transform.position;
@@ -300,7 +301,7 @@ public partial class stage_manager : MonoBehaviour {
 		gameover_p.GetComponent<TweenAlpha> ().enabled = true;	
 		// The stats are saved on death. A later continue adjusts the counters again in memory
 		// only.
-		game_global.g.setting_game_informaion_save();
+		game_global.Instance.setting_game_informaion_save();
 	}
 	public void ShowUnityAdsa()
 	{
@@ -309,7 +310,7 @@ public partial class stage_manager : MonoBehaviour {
 		} 
 		else if (Application.internetReachability == NetworkReachability.ReachableViaLocalAreaNetwork ||
 			Application.internetReachability == NetworkReachability.ReachableViaCarrierDataNetwork) {
-			if(game_global.g.onair)
+			if(game_global.Instance.sp_flag)
 				Everyplay.PauseRecording ();
 			// Only the "rewardedVideo" placement can grant a continue. When it is not ready,
 			// nothing is shown.
@@ -352,31 +353,31 @@ public partial class stage_manager : MonoBehaviour {
 	/// </summary>
 	public void continue_game(){
 		is_continu_click = true;
-		if (game_global.g.onair) {
+		if (game_global.Instance.sp_flag) {
 			Everyplay.ResumeRecording ();
 			video_send.SetActive(false);
 		}
 		if ((int)back_ground_route == 0) {
-			game_global.g.touch_deth--;
+			game_global.Instance.d_crash--;
 		}
 		else if ((int)back_ground_route == 1) {
-			game_global.g.crush_deth--;
+			game_global.Instance.d_fall--;
 		}
 		else if((int)back_ground_route == 2){
-			game_global.g.no_win_deth--;
+			game_global.Instance.d_o2--;
 		}
 		else if((int)back_ground_route == 3){
-			game_global.g.time_over_death--;
+			game_global.Instance.d_dethb--;
 		}
 		
 
-		game_global.g.save [0, game_global.g.sector,game_global.g.climate_sp].deth_count --;
-		game_global.g.save [0, game_global.g.sector, game_global.g.climate_sp].play_time -= (int)dd;
+		game_global.Instance.p_stage_info [0, game_global.Instance.sel_sector,game_global.Instance.sel_stage].deth_count --;
+		game_global.Instance.p_stage_info [0, game_global.Instance.sel_sector, game_global.Instance.sel_stage].play_time -= (int)dd;
 		boomparticle.SetActive (false);
 		int long_index = distance ();
 		// The position is set before the character is reactivated, so it reappears at the
 		// checkpoint with zero velocity.
-		ch_ter.transform.position = new Vector3 (temp1 [game_global.g.sector, game_global.g.climate_sp, long_index], temp2 [game_global.g.sector, game_global.g.climate_sp, long_index], temp3 [game_global.g.sector, game_global.g.climate_sp, long_index]);	
+		ch_ter.transform.position = new Vector3 (temp1 [game_global.Instance.sel_sector, game_global.Instance.sel_stage, long_index], temp2 [game_global.Instance.sel_sector, game_global.Instance.sel_stage, long_index], temp3 [game_global.Instance.sel_sector, game_global.Instance.sel_stage, long_index]);	
 		ch_ter.SetActive (true);	
 		ch_ter.GetComponent<Rigidbody> ().velocity = new Vector3 (0, 0, 0);
 		// These calls clear collision and timer states left over from the crash before control is
@@ -407,7 +408,7 @@ public partial class stage_manager : MonoBehaviour {
 		if (Everyplay.IsRecording ()) {
 			Everyplay.StopRecording ();
 		}
-		game_global.g.event_ch ();
+		game_global.Instance.event_ch ();
 		GameObject.Find ("root_object").transform.GetChild (1).GetComponent<audio_manager>().goal_music_end();
 		Transform dd = GameObject.Find ("root_object").transform.GetChild (0).transform.FindChild ("main_manager");
 		dd.GetComponent<main_manager> ().view_main ();
@@ -418,7 +419,7 @@ public partial class stage_manager : MonoBehaviour {
 		if (Everyplay.IsRecording ()) {
 			Everyplay.StopRecording ();
 		}
-		game_global.g.event_ch ();
+		game_global.Instance.event_ch ();
 		Transform dd = GameObject.Find ("root_object").transform.GetChild (0).transform.FindChild ("main_manager");
 		dd.GetComponent<main_manager> ().stage_na_cl ();
 		dd.GetComponent<main_manager> ().view_main ();
@@ -426,7 +427,7 @@ public partial class stage_manager : MonoBehaviour {
 	}
 
 	void back_ground_particle(){
-		if (game_global.g.sector == 1 && game_global.g.reward_v [0]) {
+		if (game_global.Instance.sel_sector == 1 && game_global.Instance.sp_event [0]) {
 			particle_f.transform.GetChild(0).gameObject.SetActive(false);
 			particle_f.transform.GetChild(1).gameObject.SetActive(true);
 		}
@@ -637,11 +638,11 @@ public partial class stage_manager : MonoBehaviour {
 		int reset_index = const_num-1;
 		for (int i = 0; i < const_num; i++) {
 			if(i == 0){
-				sss = this.ch_ter.transform.position.z - temp3[game_global.g.sector, game_global.g.climate_sp, const_num-1];	
+				sss = this.ch_ter.transform.position.z - temp3[game_global.Instance.sel_sector, game_global.Instance.sel_stage, const_num-1];	
 			}
-			if(this.ch_ter.transform.position.z - temp3[game_global.g.sector, game_global.g.climate_sp, i] >= 0){
-				if(sss >= this.ch_ter.transform.position.z - temp3[game_global.g.sector, game_global.g.climate_sp, i]){
-					sss = this.ch_ter.transform.position.z - temp3[game_global.g.sector, game_global.g.climate_sp, i];
+			if(this.ch_ter.transform.position.z - temp3[game_global.Instance.sel_sector, game_global.Instance.sel_stage, i] >= 0){
+				if(sss >= this.ch_ter.transform.position.z - temp3[game_global.Instance.sel_sector, game_global.Instance.sel_stage, i]){
+					sss = this.ch_ter.transform.position.z - temp3[game_global.Instance.sel_sector, game_global.Instance.sel_stage, i];
 					reset_index = i;
 				}
 				

@@ -63,6 +63,13 @@ public class state_controll : MonoBehaviour {
 	public UIProgressBar speed_var;
 
 	public UIProgressBar o2_var;
+	public UILabel speed_l;
+	public UILabel temptiem;
+	public UILabel o2gage;
+	public UISprite blub;
+	public UISprite in_time_gage;
+	public UISprite o2sp;
+	public UISprite speed_sp;
 
 	public bool is_tutorial = false;
 
@@ -168,10 +175,10 @@ public class state_controll : MonoBehaviour {
     /// </summary>
     void mode_ch()
     {
-        e_gage = game_global.instance.wing_type;
-        nav_type = game_global.instance.nav_type;
-        item_type = game_global.instance.mode;
-        bet_num = game_global.instance.shootingStar;
+        e_gage = game_global.Instance.sel_wing;
+        nav_type = game_global.Instance.sel_head;
+        item_type = game_global.Instance.sel_engine;
+        bet_num = game_global.Instance.sel_body;
 
         // engine_o must have at least ten children, two per mode, in this order.
         if(item_type == 0)
@@ -214,13 +221,13 @@ public class state_controll : MonoBehaviour {
         // color, even for modes not in use.
         for (int i = 0; i < engine_o.transform.childCount; i++)
         {
-            engine_o.transform.GetChild(i).GetComponent<ParticleSystem>().startColor = game_global.instance.particle_return();
+            engine_o.transform.GetChild(i).GetComponent<ParticleSystem>().startColor = game_global.Instance.particle_return();
 
             ParticleSystem[] o = engine_o.transform.GetChild(i).GetComponentsInChildren<ParticleSystem>();
 
             for(int x = 0; x < o.Length; x++)
             {
-                o[x].startColor = game_global.instance.particle_return();
+                o[x].startColor = game_global.Instance.particle_return();
             }
         }   
 
@@ -262,8 +269,8 @@ public class state_controll : MonoBehaviour {
         if(bet_num == 0)
         {
             temp_time.transform.localPosition = new Vector3(-74.5f, temp_time.transform.localPosition.y, temp_time.transform.localPosition.z);
-            blub.sp_name = "bulb_bulb_2";
-            in_time_gage.sp_name = "bulb_light_2";
+            blub.spriteName = "bulb_bulb_2";
+            in_time_gage.spriteName = "bulb_light_2";
             bet_gage = 2;
             timesleep_power = 1;
             bulb_type = 2;
@@ -271,8 +278,8 @@ public class state_controll : MonoBehaviour {
         else if(bet_num == 1)
         {
             temp_time.transform.localPosition = new Vector3(-114.0f, temp_time.transform.localPosition.y, temp_time.transform.localPosition.z);
-            blub.sp_name = "bulb_bulb_3";
-            in_time_gage.sp_name = "bulb_light_3";
+            blub.spriteName = "bulb_bulb_3";
+            in_time_gage.spriteName = "bulb_light_3";
             bet_gage = 3;
             timesleep_power = 1.5f;
             bulb_type = 3;
@@ -280,8 +287,8 @@ public class state_controll : MonoBehaviour {
         else if(bet_num == 2)
         {
             temp_time.transform.localPosition = new Vector3(-153.6f, temp_time.transform.localPosition.y, temp_time.transform.localPosition.z);
-            blub.sp_name = "bulb_bulb_4";
-            in_time_gage.sp_name = "bulb_light_4";
+            blub.spriteName = "bulb_bulb_4";
+            in_time_gage.spriteName = "bulb_light_4";
             bet_gage = 4;
             timesleep_power = 2;
             bulb_type = 4;
@@ -289,8 +296,8 @@ public class state_controll : MonoBehaviour {
         else if(bet_num == 3)
         {
             temp_time.transform.localPosition = new Vector3(-34f, temp_time.transform.localPosition.y, temp_time.transform.localPosition.z);
-            blub.sp_name = "bulb_bulb_1";
-            in_time_gage.sp_name = "bulb_light_1";
+            blub.spriteName = "bulb_bulb_1";
+            in_time_gage.spriteName = "bulb_light_1";
             bet_gage = 1;
             timesleep_power = 0.3f;
             bulb_type = 1;
@@ -298,8 +305,8 @@ public class state_controll : MonoBehaviour {
         else if(bet_num == 4)
         {
             temp_time.transform.localPosition = new Vector3(-195.4f, temp_time.transform.localPosition.y, temp_time.transform.localPosition.z);
-            blub.sp_name = "bulb_bulb_5";
-            in_time_gage.sp_name = "bulb_light_5";
+            blub.spriteName = "bulb_bulb_5";
+            in_time_gage.spriteName = "bulb_light_5";
             bet_gage = 5;
             timesleep_power = 4;
             bulb_type = 5;
@@ -368,14 +375,14 @@ public class state_controll : MonoBehaviour {
         {
             play_time += (float)frame_time;
             o2_distance -= (float)frame_time;
-            temptiem.s_time = Mathf.Round((float)play_time).ToString().PadLeft(3,'0');
+            temptiem.text = Mathf.Round((float)play_time).ToString().PadLeft(3,'0');
         }
         
 
         // The icon switches to low below 20 percent and is not switched back here.
         if(Mathf.Round((float)o2_distance / (float)ori_o2 * 100) < 20)
         {
-            o2sp.sp_name = "oxygen_low";
+            o2sp.spriteName = "oxygen_low";
         }
 
 
@@ -389,8 +396,8 @@ public class state_controll : MonoBehaviour {
         float pin = (float)o2_distance / (float)ori_o2;
         
 
-        o2gage.s_time = Mathf.Round(pin * 100).ToString();
-        o2_var.targetValue= pin;
+        o2gage.text = Mathf.Round(pin * 100).ToString();
+        o2_var.value= pin;
 
     }
 
@@ -544,7 +551,7 @@ public class state_controll : MonoBehaviour {
 		}
         
 
-        speed_l.s_time = Mathf.Round(rig.velocity.z * 2).ToString();
+        speed_l.text = Mathf.Round(rig.velocity.z * 2).ToString();
 
         // While above top speed, downspeed and upspeed take turns moving the gauge.
         // StopAllCoroutines ends that loop once the speed is back under the limit.
@@ -560,18 +567,18 @@ public class state_controll : MonoBehaviour {
         {
             StopAllCoroutines();
             is_over_speed = false;
-            speed_var.targetValue = rig.velocity.z / max_move_speed;
+            speed_var.value = rig.velocity.z / max_move_speed;
         }
 
 
 
         if (rig.velocity.z < max_move_speed)
         {
-            speed_sp.sp_name = "speed_meter";
+            speed_sp.spriteName = "speed_meter";
         }
         else
         {
-            speed_sp.sp_name = "speed_over";
+            speed_sp.spriteName = "speed_over";
         }
     }
 
@@ -678,7 +685,7 @@ public class state_controll : MonoBehaviour {
         // Stored for the booster path on the next frame.
         last_velo_state = rig.velocity;
 
-        speed_l.s_time = Mathf.Round(rig.velocity.z).ToString();
+        speed_l.text = Mathf.Round(rig.velocity.z).ToString();
     }
 
     void left_rot()
@@ -838,10 +845,10 @@ public class state_controll : MonoBehaviour {
         {
             
             if (isTime)
-                time_sl[bet_gage - 1].targetValue -= (0.75f * timesleep_power *
+                time_sl[bet_gage - 1].value -= (0.75f * timesleep_power *
                     Time.deltaTime);
 
-            if (time_sl[bet_gage - 1].targetValue <= 0 && isTime)
+            if (time_sl[bet_gage - 1].value <= 0 && isTime)
             {
                 isTime = false;
                 timesleepSponePower = 1;
@@ -853,7 +860,7 @@ public class state_controll : MonoBehaviour {
                 }
                 else
                 {
-                    time_gage[bet_gage - 1].transform.GetChild(0).GetComponent<UISprite>().sp_name = "bulb_bulb_cracked_" + bulb_type;
+                    time_gage[bet_gage - 1].transform.GetChild(0).GetComponent<UISprite>().spriteName = "bulb_bulb_cracked_" + bulb_type;
                     time_gage[bet_gage - 1].transform.GetChild(1).gameObject.SetActive(false);
                     bet_gage--;
 
@@ -874,7 +881,7 @@ public class state_controll : MonoBehaviour {
 
         if (!isTime && ch_gage_timesleep() && !timesleep_break)
         {
-            game_global.instance.timesleep_count++;
+            game_global.Instance.time_sleep_count++;
             time_bt.transform.FindChild("on").gameObject.SetActive(true);
             time_bt.transform.FindChild("off").gameObject.SetActive(false);
             timesleepSponePower = 0.4f;
@@ -892,7 +899,7 @@ public class state_controll : MonoBehaviour {
             time_bt.transform.FindChild("off").gameObject.SetActive(true);
             if (!timesleep_break)
             {
-                time_gage[bet_gage - 1].transform.GetChild(0).GetComponent<UISprite>().sp_name = "bulb_bulb_cracked_" + bulb_type;
+                time_gage[bet_gage - 1].transform.GetChild(0).GetComponent<UISprite>().spriteName = "bulb_bulb_cracked_" + bulb_type;
                 time_gage[bet_gage - 1].transform.GetChild(1).gameObject.SetActive(false);
                 bet_gage--;
 
@@ -982,7 +989,7 @@ public class state_controll : MonoBehaviour {
 
 		if (free_f < 2 && is_jumping) {
 
-            if(game_global.instance.vibration01)
+            if(game_global.Instance.is_vibrate)
             {
                 int viber = (int)Mathf.Abs(free_f * 1.5f);
 
@@ -1105,14 +1112,14 @@ public class state_controll : MonoBehaviour {
 	/// </summary>
 	void o2_ch(){
 
-       if(game_global.instance.oxygen_potion_type == 0)
+       if(game_global.Instance.sel_sector == 0)
         {
-            if (game_global.instance.oxygen_type == 0)
+            if (game_global.Instance.sel_stage == 0)
             {
                 o2_distance = 70;
 
             }
-            else if (game_global.instance.oxygen_type == 1)
+            else if (game_global.Instance.sel_stage == 1)
             {
                 o2_distance = 77;
             }
@@ -1120,13 +1127,13 @@ public class state_controll : MonoBehaviour {
                 o2_distance = 65;
 
         }
-        else if (game_global.instance.oxygen_potion_type == 1)
+        else if (game_global.Instance.sel_sector == 1)
         {
-            if (game_global.instance.oxygen_type == 0)
+            if (game_global.Instance.sel_stage == 0)
             {
                 o2_distance = 73;
             }
-            else if (game_global.instance.oxygen_type == 1)
+            else if (game_global.Instance.sel_stage == 1)
             {
                 o2_distance = 80;
             }
@@ -1134,14 +1141,14 @@ public class state_controll : MonoBehaviour {
                 o2_distance = 73;
 
         }
-        else if (game_global.instance.oxygen_potion_type == 2)
+        else if (game_global.Instance.sel_sector == 2)
         {
-            if (game_global.instance.oxygen_type == 0)
+            if (game_global.Instance.sel_stage == 0)
             {
                 o2_distance = 58;
 
             }
-            else if (game_global.instance.oxygen_type == 1)
+            else if (game_global.Instance.sel_stage == 1)
             {
                 o2_distance = 47;
             }
@@ -1151,14 +1158,14 @@ public class state_controll : MonoBehaviour {
             }
 
         }
-        else if (game_global.instance.oxygen_potion_type == 3)
+        else if (game_global.Instance.sel_sector == 3)
         {
-            if (game_global.instance.oxygen_type == 0)
+            if (game_global.Instance.sel_stage == 0)
             {
                 o2_distance = 66;
 
             }
-            else if (game_global.instance.oxygen_type == 1)
+            else if (game_global.Instance.sel_stage == 1)
             {
                 o2_distance = 60;
             }
@@ -1168,14 +1175,14 @@ public class state_controll : MonoBehaviour {
             }
 
         }
-        else if (game_global.instance.oxygen_potion_type == 4)
+        else if (game_global.Instance.sel_sector == 4)
         {
-            if (game_global.instance.oxygen_type == 0)
+            if (game_global.Instance.sel_stage == 0)
             {
                 o2_distance = 70;
 
             }
-            else if (game_global.instance.oxygen_type == 1)
+            else if (game_global.Instance.sel_stage == 1)
             {
                 o2_distance = 68;
             }
@@ -1185,14 +1192,14 @@ public class state_controll : MonoBehaviour {
             }
 
         }
-        else if (game_global.instance.oxygen_potion_type == 5)
+        else if (game_global.Instance.sel_sector == 5)
         {
-            if (game_global.instance.oxygen_type == 0)
+            if (game_global.Instance.sel_stage == 0)
             {
                 o2_distance = 55;
 
             }
-            else if (game_global.instance.oxygen_type == 1)
+            else if (game_global.Instance.sel_stage == 1)
             {
                 o2_distance = 55;
             }
@@ -1202,14 +1209,14 @@ public class state_controll : MonoBehaviour {
             }
 
         }
-        else if (game_global.instance.oxygen_potion_type == 6)
+        else if (game_global.Instance.sel_sector == 6)
         {
-            if (game_global.instance.oxygen_type == 0)
+            if (game_global.Instance.sel_stage == 0)
             {
                 o2_distance = 78;
 
             }
-            else if (game_global.instance.oxygen_type == 1)
+            else if (game_global.Instance.sel_stage == 1)
             {
                 o2_distance = 60;
             }
@@ -1219,14 +1226,14 @@ public class state_controll : MonoBehaviour {
             }
 
         }
-        else if (game_global.instance.oxygen_potion_type == 7)
+        else if (game_global.Instance.sel_sector == 7)
         {
-            if (game_global.instance.oxygen_type == 0)
+            if (game_global.Instance.sel_stage == 0)
             {
                 o2_distance = 63;
 
             }
-            else if (game_global.instance.oxygen_type == 1)
+            else if (game_global.Instance.sel_stage == 1)
             {
                 o2_distance = 62;
             }
@@ -1236,14 +1243,14 @@ public class state_controll : MonoBehaviour {
             }
 
         }
-        else if (game_global.instance.oxygen_potion_type == 8)
+        else if (game_global.Instance.sel_sector == 8)
         {
-            if (game_global.instance.oxygen_type == 0)
+            if (game_global.Instance.sel_stage == 0)
             {
                 o2_distance = 68;
 
             }
-            else if (game_global.instance.oxygen_type == 1)
+            else if (game_global.Instance.sel_stage == 1)
             {
                 o2_distance = 84;
             }
@@ -1253,14 +1260,14 @@ public class state_controll : MonoBehaviour {
             }
 
         }
-        else if (game_global.instance.oxygen_potion_type == 9)
+        else if (game_global.Instance.sel_sector == 9)
         {
-            if (game_global.instance.oxygen_type == 0)
+            if (game_global.Instance.sel_stage == 0)
             {
                 o2_distance = 68;
 
             }
-            else if (game_global.instance.oxygen_type == 1)
+            else if (game_global.Instance.sel_stage == 1)
             {
                 o2_distance = 78;
             }
@@ -1270,14 +1277,14 @@ public class state_controll : MonoBehaviour {
             }
 
         }
-        else if (game_global.instance.oxygen_potion_type == 10)
+        else if (game_global.Instance.sel_sector == 10)
         {
-            if (game_global.instance.oxygen_type == 0)
+            if (game_global.Instance.sel_stage == 0)
             {
                 o2_distance = 69;
 
             }
-            else if (game_global.instance.oxygen_type == 1)
+            else if (game_global.Instance.sel_stage == 1)
             {
                 o2_distance = 80;
             }
@@ -1287,14 +1294,14 @@ public class state_controll : MonoBehaviour {
             }
 
         }
-        else if (game_global.instance.oxygen_potion_type == 11)
+        else if (game_global.Instance.sel_sector == 11)
         {
-            if (game_global.instance.oxygen_type == 0)
+            if (game_global.Instance.sel_stage == 0)
             {
                 o2_distance = 72;
 
             }
-            else if (game_global.instance.oxygen_type == 1)
+            else if (game_global.Instance.sel_stage == 1)
             {
                 o2_distance = 105;
             }
@@ -1304,14 +1311,14 @@ public class state_controll : MonoBehaviour {
             }
 
         }
-        else if (game_global.instance.oxygen_potion_type == 12)
+        else if (game_global.Instance.sel_sector == 12)
         {
-            if (game_global.instance.oxygen_type == 0)
+            if (game_global.Instance.sel_stage == 0)
             {
                 o2_distance = 85;
 
             }
-            else if (game_global.instance.oxygen_type == 1)
+            else if (game_global.Instance.sel_stage == 1)
             {
                 o2_distance = 65;
             }
@@ -1334,9 +1341,9 @@ public class state_controll : MonoBehaviour {
     {
         float target = Random.Range(0.05f, 0.4f);
 
-        while (speed_var.targetValue > target)
+        while (speed_var.value > target)
         {
-            speed_var.targetValue -= 0.15f;
+            speed_var.value -= 0.15f;
 
             yield return new WaitForSeconds(0.0001f);
         }
@@ -1348,9 +1355,9 @@ public class state_controll : MonoBehaviour {
     {
         float target = Random.Range(0.6f, 1f);
 
-        while (speed_var.targetValue < target)
+        while (speed_var.value < target)
         {
-            speed_var.targetValue += 0.15f;
+            speed_var.value += 0.15f;
 
             yield return new WaitForSeconds(0.0001f);
         }

@@ -45,51 +45,51 @@ public class tutorial_manager : MonoBehaviour {
 			// Play stays frozen until is_trig sees the ball's forward speed drop below 5.
 			Time.timeScale=0;
 			temp_t2=true;
-			GetComponent<joystic>().CT2();
+			GetComponent<joystic>().OU();
 		}
 		else if(event_name=="2"){
 			p4.SetActive(true);
 			p4.GetComponent<UnityEngine.UI.Image>().sprite=Resources.Load<Sprite>("move_side_tutorial");
 			Time.timeScale=0;
 			temp_t3=true;
-			GetComponent<joystic>().CT2();
+			GetComponent<joystic>().OU();
 		}
 		else if(event_name=="3"){
 			bu_off();
 			Time.timeScale=0;
 			jmpimage.SetActive(true);
-			GetComponent<joystic>().CT2();
+			GetComponent<joystic>().OU();
 		}
 		else if(event_name=="4"){
 			bu_off();
 			Time.timeScale=0;
 			redimage.SetActive(true);
-			GetComponent<joystic>().CT2();
+			GetComponent<joystic>().OU();
 		}
 		else if(event_name=="5"){
 			bu_off();
 			Time.timeScale=0;
 			greenimage.SetActive(true);
-			GetComponent<joystic>().CT2();
+			GetComponent<joystic>().OU();
 		}
 		else if(event_name=="6"){
 			bu_off();
 			timeslp.SetActive (true);
 			time_img.SetActive(true);
 			Time.timeScale=0;
-			GetComponent<joystic>().CT2();
+			GetComponent<joystic>().OU();
 		}
 		else if(event_name=="7"){
 			bu_off();
 			bigb.SetActive (true);
 			Time.timeScale=0;
-			GetComponent<joystic>().CT2();
+			GetComponent<joystic>().OU();
 		}
 		else if(event_name=="8"){
 			bu_off();
 			limitb.SetActive (true);
 			Time.timeScale=0;
-			GetComponent<joystic>().CT2();
+			GetComponent<joystic>().OU();
 		}
 	}
 	/// <summary>
@@ -175,7 +175,7 @@ public class tutorial_manager : MonoBehaviour {
 		p2.SetActive (true);
 	}
 	public void is_clear(){
-		if (game_global.qw.stage_vib) {
+		if (game_global.Instance.is_vibrate) {
 			Handheld.Vibrate();
 		}
 		GetComponent <state_controll>().enabled=false;
@@ -204,7 +204,7 @@ public class tutorial_manager : MonoBehaviour {
 		stage_p.gameObject.SetActive (false);
 	}
 	public void comeback_stage(){
-		game_global.qw.save_num = 1;
+		game_global.Instance.s_time = 1;
 		GameObject.Find("root_object").transform.GetChild(1).GetComponent<audio_manager>().goal_music_end ();
 		GameObject.Find("root_object").transform.GetChild(1).GetComponent<AudioSource>().clip=back1[1];
 		GameObject.Find("root_object").transform.GetChild(1).GetComponent<AudioSource>().Play();

@@ -7,7 +7,7 @@ public class stage_audio : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		if(game_global.qw.sound_onoff==false){//サウンドオフ
+		if(game_global.Instance.is_sound==false){//サウンドオフ
 			GetComponent<AudioSource>().enabled=false;
 		}
 	}

@@ -29,11 +29,11 @@ public class wrap_manager : MonoBehaviour {
 				in_obj[i].SendMessage("in_target_position",out_obj[i]);
 				// Both ends of a pair share a color. c_num is shared across all managers and goes
 				// back to 0 after the last color.
-				in_obj [i].GetComponent<MeshRenderer> ().material.color=game_global.qw.wrap_color[game_global.qw.c_num];
-				out_obj [i].GetComponent<MeshRenderer> ().material.color=game_global.qw.wrap_color[game_global.qw.c_num];
-				game_global.qw.c_num++;
-				if(game_global.qw.c_num+1>game_global.qw.wrap_color.Length){
-					game_global.qw.c_num=0;
+				in_obj [i].GetComponent<MeshRenderer> ().material.color=game_global.Instance.shop_colors[game_global.Instance.shop_num];
+				out_obj [i].GetComponent<MeshRenderer> ().material.color=game_global.Instance.shop_colors[game_global.Instance.shop_num];
+				game_global.Instance.shop_num++;
+				if(game_global.Instance.shop_num+1>game_global.Instance.shop_colors.Length){
+					game_global.Instance.shop_num=0;
 				}
 			}
 
@@ -58,21 +58,21 @@ public class wrap_manager : MonoBehaviour {
 			for(int i=0;i<out_obj.Length;i++){
 				for(int c=0;c<a;c++){
 
-					out_obj[i].GetComponent<MeshRenderer> ().material.color=game_global.qw.wrap_color[game_global.qw.c_num];
+					out_obj[i].GetComponent<MeshRenderer> ().material.color=game_global.Instance.shop_colors[game_global.Instance.shop_num];
 					in_obj[i*a+c].AddComponent<warp>();
 					in_obj[i*a+c].SendMessage("in_target_position",out_obj[i]);
-					in_obj [i*a+c].GetComponent<MeshRenderer> ().material.color=game_global.qw.wrap_color[game_global.qw.c_num];
+					in_obj [i*a+c].GetComponent<MeshRenderer> ().material.color=game_global.Instance.shop_colors[game_global.Instance.shop_num];
 				}
 				if(i+1==out_obj.Length){
 					for(int c=0;c<r;c++){
 						in_obj[i*a+a+c].AddComponent<warp>();
 						in_obj[i*a+a+c].SendMessage("in_target_position",out_obj[i]);
-						in_obj [i*a+a+c].GetComponent<MeshRenderer> ().material.color=game_global.qw.wrap_color[game_global.qw.c_num];
+						in_obj [i*a+a+c].GetComponent<MeshRenderer> ().material.color=game_global.Instance.shop_colors[game_global.Instance.shop_num];
 					}
 				}
-				game_global.qw.c_num++;
-				if(game_global.qw.c_num+1>game_global.qw.wrap_color.Length){
-					game_global.qw.c_num=0;
+				game_global.Instance.shop_num++;
+				if(game_global.Instance.shop_num+1>game_global.Instance.shop_colors.Length){
+					game_global.Instance.shop_num=0;
 				}
 			}
 		}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public static partial class Scenes
+{
+	static void BackStage()
+	{
+	}
+
+	static void Tutorial()
+	{
+	}
+}

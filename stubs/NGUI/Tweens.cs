@@ -1,0 +1,97 @@
+// Stands in for NGUI's tweeners (Tasharen Entertainment's UI kit): TweenAlpha, TweenPosition and TweenScale
+// play once from `from` to `to` over `duration`, advanced by UnityEngine.Engine.Tick while enabled.
+using System.Collections.Generic;
+using UnityEngine;
+
+public abstract class UITweener : MonoBehaviour
+{
+    static readonly List<UITweener> all = new List<UITweener>();
+
+    static UITweener()
+    {
+        Engine.Tick += Update;
+        Engine.Resetting += all.Clear;
+    }
+
+    public float duration = 1f;
+    float factor; // 0 at `from`, 1 at `to`
+
+    protected UITweener() { Track(); }
+
+    void Track()
+    {
+        if (!all.Exists(t => ReferenceEquals(t, this))) all.Add(this);
+    }
+
+    /// <summary>Being enabled plays the tween, from the beginning again if it had finished. (Protected, so
+    /// that the engine's reflective call finds it from the subclass.)</summary>
+    protected void OnEnable()
+    {
+        Track();
+        if (factor >= 1f) factor = 0f;
+    }
+
+    /// <summary>Goes back to `from` and shows it.</summary>
+    public void ResetToBeginning()
+    {
+        factor = 0f;
+        Sample(0f);
+    }
+
+    public void PlayForward()
+    {
+        Track();
+        if (factor >= 1f) factor = 0f;
+        enabled = true;
+    }
+
+    /// <summary>Shows the value at fraction f of the way from `from` to `to`.</summary>
+    protected abstract void Sample(float f);
+
+    static void Update()
+    {
+        float dt = Time.deltaTime;
+        foreach (UITweener t in all.ToArray())
+        {
+            if (t == null) { all.RemoveAll(x => ReferenceEquals(x, t)); continue; }
+            if (!t.enabled || !t.gameObject.activeInHierarchy) continue;
+            t.factor = t.duration > 0f ? Mathf.Clamp01(t.factor + dt / t.duration) : 1f;
+            t.Sample(t.factor);
+            if (t.factor >= 1f) t.enabled = false;
+        }
+    }
+}
+
+/// <summary>Fades the UIPanel or widget on its object.</summary>
+public class TweenAlpha : UITweener
+{
+    public float from = 1f;
+    public float to = 1f;
+    /// <summary>The alpha last shown.</summary>
+    public float value = 1f;
+
+    protected override void Sample(float f)
+    {
+        value = Mathf.Lerp(from, to, f);
+        UIRect r = GetComponent<UIRect>();
+        if (r != null) r.alpha = value;
+    }
+}
+
+/// <summary>Moves its object's local position.</summary>
+public class TweenPosition : UITweener
+{
+    public Vector3 from;
+    public Vector3 to;
+
+    protected override void Sample(float f) => transform.localPosition = Vector3.Lerp(from, to, f);
+}
+
+/// <summary>Scales its object's local scale.</summary>
+public class TweenScale : UITweener
+{
+    public Vector3 from = new Vector3(1f, 1f, 1f);
+    public Vector3 to = new Vector3(1f, 1f, 1f);
+
+    protected override void Sample(float f) => transform.localScale = Vector3.Lerp(from, to, f);
+}
