@@ -49,6 +49,8 @@ public static class Program
 	public static void Tap(string name, string method, string arg)
 	{
 		GameObject go = Found(name);
+		Collider c = go.GetComponent<Collider>();
+		if (c != null && !c.enabled) throw new ArgumentException(name + " can't be clicked now: its collider is off");
 		if (arg == null) { go.SendMessage(method); return; }
 		int i;
 		float f;

@@ -26,7 +26,8 @@ public class LTDescr
     readonly float time;
     Vector3 from;
     bool hasFrom, started, onCompleteOnStart;
-    float delay, passed;
+    float delay;
+    double passed; // summed in double so that n frames of 1/n s end the tween on frame n
     int loops = 1; // runs left; -1 repeats forever
     LeanTweenType ease;
     Action onComplete;
@@ -91,7 +92,7 @@ public class LTDescr
             if (onCompleteOnStart) onComplete?.Invoke();
             if (done) return;
         }
-        float r = time > 0f ? Math.Min((passed - delay) / time, 1f) : 1f;
+        float r = time > 0f ? (float)Math.Min((passed - delay) / time, 1.0) : 1f;
         if (prop != LTProp.Call) Set(from + (to - from) * LeanTween.Ease(ease, r));
         if (r < 1f) return;
         if (loops > 0) loops--;
@@ -161,7 +162,11 @@ public static class LeanTween
     {
         float dt = Time.deltaTime;
         foreach (LTDescr d in tweens.ToArray())
-            if (!d.done) d.Step(dt);
+        {
+            if (d.done) continue;
+            try { d.Step(dt); }
+            catch (Exception e) { Engine.error("LeanTween callback: " + e); } // logged, as Unity would
+        }
         tweens.RemoveAll(d => d.done);
     }
 

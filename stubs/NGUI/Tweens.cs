@@ -1,5 +1,6 @@
 // Stands in for NGUI's tweeners (Tasharen Entertainment's UI kit): TweenAlpha, TweenPosition and TweenScale
-// play once from `from` to `to` over `duration`, advanced by UnityEngine.Engine.Tick while enabled.
+// play once from `from` to `to` over `duration` (real time), advanced by UnityEngine.Engine.Tick while enabled.
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -9,12 +10,12 @@ public abstract class UITweener : MonoBehaviour
 
     static UITweener()
     {
-        Engine.Tick += Update;
+        Engine.Tick += StepAll;
         Engine.Resetting += all.Clear;
     }
 
     public float duration = 1f;
-    float factor; // 0 at `from`, 1 at `to`
+    double factor; // 0 at `from`, 1 at `to`; a double so that n frames of duration/n reach 1
 
     protected UITweener() { Track(); }
 
@@ -23,41 +24,41 @@ public abstract class UITweener : MonoBehaviour
         if (!all.Exists(t => ReferenceEquals(t, this))) all.Add(this);
     }
 
-    /// <summary>Being enabled plays the tween, from the beginning again if it had finished. (Protected, so
-    /// that the engine's reflective call finds it from the subclass.)</summary>
-    protected void OnEnable()
+    /// <summary>Being enabled plays the tween, from the beginning again if it had finished.</summary>
+    void OnEnable()
     {
         Track();
-        if (factor >= 1f) factor = 0f;
+        if (factor >= 1) factor = 0;
     }
 
     /// <summary>Goes back to `from` and shows it.</summary>
     public void ResetToBeginning()
     {
-        factor = 0f;
+        factor = 0;
         Sample(0f);
     }
 
     public void PlayForward()
     {
         Track();
-        if (factor >= 1f) factor = 0f;
+        if (factor >= 1) factor = 0;
         enabled = true;
     }
 
     /// <summary>Shows the value at fraction f of the way from `from` to `to`.</summary>
     protected abstract void Sample(float f);
 
-    static void Update()
+    // NGUI's tweeners run in real time by default, so a paused game (timeScale 0) still fades its panels.
+    static void StepAll()
     {
-        float dt = Time.deltaTime;
+        float dt = Time.unscaledDeltaTime;
         foreach (UITweener t in all.ToArray())
         {
             if (t == null) { all.RemoveAll(x => ReferenceEquals(x, t)); continue; }
             if (!t.enabled || !t.gameObject.activeInHierarchy) continue;
-            t.factor = t.duration > 0f ? Mathf.Clamp01(t.factor + dt / t.duration) : 1f;
-            t.Sample(t.factor);
-            if (t.factor >= 1f) t.enabled = false;
+            t.factor = t.duration > 0f ? Math.Min(t.factor + (double)dt / t.duration, 1.0) : 1.0;
+            t.Sample((float)t.factor);
+            if (t.factor >= 1) t.enabled = false;
         }
     }
 }
