@@ -56,6 +56,22 @@ public static partial class Scenes
 		return list;
 	}
 
+	// A part model with a placeholder mesh and material named after it.
+	static GameObject Model(string name, GameObject parent)
+	{
+		GameObject go = Make(name, parent);
+		go.AddComponent<MeshFilter>().mesh = new Mesh { name = name };
+		go.AddComponent<MeshRenderer>().material = new Material { name = name };
+		return go;
+	}
+
+	static GameObject[] Models(string name, GameObject parent)
+	{
+		GameObject[] list = new GameObject[5];
+		for (int i = 0; i < 5; i++) list[i] = Model(name + i, parent);
+		return list;
+	}
+
 	static void Opening()
 	{
 		Make<opening_script>("opening");

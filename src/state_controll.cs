@@ -148,6 +148,8 @@ public class state_controll : MonoBehaviour {
         // Seeds frame_time before the first Update.
         frame_time = UnityEngine.Time.deltaTime;
 
+        mode_ch();
+
         // o2_ch must run before ori_o2 is copied, and the rate is applied after, so ori_o2 holds
         // the unscaled base.
         o2_ch();
@@ -155,8 +157,6 @@ public class state_controll : MonoBehaviour {
         ori_o2 = o2_distance;
 
         o2_distance = o2_distance * o2_rate;
-
-        mode_ch();
 
         // Clears any slow motion left over from an earlier scene, since timeScale is global.
         UnityEngine.Time.timeScale = 1;

@@ -25,7 +25,29 @@ public class UIProgressBar : MonoBehaviour
 
 public class UIScrollBar : UIProgressBar { }
 
+/// <summary>While enabled, a held touch drags the content along the view's movement: the panel moves with the
+/// finger, one screen pixel to a unit, and its clip offset moves the other way, as NGUI's drag does.</summary>
 public class UIScrollView : MonoBehaviour
 {
+    public enum Movement { Horizontal, Vertical, Unrestricted }
+    public Movement movement = Movement.Horizontal;
     public UIProgressBar horizontalScrollBar;
+    Vector2? last;
+
+    void Update()
+    {
+        Vector2? now = Input.touchCount > 0 ? Input.GetTouch(0).position : (Vector2?)null;
+        if (now != null && last != null)
+        {
+            Vector2 d = now.Value - last.Value;
+            if (movement == Movement.Horizontal) d.y = 0f;
+            if (movement == Movement.Vertical) d.x = 0f;
+            transform.localPosition += (Vector3)d;
+            UIPanel panel = GetComponent<UIPanel>();
+            if (panel != null) panel.clipOffset -= d;
+        }
+        last = now;
+    }
+
+    void OnDisable() { last = null; }
 }

@@ -51,7 +51,7 @@ namespace UnityEngine
 		// Everything back to a fresh start, the scene builders aside.
 		public static void Reset()
 		{
-			foreach (GameObject go in objects) go.destroyed = true;
+			foreach (GameObject go in objects) unload(go);
 			objects.Clear();
 			built.Clear();
 			destroy_queue.Clear();
@@ -75,7 +75,7 @@ namespace UnityEngine
 		{
 			if (stepping) { pending_level = name; return; }
 			foreach (GameObject go in objects.ToArray())
-				if (!root(go).kept) { go.destroyed = true; objects.Remove(go); }
+				if (!root(go).kept) { unload(go); objects.Remove(go); }
 			foreach (GameObject go in objects) go.transform.children.RemoveAll(t => t.go.destroyed);
 			Scene = name;
 			print("Scene: " + name);
@@ -86,6 +86,13 @@ namespace UnityEngine
 			try { builder(); }
 			finally { building = false; }
 			wake(built.ToArray());
+		}
+
+		// An unloaded object and its components count as destroyed, so their Invokes and coroutines end too.
+		static void unload(GameObject go)
+		{
+			go.destroyed = true;
+			foreach (Component c in go.components) c.destroyed = true;
 		}
 
 		static GameObject root(GameObject go)
@@ -357,7 +364,7 @@ namespace UnityEngine
 			Action tick = null;
 			tick = () =>
 			{
-				if (op.progress < 0.9f) { op.progress += 0.3f; return; }
+				if (op.progress < 0.75f) { op.progress += 0.25f; return; }
 				Engine.Tick -= tick;
 				op.progress = 1f;
 				op.isDone = true;
