@@ -259,17 +259,17 @@ public class MenuTests : Play
 	{
 		Saved(g =>
 		{
-			for (int j = 0; j < 3; j++) { g.p_stage_info[0, 0, j].is_clear = true; g.p_stage_info[0, 0, j].min_clear_time = 10.6f; }
-			g.p_stage_info[0, 0, 1].deth_count = 2;
-			g.p_stage_info[0, 1, 0].is_clear = true;
+			for (int j = 0; j < 3; j++) { g.p_stage_info[0, 6, j].is_clear = true; g.p_stage_info[0, 6, j].min_clear_time = 10.6f; }
+			g.p_stage_info[0, 6, 1].deth_count = 2;
+			g.p_stage_info[0, 7, 0].is_clear = true;
 		});
-		Assert.Single(Social.Reports, "ReportProgress ACHIEVEMENT_ID_CLEAR_SECTOR_0 100");
-		gg.sel_sector = 0;
+		Assert.Single(Social.Reports, "ReportProgress ACHIEVEMENT_ID_CLEAR_SECTOR_6 100");
+		gg.sel_sector = 6;
 		Find<main_manager>("main_manager").clear_save(false, "none", 0);
-		Assert.Equal(2, Social.Reports.Count(r => r == "ReportProgress ACHIEVEMENT_ID_CLEAR_SECTOR_0 100"));
-		Assert.DoesNotContain(Social.Reports, r => r.Contains("NODEAD") || r.Contains("SECTOR_1") || r.Contains("TOTAL"));
-		Assert.Contains("ReportScore LEADERBOARD_SECTOR_0_DEATHS 2", Social.Reports);
-		Assert.Contains("ReportScore LEADERBOARD_SECTOR_0_TIME 31", Social.Reports);
+		Assert.Equal(2, Social.Reports.Count(r => r == "ReportProgress ACHIEVEMENT_ID_CLEAR_SECTOR_6 100"));
+		Assert.DoesNotContain(Social.Reports, r => r.Contains("NODEAD") || r.Contains("SECTOR_7") || r.Contains("TOTAL"));
+		Assert.Contains("ReportScore LEADERBOARD_SECTOR_6_DEATHS 2", Social.Reports);
+		Assert.Contains("ReportScore LEADERBOARD_SECTOR_6_TIME 31", Social.Reports);
 		Tap("main_manager", "click_history");
 		Tap("main_manager", "click_lederbord");
 		Assert.Equal(new[] { "Social.ShowAchievementsUI", "Social.ShowLeaderboardUI" }, Engine.Services.Where(s => s.StartsWith("Social.Show")));
