@@ -4,13 +4,11 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>Easing curves: linear, then the In, Out and InOut forms of the quad, sine and circ curves.</summary>
+/// <summary>Easing curves: the two that the game names.</summary>
 public enum LeanTweenType
 {
     linear,
-    easeInQuad, easeOutQuad, easeInOutQuad,
-    easeInSine, easeOutSine, easeInOutSine,
-    easeInCirc, easeOutCirc, easeInOutCirc,
+    easeInCirc,
 }
 
 internal enum LTProp { Call, Position, LocalPosition, Scale, Rotation }
@@ -170,19 +168,7 @@ public static class LeanTween
         tweens.RemoveAll(d => d.done);
     }
 
-    static float In(int curve, float t) =>
-        curve == 0 ? t * t : curve == 1 ? 1f - MathF.Cos(t * MathF.PI / 2f) : 1f - MathF.Sqrt(1f - t * t);
-
-    /// <summary>The eased fraction for t in 0..1; the enum order gives the curve (n / 3) and form (n % 3).</summary>
-    internal static float Ease(LeanTweenType type, float t)
-    {
-        if (type == LeanTweenType.linear) return t;
-        int n = (int)type - 1, c = n / 3;
-        switch (n % 3)
-        {
-            case 0: return In(c, t);
-            case 1: return 1f - In(c, 1f - t);
-            default: return t < 0.5f ? In(c, 2f * t) / 2f : 1f - In(c, 2f - 2f * t) / 2f;
-        }
-    }
+    /// <summary>The eased fraction for t in 0..1.</summary>
+    internal static float Ease(LeanTweenType type, float t) =>
+        type == LeanTweenType.easeInCirc ? 1f - MathF.Sqrt(1f - t * t) : t;
 }

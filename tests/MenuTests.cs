@@ -29,8 +29,6 @@ public class MenuTests : Play
 
 	static void Taps(string name, string method, int n) { for (int i = 0; i < n; i++) { Tap(name, method); Frames(1); } }
 
-	static bool On(string name) { return GameObject.Find(name) != null; }
-
 	static string[] Names(string name) { return GameObject.Find(name).transform.Cast<Transform>().Select(t => t.name).ToArray(); }
 
 	static AudioSource Music { get { return GameObject.Find("music").GetComponent<AudioSource>(); } }
@@ -54,10 +52,9 @@ public class MenuTests : Play
 		Assert.Equal(1f, EncryptedPlayerPrefs.GetFloat("beginning"));
 		Assert.True(gg.is_music && gg.is_sound && gg.is_vibrate && !gg.is_useJoystic);
 		Assert.True(Social.localUser.authenticated);
-		Assert.True(On("music_check_mark") && On("vibrate2_mark") && !On("joystick_mark"));
+		Assert.True(Shown("music_check_mark") && Shown("vibrate2_mark") && !Shown("joystick_mark"));
 		Assert.Equal("1  /  1", Find<main_manager>("main_manager").item_plane.GetComponent<buliding_scroll>().pointerlabel.text);
 		Assert.Equal("variation/s#1_Lwing", Find<MeshRenderer>("lwing").material.mainTexture.name);
-		Assert.Empty(Engine.Errors);
 	}
 
 	[Theory]
@@ -67,12 +64,13 @@ public class MenuTests : Play
 	{
 		Boot();
 		Tap(name, method);
+		while (!Find<UnityStandardAssets.ImageEffects.MotionBlur>("ui_camera").enabled && Time.time < 3) Frames(1);
 		Frames(180);
-		Assert.False(On("title") || On("anchor_title"));
+		Assert.False(Shown("title") || Shown("anchor_title"));
 		Assert.Equal(-700f, Find<Camera>("ui_camera").transform.localPosition.z);
 		Assert.True(Find<Camera>("ui_camera").orthographic);
 		Assert.False(Find<UnityStandardAssets.ImageEffects.MotionBlur>("ui_camera").enabled);
-		Assert.True(On("menu_button") && On("tutorial_ask"));
+		Assert.True(Shown("menu_button") && Shown("tutorial_ask"));
 		Assert.False(Find<UIScrollView>("stage_scroll").enabled);
 		Assert.Equal("track0", Music.clip.name);
 		Tap("camera_move", "setting_on");
@@ -98,8 +96,8 @@ public class MenuTests : Play
 		Assert.Equal(0.8f, gg.se_val);
 		Assert.False(gg.is_sound || gg.is_music || gg.is_vibrate);
 		Assert.True(gg.is_useJoystic);
-		Assert.False(On("sound_mark") || On("music_check2_mark") || On("vibrate_mark"));
-		Assert.True(On("joystick_mark"));
+		Assert.False(Shown("sound_mark") || Shown("music_check2_mark") || Shown("vibrate_mark"));
+		Assert.True(Shown("joystick_mark"));
 		Assert.False(Music.isPlaying);
 		Assert.False(Find<AudioSource>("sound_eff").enabled);
 		Tap("main_manager", "cheak_m_c");
@@ -113,7 +111,7 @@ public class MenuTests : Play
 		Intro();
 		Tap("main_manager", "tutorial_mode_no");
 		Tap("main_manager", "menu_click");
-		Assert.True(On("menu_window") && On("menu_cancel_area"));
+		Assert.True(Shown("menu_window") && Shown("menu_cancel_area"));
 		Tap("main_manager", "state_b_click");
 		Tap("state_p", "restart_table");
 		Assert.Equal(new[] { "4", "30", "3", "4" }, new[] { "deaths2", "time2", "fall", "total_deth" }.Select(n => Find<UILabel>(n).text));
@@ -131,7 +129,7 @@ public class MenuTests : Play
 		Frames(15);
 		Assert.Equal(0f, Find<Transform>("credit_panel").localScale.x);
 		Key(KeyCode.Escape);
-		Assert.False(On("menu_cancel_area"));
+		Assert.False(Shown("menu_cancel_area"));
 		Key(KeyCode.Escape);
 		Assert.False(Find<BoxCollider>("menu_button").enabled);
 		Assert.True(Find<BoxCollider>("quit_yes").enabled);
@@ -200,10 +198,10 @@ public class MenuTests : Play
 		Tap("main_manager", "stage_b");
 		Tap("main_manager", "select_stage_boutton");
 		Assert.Equal("loading", Engine.Scene);
-		Assert.False(On("menu"));
+		Assert.False(Shown("menu"));
 		Frames(10);
 		Assert.Equal("back_stage", Engine.Scene);
-		Assert.True(On("root_object") && On("music"));
+		Assert.True(Shown("root_object") && Shown("music"));
 		Assert.Equal(1, gg.sel_stage);
 	}
 
@@ -211,18 +209,18 @@ public class MenuTests : Play
 	public void A_finished_rewarded_ad_unlocks_the_next_sector()
 	{
 		Saved(g => { g.num_version_up = 2; g.ls_num = 3; });
-		Assert.True(On("next_hint"));
+		Assert.True(Shown("next_hint"));
 		Application.internetReachability = NetworkReachability.NotReachable;
 		Tap("main_manager", "ShowUnityAds");
 		Assert.Equal(2, gg.num_version_up);
 		Application.internetReachability = NetworkReachability.ReachableViaCarrierDataNetwork;
 		Tap("main_manager", "ShowUnityAds");
-		Assert.Equal(new[] { "Advertisement.Show rewardedVideo Finished" }, Engine.Services.Where(s => s.StartsWith("Advert")));
+		Assert.Equal(new[] { "Advertisement.Show rewardedVideo Finished" }, Engine.Services.Where(s => s.StartsWith("Advertisement.Show")));
 		Assert.Equal(3, gg.num_version_up);
 		Assert.Equal(0, gg.ls_num);
 		Assert.Equal(3, EncryptedPlayerPrefs.GetInt("max_sector"));
 		Assert.Equal(new[] { "locked", "sector3", "sector2", "sector1", "sector0" }, Names("sector_grid"));
-		Assert.False(On("next_hint"));
+		Assert.False(Shown("next_hint"));
 	}
 
 	[Fact]
@@ -285,7 +283,7 @@ public class MenuTests : Play
 		Assert.Equal(2, gg.max_i_wing);
 		Assert.False(gg.is_vibrate);
 		Tap("main_manager", "open_reset_but");
-		Assert.True(On("reset_yes"));
+		Assert.True(Shown("reset_yes"));
 		Assert.False(Find<BoxCollider>("sound").enabled);
 		Tap("main_manager", "reset_go");
 		Assert.Equal("opening", Engine.Scene);
@@ -313,7 +311,7 @@ public class MenuTests : Play
 		if (yes)
 		{
 			Assert.Equal(100, gg.s_time);
-			Assert.True(On("root_object") && !On("menu"));
+			Assert.True(Shown("root_object") && !Shown("menu"));
 			return;
 		}
 		Assert.Equal(0f, Find<Transform>("tutorial_ask").localScale.x);
@@ -436,6 +434,7 @@ public class MenuTests : Play
 	public void The_builder_keeps_each_part_within_its_unlocks_and_names_its_paint()
 	{
 		Saved(g => { g.max_i_wing = 2; g.sp_event[13] = true; });
+		Intro();
 		Tap("main_manager", "menu_click");
 		Tap("main_manager", "bulid_c");
 		Taps("item_plane", "part_left_c", 1);
@@ -478,16 +477,14 @@ public class MenuTests : Play
 		Assert.Equal(!locked, Find<UIButton>("normal_button").enabled);
 	}
 
-	[Theory]
-	[InlineData(0, "game_main")]
-	[InlineData(1, "back_stage")]
-	[InlineData(7, "back_stage")]
-	[InlineData(100, "tutorial")]
-	public void The_loading_screen_loads_the_scene_that_s_time_names(int s_time, string scene)
+	// Job 1, 7 and 16 load with s_time 0, 1 and 100; any other value also loads the stage.
+	[Fact]
+	public void The_loading_screen_loads_the_stage_for_any_other_s_time()
 	{
-		gg.s_time = s_time;
-		Load("loading");
+		Boot();
+		gg.s_time = 7;
+		Tap("main_manager", "select_stage_boutton");
 		Frames(10);
-		Assert.Equal(scene, Engine.Scene);
+		Assert.Equal("back_stage", Engine.Scene);
 	}
 }

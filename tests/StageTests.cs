@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityStandardAssets.ImageEffects;
 using Xunit;
 
-public class StageTests : Play, System.IDisposable
+public class StageTests : Play
 {
 	// Enters stage sector-stage from the menu as the player does; setup runs in the menu first.
 	static void Enter(int sector = 0, int stage = 0, System.Action setup = null)
@@ -18,9 +18,6 @@ public class StageTests : Play, System.IDisposable
 		Frames(10);
 		Assert.Equal("back_stage", Engine.Scene);
 	}
-
-	// No script of the scenes may have logged an error along the way.
-	public void Dispose() { Assert.Empty(Engine.Errors); }
 
 	static Rigidbody Ship { get { return Find<Rigidbody>("body"); } }
 
@@ -48,8 +45,6 @@ public class StageTests : Play, System.IDisposable
 	}
 
 	static void Steps(int seconds) { for (int i = 0; i < seconds; i++) Engine.Step(1f); }
-
-	static bool Shown(string name) { return GameObject.Find(name) != null; }
 
 	static int[] Counters() { return new[] { gg.d_crash, gg.d_fall, gg.d_o2, gg.d_dethb, gg.p_stage_info[0, gg.sel_sector, gg.sel_stage].deth_count, gg.p_stage_info[0, gg.sel_sector, gg.sel_stage].play_time }; }
 
@@ -352,6 +347,7 @@ public class StageTests : Play, System.IDisposable
 		Assert.Equal(new Vector3(5, 5, 0), GameObject.Find("move_block_multi").transform.localPosition);
 		GameObject gate = GameObject.Find("warp_in0"), exit = GameObject.Find("warp_in0").GetComponent<warp>().target_position;
 		Assert.Equal(gate.GetComponent<MeshRenderer>().material.color, exit.GetComponent<MeshRenderer>().material.color);
+		Assert.Contains(gate.GetComponent<MeshRenderer>().material.color, gg.shop_colors);
 		Hit("warp_in0", "OnTriggerEnter", "body");
 		Assert.Equal(exit.transform.position, Ship.transform.position);
 		Tap("jump_button", "botton_csd");

@@ -5,11 +5,11 @@ using CodeStage.AntiCheat.Detectors;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Xunit;
 
-public class StageValueTests : Play, IDisposable
+public class StageValueTests : Play
 {
 	const long Key = 209208L;
 
-	public void Dispose() { ObscuredDecimal.SetNewCryptoKey(Key); }
+	public override void Dispose() { ObscuredDecimal.SetNewCryptoKey(Key); base.Dispose(); }
 
 	// Flips one hidden byte, as a memory editor would.
 	static void Tamper(ObscuredDecimal d)

@@ -1,5 +1,5 @@
-// Stand-in for the Anti-Cheat Toolkit's ObscuredCheatingDetector: while it runs, the obscured types
-// check their values against a plain copy and report each mismatch here, and it counts them.
+// Stand-in for the Anti-Cheat Toolkit's ObscuredCheatingDetector: while it runs, ObscuredDecimal
+// checks its values against a plain copy and reports each mismatch here, and it counts them.
 using UnityEngine;
 
 namespace CodeStage.AntiCheat.Detectors
@@ -23,7 +23,7 @@ namespace CodeStage.AntiCheat.Detectors
 			Instance = new ObscuredCheatingDetector();
 		}
 
-		public static void StopDetection()
+		static void StopDetection()
 		{
 			Instance = null;
 		}

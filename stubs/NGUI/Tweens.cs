@@ -17,17 +17,11 @@ public abstract class UITweener : MonoBehaviour
     public float duration = 1f;
     double factor; // 0 at `from`, 1 at `to`; a double so that n frames of duration/n reach 1
 
-    protected UITweener() { Track(); }
-
-    void Track()
-    {
-        if (!all.Exists(t => ReferenceEquals(t, this))) all.Add(this);
-    }
+    protected UITweener() { all.Add(this); }
 
     /// <summary>Being enabled plays the tween, from the beginning again if it had finished.</summary>
     void OnEnable()
     {
-        Track();
         if (factor >= 1) factor = 0;
     }
 
@@ -40,7 +34,6 @@ public abstract class UITweener : MonoBehaviour
 
     public void PlayForward()
     {
-        Track();
         if (factor >= 1) factor = 0;
         enabled = true;
     }
@@ -68,14 +61,11 @@ public class TweenAlpha : UITweener
 {
     public float from = 1f;
     public float to = 1f;
-    /// <summary>The alpha last shown.</summary>
-    public float value = 1f;
 
     protected override void Sample(float f)
     {
-        value = Mathf.Lerp(from, to, f);
         UIRect r = GetComponent<UIRect>();
-        if (r != null) r.alpha = value;
+        if (r != null) r.alpha = Mathf.Lerp(from, to, f);
     }
 }
 

@@ -20,6 +20,7 @@ namespace UnityEngine.Advertisements
 		public static void Initialize(string gameId, bool testMode = false)
 		{
 			isInitialized = true;
+			Engine.Service("Advertisement.Initialize " + gameId);
 		}
 
 		// A null placement asks for the default placement.

@@ -9,7 +9,7 @@ public static class Everyplay
 	static bool recording, paused;
 
 	// The metadata attached to the video being recorded or last recorded.
-	public static readonly Dictionary<string, object> Metadata = new Dictionary<string, object>();
+	static readonly Dictionary<string, object> Metadata = new Dictionary<string, object>();
 
 	static Everyplay()
 	{

@@ -22,7 +22,6 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public Material material = new Material();
-		public bool enabled = true;
 	}
 
 	public class MeshRenderer : Renderer { }
@@ -54,7 +53,6 @@ namespace UnityEngine
 		public Collider collider;
 		public Collision(Collider collider) { this.collider = collider; }
 		public Transform transform { get { return collider.transform; } }
-		public GameObject gameObject { get { return collider.gameObject; } }
 	}
 
 	// Velocity moves the transform each frame; gravity and contacts are not solved.

@@ -21,6 +21,7 @@ namespace UnityEngine
 		internal static readonly List<Object> destroy_queue = new List<Object>();
 		internal static readonly List<Pending> invokes = new List<Pending>();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
+		internal static readonly List<AsyncOperation> loads = new List<AsyncOperation>();
 		internal static bool building;
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		static bool stepping;
@@ -29,7 +30,6 @@ namespace UnityEngine
 		// Where Debug.Log, the service calls and the errors are printed (the host sets Console.WriteLine).
 		public static Action<string> Output;
 		public static readonly List<string> Services = new List<string>();
-		public static readonly List<string> Logs = new List<string>();
 		public static readonly List<string> Errors = new List<string>();
 		public static string Scene;
 		public static bool QuitRequested;
@@ -57,8 +57,8 @@ namespace UnityEngine
 			destroy_queue.Clear();
 			invokes.Clear();
 			coroutines.Clear();
+			loads.Clear();
 			Services.Clear();
-			Logs.Clear();
 			Errors.Clear();
 			Scene = null;
 			pending_level = null;
@@ -132,6 +132,7 @@ namespace UnityEngine
 					if (!c.done && c.owner.destroyed) c.done = true;
 					else if (!c.done && FrameCount > c.frame && Time.time >= c.wait_until && (c.inner == null || c.inner.done)) resume(c);
 				coroutines.RemoveAll(c => c.done);
+				foreach (AsyncOperation op in loads.ToArray()) op.advance();
 				if (Tick != null) Tick();
 				foreach (Object o in destroy_queue.ToArray()) destroy(o);
 				destroy_queue.Clear();
@@ -174,7 +175,6 @@ namespace UnityEngine
 				return;
 			}
 			foreach (Transform t in go.transform.children.ToArray()) destroy(t.go);
-			foreach (MonoBehaviour mb in go.scripts()) if (mb.awoken) mb.call("OnDestroy");
 			go.destroyed = true;
 			foreach (Component c in go.components) c.destroyed = true;
 			go.transform.attach(null);
@@ -257,10 +257,11 @@ namespace UnityEngine
 			if (map.TryGetValue(value, out found)) return found;
 			if (value is Material) return new Material((Material)value);
 			Array a = value as Array;
-			if (a != null && !a.GetType().GetElementType().IsValueType)
+			if (a != null)
 			{
-				Array n = Array.CreateInstance(a.GetType().GetElementType(), a.Length);
-				for (int i = 0; i < a.Length; i++) n.SetValue(remap(a.GetValue(i), map), i);
+				Array n = (Array)a.Clone();
+				if (!a.GetType().GetElementType().IsValueType)
+					for (int i = 0; i < a.Length; i++) n.SetValue(remap(a.GetValue(i), map), i);
 				return n;
 			}
 			return value;
@@ -295,15 +296,11 @@ namespace UnityEngine
 		internal static void reset() { scale = 1f; deltaTime = 0; unscaledDeltaTime = 0; time = 0; }
 	}
 
-	public enum KeyCode { None, Space, G, UpArrow, DownArrow, LeftArrow, RightArrow, Escape, Return }
-
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum KeyCode { Space, G, UpArrow, DownArrow, LeftArrow, RightArrow, Escape }
 
 	public struct Touch
 	{
 		public Vector2 position;
-		public TouchPhase phase;
-		public int fingerId;
 	}
 
 	public static class Input
@@ -330,7 +327,7 @@ namespace UnityEngine
 		public static void SetTouch(params Vector2[] positions)
 		{
 			touches.Clear();
-			for (int i = 0; i < positions.Length; i++) touches.Add(new Touch { position = positions[i], fingerId = i, phase = TouchPhase.Moved });
+			for (int i = 0; i < positions.Length; i++) touches.Add(new Touch { position = positions[i] });
 			if (positions.Length > 0) mousePosition = positions[0];
 		}
 
@@ -338,40 +335,38 @@ namespace UnityEngine
 		internal static void reset() { held.Clear(); down.Clear(); up.Clear(); touches.Clear(); mousePosition = Vector3.zero; }
 	}
 
-	public enum RuntimePlatform { Android, IPhonePlayer, WindowsEditor }
+	public enum RuntimePlatform { Android }
 
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
+	// The progress rises over a few frames, then the level loads.
 	public class AsyncOperation
 	{
 		internal string level;
-		public float progress { get; internal set; }
-		public bool isDone { get; internal set; }
+		public float progress { get; private set; }
+		public bool isDone { get; private set; }
+
+		internal void advance()
+		{
+			if (progress < 0.75f) { progress += 0.25f; return; }
+			Engine.loads.Remove(this);
+			progress = 1f;
+			isDone = true;
+			Engine.load(level);
+		}
 	}
 
 	public static class Application
 	{
 		public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-		public static string loadedLevelName { get { return Engine.Scene; } }
 
 		public static void LoadLevel(string name) { Engine.load(name); }
 
-		// The progress rises over a few frames, then the level loads.
 		public static AsyncOperation LoadLevelAsync(string name)
 		{
 			AsyncOperation op = new AsyncOperation { level = name };
-			Action tick = null;
-			tick = () =>
-			{
-				if (op.progress < 0.75f) { op.progress += 0.25f; return; }
-				Engine.Tick -= tick;
-				op.progress = 1f;
-				op.isDone = true;
-				Engine.load(name);
-			};
-			Engine.Tick += tick;
-			Engine.Resetting += () => Engine.Tick -= tick;
+			Engine.loads.Add(op);
 			return op;
 		}
 
@@ -382,20 +377,16 @@ namespace UnityEngine
 	{
 		static readonly Dictionary<string, object> store = new Dictionary<string, object>();
 		public static int GetInt(string key, int value = 0) { object v; return store.TryGetValue(key, out v) && v is int ? (int)v : value; }
-		public static float GetFloat(string key, float value = 0f) { object v; return store.TryGetValue(key, out v) && v is float ? (float)v : value; }
 		public static string GetString(string key, string value = "") { object v; return store.TryGetValue(key, out v) && v is string ? (string)v : value; }
 		public static void SetInt(string key, int value) { store[key] = value; }
-		public static void SetFloat(string key, float value) { store[key] = value; }
 		public static void SetString(string key, string value) { store[key] = value; }
 		public static bool HasKey(string key) { return store.ContainsKey(key); }
-		public static void DeleteKey(string key) { store.Remove(key); }
 		public static void DeleteAll() { store.Clear(); }
-		public static void Save() { }
 	}
 
 	public static class Debug
 	{
-		public static void Log(object message) { Engine.Logs.Add("" + message); Engine.print("Log: " + message); }
+		public static void Log(object message) { Engine.print("Log: " + message); }
 	}
 
 	public static class Resources
