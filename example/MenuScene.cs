@@ -246,15 +246,6 @@ public static partial class Scenes
 	}
 
 	// An NGUI tweener that waits to be played.
-	static T Tween<T>(GameObject go) where T : UITweener
-	{
-		T t = go.AddComponent<T>();
-		t.enabled = false;
-		return t;
-	}
-
-	static T Tween<T>(string name, GameObject parent) where T : UITweener { return Tween<T>(Make(name, parent)); }
-
 	static UIButton Check(string name, GameObject parent)
 	{
 		UIButton b = Button(name, parent);

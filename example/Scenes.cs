@@ -56,6 +56,16 @@ public static partial class Scenes
 		return list;
 	}
 
+	// An NGUI tweener, off until the game plays it.
+	static T Tween<T>(GameObject go) where T : UITweener
+	{
+		T t = go.AddComponent<T>();
+		t.enabled = false;
+		return t;
+	}
+
+	static T Tween<T>(string name, GameObject parent) where T : UITweener { return Tween<T>(Make(name, parent)); }
+
 	// A part model with a placeholder mesh and material named after it.
 	static GameObject Model(string name, GameObject parent)
 	{

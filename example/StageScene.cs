@@ -243,11 +243,10 @@ public static partial class Scenes
 	// An NGUI alpha tween, off until the game plays it.
 	static GameObject Fade(GameObject go, float from, float to)
 	{
-		TweenAlpha t = go.AddComponent<TweenAlpha>();
+		TweenAlpha t = Tween<TweenAlpha>(go);
 		t.from = from;
 		t.to = to;
 		t.duration = 0.5f;
-		t.enabled = false;
 		return go;
 	}
 }
