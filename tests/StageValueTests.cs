@@ -28,13 +28,13 @@ public class StageValueTests : Play
 		Assert.NotEqual(decimal.GetBits(12.5m), decimal.GetBits(hidden));
 		Assert.Equal(12.5m, ObscuredDecimal.Decrypt(hidden, 77));
 		Assert.Equal(12.5m, ObscuredDecimal.Decrypt(ObscuredDecimal.Encrypt(12.5m)));
+		ObscuredDecimal copy = 0m;
 		ObscuredDecimal.SetNewCryptoKey(99);
 		d.ApplyNewCryptoKey();
 		Assert.Equal(12.5m, ObscuredDecimal.Decrypt(d.GetEncrypted(), 99));
 		UnityEngine.Random.seed = 4242;
 		d.RandomizeCryptoKey();
 		Assert.Equal(12.5m, (decimal)d);
-		ObscuredDecimal copy = 0m;
 		copy.SetEncrypted(d.GetEncrypted());
 		Assert.Equal(12.5m, (decimal)copy);
 		copy++;
@@ -72,7 +72,7 @@ public class StageValueTests : Play
 		d.RandomizeCryptoKey();
 		d--;
 		Assert.Equal(1m, (decimal)d);
-		ObscuredDecimal other = 0m;
+		ObscuredDecimal other = 5m;
 		other.SetEncrypted(d.GetEncrypted());
 		Assert.Equal(d, other);
 		ObscuredDecimal unset = default(ObscuredDecimal);

@@ -179,8 +179,8 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 		public decimal GetEncrypted()
 		{
 			// Re-key first so that the returned bits are under the current global key.
-			// SetEncrypted leaves currentCryptoKey unchanged, so it reads bytes back under
-			// whatever key the instance holds.
+			// SetEncrypted takes the global key, so it reads these bytes back under the key
+			// they were made with.
 			ApplyNewCryptoKey();
 
 			var data = new DecimalLongBytesUnion();
@@ -215,6 +215,7 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 			// Mark the instance as initialized so that InternalDecrypt does not replace the bytes
 			// set here with an encrypted zero.
 			this.inited = true;
+			currentCryptoKey = cryptoKey;
 
 			var data = new DecimalLongBytesUnion();
 
@@ -242,7 +243,7 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 			// Keep the plain copy in step with the new bytes so that the next read does not report
 			// them as tampering.
 			if (ObscuredCheatingDetector.IsRunning)
-				fakeValue = InternalDecrypt();
+				fakeValue = Decrypt(encrypted, currentCryptoKey);
 		}
 
 		private decimal InternalDecrypt()
