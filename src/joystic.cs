@@ -136,11 +136,11 @@ public class joystic : MonoBehaviour
 			// old_v2 holds last frame's position until here, so this turns it into the per-frame
 			// movement.
 			old_v2 = Input.GetTouch(mobile_touch).position - old_v2;
-			if (old_v2.x < 10f)
+			if (old_v2.x < -10f)
 			{
 				dir_now = 1;
 			}
-			else if (old_v2.x > -10f)
+			else if (old_v2.x > 10f)
 			{
 				dir_now = -1;
 			}

@@ -1066,12 +1066,12 @@ public class state_controll : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Multiplies only once per pad visit. The check fails only when jump_power is zero or
-	/// negative, and jump_b_exit restores the base.
+	/// Multiplies only once per pad visit: once the power is the base times the rate, further
+	/// enters leave it, and jump_b_exit restores the base.
 	/// </summary>
 	void jump_b_collision(){
         isBigJump = true;
-        if(jump_power < jump_power *  (float)big_jump_rate)
+        if(jump_power < ori_j_power *  (float)big_jump_rate)
         {
             jump_power = jump_power * (float)big_jump_rate;
         }

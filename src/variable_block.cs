@@ -28,7 +28,7 @@ public class variable_block : MonoBehaviour {
 				if(w_h_sw==false){
 					v_block();
 				}else{v2_block();}
-				temp=s_ran;
+				temp=0;
 			}
 		} else {
 			if(w_h_sw==false){

@@ -110,6 +110,11 @@ public class StageTests : Play
 		Frames(2);
 		Assert.Equal(2.3f, Ship.velocity.z, 3);
 		Assert.False(Shown("joy_off_ball"));
+		// A drag right, then the finger held still, keeps its origin.
+		Drag(300, 100, 500, 100);
+		Frames(5);
+		Assert.Equal(5f, Ship.velocity.x);
+		Release();
 		Find<joystic>("game_manager").torch_mouse = false;
 		Drag(100, 100, 300, 100);
 		Frames(2);
@@ -148,6 +153,8 @@ public class StageTests : Play
 		Hit("body", "OnTriggerStay", "speed_block");
 		Assert.Equal(1.4f, Ship.velocity.z, 3);
 		Hit("body", "OnTriggerEnter", "jump_block");
+		Hit("body", "OnTriggerEnter", "jump_block");
+		Assert.Equal(255f, Control.jump_power);
 		Hit("body", "OnCollisionEnter", "block");
 		Jump();
 		Assert.Equal(5.1f, Ship.velocity.y, 3);
@@ -326,6 +333,7 @@ public class StageTests : Play
 	[Fact]
 	public void Triggers_set_the_blocks_moving_and_warps_carry_the_ship()
 	{
+		Random.seed = 1;
 		Enter();
 		Transform grows = GameObject.Find("variable_block").transform;
 		float y = grows.localScale.y;
@@ -353,6 +361,16 @@ public class StageTests : Play
 		Tap("jump_button", "botton_csd");
 		Frames(1);
 		Assert.True(Find<TweenAlpha>("jump_button").enabled);
+		// In random-interval mode the block waits its whole interval again after each step.
+		Find<variable_block>("variable_block").rand_time_sw = true;
+		int steps = 0;
+		for (int i = 0; i < 600; i++)
+		{
+			y = grows.localScale.y;
+			Frames(1);
+			if (grows.localScale.y != y) steps++;
+		}
+		Assert.InRange(steps, 2, 300);
 	}
 
 	[Fact]
