@@ -49,7 +49,7 @@ public partial class ending_s : MonoBehaviour {
 
 	public void load_main(){
 		Object.Destroy(GameObject.Find ("root_object"));
-		game_global.Instance.sel_stage = 0;
+		game_global.Instance.s_time = 0;
 		Application.LoadLevel("loading");
 	}
 	void camera_shake(){	
@@ -63,6 +63,7 @@ public partial class ending_s : MonoBehaviour {
 		game_global.Instance.p_stage_info[0,12,2].last_head =  game_global.Instance.sel_head;
 		game_global.Instance.p_stage_info[0,12,2].last_wing = game_global.Instance.sel_wing;
 			Time.timeScale = 1;
+		game_global.Instance.event_ch ();
 		game_global.Instance.sp_event [12] = true;
 		PlayerPrefs.SetInt ("load_flg", 1);
 
@@ -88,7 +89,6 @@ public partial class ending_s : MonoBehaviour {
 		}
 		
 		game_global.Instance.setting_game_informaion_save();
-		game_global.Instance.event_ch ();
 		space_man.SetActive(false);
 		if (game_global.Instance.is_vibrate) {
 			// Started by its string name so remove_shake can stop it with StopCoroutine by the
@@ -223,10 +223,10 @@ shipboy.GetComponent<Rigidbody> ().velocity = new Vector3 (0, 0, 0);
 	void OnTriggerEnter(Collider col){
 		if (col.transform.tag == "ch") {
 			if (col.transform.name.ToString () == "body") {
-				// The same timer value is stored twice, once as it is and once cut to whole
+				// The timer is stored as it is, and added to the play time cut to whole
 				// seconds.
 				game_global.Instance. p_stage_info [0, 12, 2].min_clear_time = stage_m.GetComponent<state_controll> ().send_p_time ();
-				game_global.Instance. p_stage_info [0, 12, 2].play_time = (int)stage_m.GetComponent<state_controll> ().send_p_time ();
+				game_global.Instance. p_stage_info [0, 12, 2].play_time += (int)stage_m.GetComponent<state_controll> ().send_p_time ();
 				Vector3 first_position = target_position_obj.transform.position;
 				Vector3 second_position = target_position_obj1.transform.position;
 				Vector3 third_position = target_position_obj2.transform.position;

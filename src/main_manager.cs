@@ -605,6 +605,7 @@ public class main_manager : MonoBehaviour
     {
         menu_bcancle();
         setting_2 = false;
+        game_global.Instance.se_val = jstic_sen.value;
         
         LeanTween.scale(setting_p, new Vector3(0, 0, 0), 0.2f).setFrom(new Vector3(0.75f, 0.75f, 0));
     }
@@ -1177,6 +1178,7 @@ public class main_manager : MonoBehaviour
         if (always_key == false && game_global.Instance.sp_event[17] == true)
         {
             move_dlp();
+            always_key = true;
         }
         if (game_global.Instance.sp_event[15] == true && game_global.Instance.fromstage_timewarp == true)
         {

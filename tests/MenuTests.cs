@@ -102,6 +102,11 @@ public class MenuTests : Play
 		Assert.False(Find<AudioSource>("sound_eff").enabled);
 		Tap("main_manager", "cheak_m_c");
 		Assert.True(Music.isPlaying && gg.is_music);
+		Tap("main_manager", "menu_click");
+		Tap("main_manager", "setting2_on");
+		Find<UIScrollBar>("sensitivity").value = 0.3f;
+		Key(KeyCode.Escape);
+		Assert.Equal(0.3f, gg.se_val);
 	}
 
 	[Fact]
@@ -263,8 +268,14 @@ public class MenuTests : Play
 		});
 		Assert.Single(Social.Reports, "ReportProgress ACHIEVEMENT_ID_CLEAR_SECTOR_6 100");
 		gg.sel_sector = 6;
+		gg.p_stage_info[0, 7, 0].play_time = 18001;
 		Find<main_manager>("main_manager").clear_save(false, "none", 0);
-		Assert.Equal(2, Social.Reports.Count(r => r == "ReportProgress ACHIEVEMENT_ID_CLEAR_SECTOR_6 100"));
+		// The award starts the drifting sprite once; a later clear leaves its pass alone.
+		Assert.True(Shown("dlp"));
+		float drift = GameObject.Find("dlp").transform.localPosition.y;
+		Find<main_manager>("main_manager").clear_save(false, "none", 0);
+		Assert.Equal(drift, GameObject.Find("dlp").transform.localPosition.y);
+		Assert.Equal(3, Social.Reports.Count(r => r == "ReportProgress ACHIEVEMENT_ID_CLEAR_SECTOR_6 100"));
 		Assert.DoesNotContain(Social.Reports, r => r.Contains("NODEAD") || r.Contains("SECTOR_7") || r.Contains("TOTAL"));
 		Assert.Contains("ReportScore LEADERBOARD_SECTOR_6_DEATHS 2", Social.Reports);
 		Assert.Contains("ReportScore LEADERBOARD_SECTOR_6_TIME 31", Social.Reports);

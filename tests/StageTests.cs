@@ -516,12 +516,17 @@ public class StageTests : Play
 	[Fact]
 	public void The_last_stage_ends_with_the_captured_ship_the_dialog_and_the_achievements()
 	{
-		Enter(12, 2);
+		// Every other stage is cleared, and an earlier death in 12-2 took 5 seconds.
+		Enter(12, 2, () =>
+		{
+			for (int s = 0; s < 13; s++) for (int j = 0; j < 3; j++) gg.p_stage_info[0, s, j].is_clear = s < 12 || j < 2;
+			gg.p_stage_info[0, 12, 2].play_time = 5;
+		});
 		Drag(100, 100, 100, 100);
 		Steps(30);
 		Hit("ending", "OnTriggerEnter", "body");
 		Assert.False(Control.enabled);
-		Assert.Equal(30, gg.p_stage_info[0, 12, 2].play_time);
+		Assert.Equal(35, gg.p_stage_info[0, 12, 2].play_time);
 		Frames(620);
 		Assert.Equal(GameObject.Find("capture3").transform.position, Ship.transform.position);
 		Assert.False(Find<stage_camera>("camera_manager").enabled);
@@ -544,7 +549,13 @@ public class StageTests : Play
 		Tap("ending", "load_main");
 		Frames(1);
 		Assert.False(Shown("root_object"));
-		Assert.Equal(0, gg.sel_stage);
+		Frames(10);
+		Assert.Equal("game_main", Engine.Scene);
+		Tap("main_manager", "star_value");
+		Frames(120);
+		Tap("main_manager", "menu_click");
+		Assert.True(Shown("menu_window"));
+		Assert.Single(Social.Reports, r => r.EndsWith("_ALL_CLEAR 100"));
 	}
 
 	[Fact]
