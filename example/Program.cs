@@ -2,6 +2,7 @@
 // "opening", then reads commands from standard input, one to a line (see README.md).
 using System;
 using System.Globalization;
+using System.IO;
 using System.Reflection;
 using UnityEngine;
 
@@ -10,6 +11,7 @@ public static class Program
 	public static void Main()
 	{
 		Engine.Output = Console.WriteLine;
+		PlayerPrefs.Open(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ship_runner", "prefs.json"));
 		Scenes.Register();
 		Application.LoadLevel("opening");
 		string line;
@@ -59,13 +61,14 @@ public static class Program
 		else go.SendMessage(method, arg);
 	}
 
-	// A physics contact: OnTrigger* get the other collider, OnCollision* a Collision with it.
+	// A physics contact: OnTrigger* get the other collider, OnCollision* a Collision with it. As in Unity, no
+	// script needs to handle it.
 	public static void Hit(string name, string message, string other)
 	{
 		Collider c = Found(other).GetComponent<Collider>();
 		if (c == null) throw new ArgumentException(other + " has no collider");
 		object arg = message.StartsWith("OnCollision") ? new Collision(c) : (object)c;
-		Found(name).SendMessage(message, arg);
+		Found(name).SendMessage(message, arg, SendMessageOptions.DontRequireReceiver);
 	}
 
 	public static void Show(string name)

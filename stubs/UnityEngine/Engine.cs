@@ -4,6 +4,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
 
 namespace UnityEngine
 {
@@ -376,12 +378,26 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		static readonly Dictionary<string, object> store = new Dictionary<string, object>();
+		// The file that keeps the prefs between runs, as on the phone; null keeps them in memory only (the tests).
+		static string file;
 		public static int GetInt(string key, int value = 0) { object v; return store.TryGetValue(key, out v) && v is int ? (int)v : value; }
 		public static string GetString(string key, string value = "") { object v; return store.TryGetValue(key, out v) && v is string ? (string)v : value; }
-		public static void SetInt(string key, int value) { store[key] = value; }
-		public static void SetString(string key, string value) { store[key] = value; }
+		public static void SetInt(string key, int value) { store[key] = value; write(); }
+		public static void SetString(string key, string value) { store[key] = value; write(); }
 		public static bool HasKey(string key) { return store.ContainsKey(key); }
-		public static void DeleteAll() { store.Clear(); }
+		public static void DeleteAll() { store.Clear(); write(); }
+
+		// The host keeps the prefs in this file: what it holds is read now, and each change is written to it.
+		public static void Open(string path)
+		{
+			file = path;
+			Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
+			if (!File.Exists(path)) return;
+			foreach (KeyValuePair<string, JsonElement> e in JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(path)))
+				store[e.Key] = e.Value.ValueKind == JsonValueKind.Number ? e.Value.GetInt32() : (object)e.Value.GetString();
+		}
+
+		static void write() { if (file != null) File.WriteAllText(file, JsonSerializer.Serialize(store)); }
 	}
 
 	public static class Debug
