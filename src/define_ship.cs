@@ -52,7 +52,7 @@ public class define_ship : MonoBehaviour {
 		transform.FindChild ("m_head").GetComponent<MeshRenderer> ().material = head_i [game_global.Instance.sel_head].GetComponent<MeshRenderer> ().material;
 		
 		//head colleder
-		transform.FindChild ("head").GetComponent<MeshCollider> ().sharedMesh = head_i [0].GetComponent<MeshFilter> ().mesh;
+		transform.FindChild ("head").GetComponent<MeshCollider> ().sharedMesh = head_i [game_global.Instance.sel_head].GetComponent<MeshFilter> ().mesh;
 		// Overwrites the fitted scale from if_position_head, so the head collider is always 100
 		// here. Its position and rotation keep their fitted values.
 		transform.FindChild ("head").transform.localScale = new Vector3 (100, 100, 100);
@@ -65,7 +65,7 @@ public class define_ship : MonoBehaviour {
 		transform.FindChild ("m_body").GetComponent<MeshRenderer> ().material = body_i [game_global.Instance.sel_body].GetComponent<MeshRenderer> ().material;
 		
 		//body colleder
-		transform.FindChild ("body").GetComponent<MeshCollider> ().sharedMesh = body_i [0].GetComponent<MeshFilter> ().mesh;
+		transform.FindChild ("body").GetComponent<MeshCollider> ().sharedMesh = body_i [game_global.Instance.sel_body].GetComponent<MeshFilter> ().mesh;
 		// Overwrites the body scale from if_scale. m_body has already copied the 150 or 100 at
 		// line 34, so only the collider changes.
 		transform.FindChild ("body").localScale = new Vector3 (100, 100, 100);

@@ -27,7 +27,7 @@ public class game_global
 	}
 
 	/// <summary>
-	/// Creates 50 cleared event flags. Only slots 0 to 17 are used by event_ch.
+	/// Creates 50 cleared event flags. Only slots 0 to 18 are used by event_ch.
 	/// </summary>
 	public void create_event_table()
 	{
@@ -338,6 +338,12 @@ public class game_global
 				this.sp_event[i] = true;
 				this.reportprogress(i);
 			}
+		}
+		// Slot 12 is taken below, so sector 12's deathless-clear flag is kept in slot 18.
+		if (!this.sp_event[18] && this.sector_serch_nodead(12))
+		{
+			this.sp_event[18] = true;
+			this.reportprogress(12);
 		}
 		// Slot 12 is the all-sectors-cleared award. It also writes load_flg straight to plain
 		// PlayerPrefs, not to the encrypted store.

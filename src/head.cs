@@ -36,11 +36,11 @@ public class head : MonoBehaviour {
 			// and a full pass leaves the history in its original order.
 			for (int i = 0; i < bbb.Count; i++) {
 				speedSample = (float)bbb.Dequeue ();
+				bbb.Enqueue (speedSample);
 				if (speedSample > deth_speed) {
 					ch.SendMessage ("crash_block");
 					break;
 				}
-				bbb.Enqueue (speedSample);
 			}
 			ch.SendMessage ("head_enter_block");
 		}

@@ -99,6 +99,7 @@ public class joystic : MonoBehaviour
 			else if (Input.touchCount > 1)
 			{
 				float maxdistance = Vector2.Distance(v2, Input.GetTouch(0).position);
+				mobile_touch = 0;
 				for (int i = 1; i < Input.touchCount; i++)
 				{
 					float num = Vector2.Distance(v2, Input.GetTouch(i).position);
@@ -228,7 +229,7 @@ public class joystic : MonoBehaviour
 		{
 			// Sent every frame while not touching, and the stick is reset to its base.
 			base.transform.SendMessage("value_send_false");
-			stickImage.localPosition = backgraounImage.position;
+			stickImage.localPosition = backgraounImage.localPosition;
 		}
 	}
 

@@ -644,7 +644,7 @@ public class main_manager : MonoBehaviour
             menu_bcancle();
             credt_s = false;
         }
-        LeanTween.scale(credit_p, new Vector3(0, 0, 0), 0.2f).setFrom(new Vector3(0.75f, 0.75f, 75));
+        LeanTween.scale(credit_p, new Vector3(0, 0, 0), 0.2f).setFrom(new Vector3(0.75f, 0.75f, 0.75f));
     }
     public void credit_off22()
     {
@@ -658,7 +658,7 @@ public class main_manager : MonoBehaviour
             menu_bcancle();
             credt_s = false;
         }
-        LeanTween.scale(credit_p, new Vector3(0, 0, 0), 0.2f).setFrom(new Vector3(0.75f, 0.75f, 75));
+        LeanTween.scale(credit_p, new Vector3(0, 0, 0), 0.2f).setFrom(new Vector3(0.75f, 0.75f, 0.75f));
     }
     /// <summary>
     /// It disables every collider under sub_root_object, then enables the quit dialog's own

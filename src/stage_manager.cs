@@ -310,11 +310,11 @@ public partial class stage_manager : MonoBehaviour {
 		} 
 		else if (Application.internetReachability == NetworkReachability.ReachableViaLocalAreaNetwork ||
 			Application.internetReachability == NetworkReachability.ReachableViaCarrierDataNetwork) {
-			if(game_global.Instance.sp_flag)
-				Everyplay.PauseRecording ();
 			// Only the "rewardedVideo" placement can grant a continue. When it is not ready,
 			// nothing is shown.
 			if (Advertisement.isReady ("rewardedVideo")) {
+				if(game_global.Instance.sp_flag)
+					Everyplay.PauseRecording ();
 				var options = new ShowOptions { resultCallback = OnShowResulta };
 				Advertisement.Show ("rewardedVideo", options);
 			} else if (Advertisement.isReady (null)) {
@@ -324,9 +324,12 @@ public partial class stage_manager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Only a fully watched ad grants the continue. Skipped and failed results change nothing.
+	/// Only a fully watched ad grants the continue. Skipped and failed results only resume the
+	/// recording.
 	/// </summary>
 	void OnShowResulta(ShowResult result){
+		if (result != ShowResult.Finished && game_global.Instance.sp_flag)
+			Everyplay.ResumeRecording ();
 		switch (result) {
 		case ShowResult.Finished:
 			//광고 보여주고 나옴 (지급)
@@ -356,6 +359,7 @@ public partial class stage_manager : MonoBehaviour {
 		if (game_global.Instance.sp_flag) {
 			Everyplay.ResumeRecording ();
 			video_send.SetActive(false);
+			StopCoroutine("sie");
 		}
 		if ((int)back_ground_route == 0) {
 			game_global.Instance.d_crash--;

@@ -690,7 +690,7 @@ public class state_controll : MonoBehaviour {
 
     void left_rot()
     {
-        if (game_obj_ch.transform.rotation.x < -55)
+        if (game_obj_ch.transform.rotation.x < Quaternion.Euler(-55, 0, 0).x)
         {
             game_obj_ch.transform.Rotate(1, 0f, 0f);
         }
@@ -698,7 +698,7 @@ public class state_controll : MonoBehaviour {
 
     void right_rot()
     {
-        if (game_obj_ch.transform.rotation.x > -115)
+        if (game_obj_ch.transform.rotation.x > Quaternion.Euler(-115, 0, 0).x)
         {
             game_obj_ch.transform.Rotate(-1, 0f, 0f);
         }

@@ -190,6 +190,7 @@ public class tutorial_manager : MonoBehaviour {
 		GameObject.Find("root_object").transform.GetChild(0).transform.FindChild("main_manager").GetComponent<main_manager>().clear_tutorial();
 	}
 	void dead(){
+		if (game_global.Instance.is_vibrate)
 			Handheld.Vibrate();
 		boomparticle.transform.position = ch_ter.transform.position;
 		boomparticle.transform.position=new Vector3(boomparticle.transform.position.x,boomparticle.transform.position.y+1,boomparticle.transform.position.z-1);

@@ -387,7 +387,7 @@ public class MenuTests : Play
 		gg.event_ch();
 		Assert.Equal(3, Social.Reports.Count(r => r.Contains("ALL_CLEAR_")));
 		Assert.True(gg.fromstage_timewarp);
-		Assert.Equal(12, Social.Reports.Count(r => r.Contains("NODEAD_SECTOR")));
+		Assert.Equal(13, Social.Reports.Count(r => r.Contains("NODEAD_SECTOR")));
 	}
 
 	[Theory]

@@ -73,6 +73,7 @@ public class StageTests : Play
 		Frames(2);
 		gg.sp_event[0] = true;
 		gg.sel_head = 2;
+		gg.sel_body = 1;
 		Tap("main_manager", "st1");
 		Tap("main_manager", "stage_b");
 		Tap("main_manager", "select_stage_boutton");
@@ -86,7 +87,9 @@ public class StageTests : Play
 		Assert.True(particles.GetChild(1).gameObject.activeSelf);
 		Assert.Equal(new[] { "head", "lwing", "rwing", "m_body" }, Ship.transform.Cast<Transform>().Select(t => t.name));
 		Assert.Equal("head_i2", Find<MeshFilter>("m_head").mesh.name);
-		Assert.Equal("bulb_bulb_2", Control.blub.spriteName);
+		Assert.Equal("head_i2", Find<MeshCollider>("head").sharedMesh.name);
+		Assert.Equal("body_i1", Find<MeshCollider>("body").sharedMesh.name);
+		Assert.Equal("bulb_bulb_3", Control.blub.spriteName);
 	}
 
 	[Fact]
@@ -122,6 +125,14 @@ public class StageTests : Play
 		Release();
 		Frames(2);
 		Assert.Equal(0f, Ship.velocity.x);
+		// With two fingers down, the one nearest the origin steers, the first one too.
+		Find<joystic>("game_manager").torch_mouse = true;
+		Drag(100, 100, 100, 100);
+		Input.SetTouch(new Vector2(900, 900), new Vector2(100, 105));
+		Frames(1);
+		Input.SetTouch(new Vector2(105, 100), new Vector2(900, 900));
+		Frames(3);
+		Assert.Equal(5f, Ship.velocity.x);
 	}
 
 	// Two presses from the ground, then a moment of falling (gravity is the test's part here).
