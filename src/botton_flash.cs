@@ -5,12 +5,12 @@ public class botton_flash : MonoBehaviour {
 	public UIButton ob1;
 
 	bool is_touched;
-	TweenAlpha ab;
+	TweenAlpha tween;
 	// Use this for initialization
 	void Start () {
 	
 		// A TweenAlpha on this object is required, because Update plays it.
-		ab = GetComponent<TweenAlpha> ();
+		tween = GetComponent<TweenAlpha> ();
 	
 	}
 	
@@ -21,7 +21,7 @@ public class botton_flash : MonoBehaviour {
 		
 			is_touched = false;
 
-			ab.PlayForward ();
+			tween.PlayForward ();
 
 		
 		}

@@ -38,7 +38,7 @@ public class loading_manager : MonoBehaviour
     IEnumerator Load()
     {
         AsyncOperation async;
-        // Any ayl other than 0 or 100 loads back_stage.
+        // Any s_time other than 0 or 100 loads back_stage.
         if (game_global.Instance.s_time == 0)
             async = Application.LoadLevelAsync("game_main");
         else if (game_global.Instance.s_time == 100)
@@ -50,14 +50,14 @@ public class loading_manager : MonoBehaviour
         {
             // A progress of 0.634 becomes 63.4, rounds to 63 and shows as "63"; in the alternate
             // layout, anything above 60 swaps the image.
-            float a = async.progress * 100;
-            a = Mathf.Round(a);
-            if (alternateLayout && a > 60)
+            float percent = async.progress * 100;
+            percent = Mathf.Round(percent);
+            if (alternateLayout && percent > 60)
             {
                 im1.SetActive(false);
                 im2.SetActive(true);
             }
-            progressText.text = a.ToString();
+            progressText.text = percent.ToString();
             yield return true;
         }
     }

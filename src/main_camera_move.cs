@@ -14,7 +14,7 @@ public class main_camera_move : MonoBehaviour
 
 	private Quaternion target_eye;
 
-	private float timer1;
+	private float scroll_yaw;
 
 	private bool setting;
 
@@ -35,8 +35,8 @@ public class main_camera_move : MonoBehaviour
 		{
 			main_camera.transform.rotation = Quaternion.Slerp(main_camera.transform.rotation, target_eye, Time.deltaTime * m_step);
 			// The scroll view is enabled only in the setting view and only once the camera's yaw
-			// has turned below timer1.
-			if (setting && timer1 > main_camera.transform.eulerAngles.y)
+			// has turned below scroll_yaw.
+			if (setting && scroll_yaw > main_camera.transform.eulerAngles.y)
 			{
 				ss.enabled = true;
 				ss.horizontalScrollBar.enabled = true;
@@ -57,7 +57,7 @@ public class main_camera_move : MonoBehaviour
 		settleing = false;
 		// Threshold is the target yaw times 1.002, e.g. 90 degrees gives 90.18, so scrolling opens
 		// just as the turn settles.
-		timer1 = main_camera1.transform.eulerAngles.y / 100f * 100.2f;
+		scroll_yaw = main_camera1.transform.eulerAngles.y / 100f * 100.2f;
 	}
 
 	private void stage_on()

@@ -26,7 +26,7 @@ public class main_manager : MonoBehaviour
     }
     /// <summary>
     /// First-run setup: it resets the selected ship parts to the first variation and marks the
-    /// tutorial as pending. Audio defaults are written only when playertime is 0, so a player's
+    /// tutorial as pending. Audio defaults are written only when pt_time is 0, so a player's
     /// settings survive later calls.
     /// </summary>
     void goto_beginning()
@@ -56,7 +56,7 @@ public class main_manager : MonoBehaviour
             game_global.Instance.is_vibrate = true;
             game_global.Instance.is_stage_camera_hero = true;	
         }
-        // playertime counts calls here, and the save right after persists it together with the
+        // pt_time counts calls here, and the save right after persists it together with the
         // defaults.
         game_global.Instance.pt_time += 1;
         game_global.Instance.setting_game_informaion_save();
@@ -70,15 +70,15 @@ public class main_manager : MonoBehaviour
         
         // Removing the UIAnchor components stops NGUI from repositioning these widgets, so later
         // reparenting keeps its local positions.
-        UIAnchor[] an = b_p_del.GetComponentsInChildren<UIAnchor>();
-        for (int i = 0; i < an.Length; i++)
+        UIAnchor[] anchors = b_p_del.GetComponentsInChildren<UIAnchor>();
+        for (int i = 0; i < anchors.Length; i++)
         {
-            Destroy(an[i]);
+            Destroy(anchors[i]);
         }
 
         // This is the resting X of the menu window. menu_click slides relative to it, starting
         // from +300 and leaving toward +1800.
-        menu_w_temp = menu_window.transform.localPosition.x;
+        menu_rest_x = menu_window.transform.localPosition.x;
         bulid_p.gameObject.SetActive(false);
         // The star particles are copied once here. bulid_c and bulid_back fade this same array and
         // write it back.
@@ -257,7 +257,7 @@ public class main_manager : MonoBehaviour
     public GameObject menu_cancle;
     public GameObject menu_me;
     public GameObject menu_window;
-    float menu_w_temp;
+    float menu_rest_x;
     BoxCollider[] menu_colider;
     public GameObject menu_cancle_b;
 
@@ -577,7 +577,7 @@ public class main_manager : MonoBehaviour
     }
     /// <summary>
     /// Settings opened from the title (setting_s) and from the menu (setting_2) share one panel.
-    /// The slider value is copied into audio_value on either close.
+    /// The slider value is copied into se_val on either close.
     /// </summary>
     public void setting_off()
     {
@@ -738,7 +738,7 @@ public class main_manager : MonoBehaviour
     }
 
     //스테이지 끝난후 세이브 로딩
-    public void clear_save( bool newitme ,string engin , int ocean)
+    public void clear_save( bool newitme ,string item_type , int item_num)
     {
         GetComponent<layder_manager>().satellite_click_cancle();
         GetComponent<layder_manager>().moce_shake_cancle();
@@ -747,7 +747,7 @@ public class main_manager : MonoBehaviour
         {
             scroll_b_false();
             new_item_manager.SetActive(true);
-            new_item_manager.GetComponent<new_item>().refsh(engin, ocean);
+            new_item_manager.GetComponent<new_item>().refsh(item_type, item_num);
             new_label.SetActive(true);
             LeanTween.scale(new_item_manager, new Vector3(0.75f, 0.75f, 0.75f), 0.24f).setFrom(new Vector3(0, 0, 0)).setDelay(2f);
         }
@@ -761,7 +761,7 @@ public class main_manager : MonoBehaviour
         item_plane.GetComponent<buliding_scroll>().restart_sc();
     }
     /// <summary>
-    /// True only when all three stages of every sector are cleared. With sector_count 0 it returns
+    /// True only when all three stages of every sector are cleared. With max_sector 0 it returns
     /// true.
     /// </summary>
     bool all_cl()
@@ -941,7 +941,7 @@ public class main_manager : MonoBehaviour
             menu_cancle_b.SetActive(true);
             // Cancelling first stops an unfinished slide from fighting the new one.
             LeanTween.cancel(menu_window);
-            LeanTween.moveLocalX(menu_window, menu_w_temp, 0.5f).setFrom(menu_w_temp + 300);
+            LeanTween.moveLocalX(menu_window, menu_rest_x, 0.5f).setFrom(menu_rest_x + 300);
             menu_window.SetActive(true);
             key_c = true;
             menu_colider = menu_window.GetComponentsInChildren<BoxCollider>();
@@ -949,7 +949,7 @@ public class main_manager : MonoBehaviour
         else
         {
             LeanTween.cancel(menu_window);
-            LeanTween.moveLocalX(menu_window, menu_w_temp + 1800, 3f).setFrom(menu_w_temp);
+            LeanTween.moveLocalX(menu_window, menu_rest_x + 1800, 3f).setFrom(menu_rest_x);
             menu_cancle_b.SetActive(false);
             scroll_b_true();
             key_c = false;
@@ -957,14 +957,14 @@ public class main_manager : MonoBehaviour
     }
 
     /// <summary>
-    /// Disables every menu collider except index mbc, leaving only that entry clickable while its
+    /// Disables every menu collider except index keep_index, leaving only that entry clickable while its
     /// panel is open.
     /// </summary>
-    void menu_bc(int mbc)
+    void menu_bc(int keep_index)
     {
         for (int i = 0; i < menu_colider.Length; i++)
         {
-            if (mbc == i)
+            if (keep_index == i)
             {
                 continue;
             }
@@ -1139,7 +1139,7 @@ public class main_manager : MonoBehaviour
         }
     }
     /// <summary>
-    /// Rewarded unlock of the next sector. The cap lets last_ences grow to 14 at most, and the save
+    /// Rewarded unlock of the next sector. The cap lets num_version_up grow to 14 at most, and the save
     /// and music change run even at the cap.
     /// </summary>
     public void view_AD()
@@ -1164,9 +1164,9 @@ public class main_manager : MonoBehaviour
     {
         dlp_sp.SetActive(true);
         dlp_sp.transform.localPosition = new Vector3(dlp_sp.transform.localPosition.x, Random.Range(-600f, 600f), dlp_sp.transform.localPosition.z);
-        float temp2 = Random.Range(10, 30);
-        LeanTween.moveLocalX(dlp_sp, -3500, temp2).setFrom(3500);
-        Invoke("move_dlp", temp2 + Random.Range(60, 300));
+        float cross_time = Random.Range(10, 30);
+        LeanTween.moveLocalX(dlp_sp, -3500, cross_time).setFrom(3500);
+        Invoke("move_dlp", cross_time + Random.Range(60, 300));
     }
 
     /// <summary>
@@ -1239,14 +1239,14 @@ public class main_manager : MonoBehaviour
     }
 
     /// <summary>
-    /// Marks the first a_x sectors by ms stages as cleared. Both must stay within the bounds of
-    /// stage_information.
+    /// Marks stages 0 to stages - 1 of sectors 0 to sectors - 1 as cleared. Both must stay within the bounds of
+    /// p_stage_info.
     /// </summary>
-    void leder_point_clear_all(int a_x , int ms)
+    void leder_point_clear_all(int sectors , int stages)
     {
-        for (int i = 0; i < a_x; i++)
+        for (int i = 0; i < sectors; i++)
         {
-            for (int j = 0; j < ms; j++)
+            for (int j = 0; j < stages; j++)
             {
                 game_global.Instance.p_stage_info[0, i, j ].is_clear = true;
             }
