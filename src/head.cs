@@ -4,7 +4,7 @@ using System.Collections;
 public class head : MonoBehaviour {
 
 	public GameObject ch;
-	Queue bbb;
+	Queue speed_history;
 	float speedSample;
 	public int frame_size = 15;
 	public float deth_speed = 10f;
@@ -14,19 +14,19 @@ public class head : MonoBehaviour {
 		if (ch == null) {
 			ch = GameObject.Find ("game_manager");
 		}
-		bbb = new Queue ();
-		bbb.Enqueue (transform.parent.GetComponent<Rigidbody> ().velocity.z);
+		speed_history = new Queue ();
+		speed_history.Enqueue (transform.parent.GetComponent<Rigidbody> ().velocity.z);
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		// Keeps at most frame_size recent forward speeds; once full, the oldest is dropped before
 		// the newest is added.
-		if (bbb.Count < frame_size) {
-			bbb.Enqueue (transform.parent.GetComponent<Rigidbody> ().velocity.z);
+		if (speed_history.Count < frame_size) {
+			speed_history.Enqueue (transform.parent.GetComponent<Rigidbody> ().velocity.z);
 		} else {
-			bbb.Dequeue ();
-			bbb.Enqueue (transform.parent.GetComponent<Rigidbody> ().velocity.z);
+			speed_history.Dequeue ();
+			speed_history.Enqueue (transform.parent.GetComponent<Rigidbody> ().velocity.z);
 		}
 	}
 
@@ -34,9 +34,9 @@ public class head : MonoBehaviour {
 		if (other.transform.tag == "block") {
 			// Each sample is taken off the front and put back on the end, so the count stays fixed
 			// and a full pass leaves the history in its original order.
-			for (int i = 0; i < bbb.Count; i++) {
-				speedSample = (float)bbb.Dequeue ();
-				bbb.Enqueue (speedSample);
+			for (int i = 0; i < speed_history.Count; i++) {
+				speedSample = (float)speed_history.Dequeue ();
+				speed_history.Enqueue (speedSample);
 				if (speedSample > deth_speed) {
 					ch.SendMessage ("crash_block");
 					break;

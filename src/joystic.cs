@@ -49,7 +49,7 @@ public class joystic : MonoBehaviour
 	private float value_trans = 0.5f;
 
 	/// <summary>
-	/// Picks the visible joystick from the global off_joy flag; note the local off_joy is set true
+	/// Picks the visible joystick from the global is_useJoystic flag; note the local off_joy is set true
 	/// only in the else branch, so the floating ball follows the opposite setting.
 	/// </summary>
 	private void Start()
@@ -98,14 +98,14 @@ public class joystic : MonoBehaviour
 			}
 			else if (Input.touchCount > 1)
 			{
-				float maxdistance = Vector2.Distance(v2, Input.GetTouch(0).position);
+				float min_distance = Vector2.Distance(v2, Input.GetTouch(0).position);
 				mobile_touch = 0;
 				for (int i = 1; i < Input.touchCount; i++)
 				{
 					float num = Vector2.Distance(v2, Input.GetTouch(i).position);
-					if (maxdistance > num)
+					if (min_distance > num)
 					{
-						maxdistance = num;
+						min_distance = num;
 						mobile_touch = i;
 					}
 				}

@@ -18,25 +18,25 @@ public class l_wing : MonoBehaviour
 	/// <summary>
 	/// Enter and Stay both report a crash, so the manager gets it every frame of contact.
 	/// </summary>
-	private void OnTriggerEnter(Collider aa)
+	private void OnTriggerEnter(Collider other)
 	{
-		if (aa.transform.tag == "block")
+		if (other.transform.tag == "block")
 		{
 			ch.SendMessage("l_wing_crash");
 		}
 	}
 
-	private void OnTriggerExit(Collider aa)
+	private void OnTriggerExit(Collider other)
 	{
-		if (aa.transform.tag == "block")
+		if (other.transform.tag == "block")
 		{
 			ch.SendMessage("l_wing_crash_exit");
 		}
 	}
 
-	private void OnTriggerStay(Collider aa)
+	private void OnTriggerStay(Collider other)
 	{
-		if (aa.transform.tag == "block")
+		if (other.transform.tag == "block")
 		{
 			ch.SendMessage("l_wing_crash");
 		}

@@ -10,18 +10,18 @@ public class r_wing : MonoBehaviour
 		// Falls back to the scene object named "game_manager" only when nothing was assigned in
 		// the inspector.
 		if(ch==null) {
-			ch= GameObject.Find("game_manager") as GameObject;
+			ch= GameObject.Find("game_manager");
 		}
 	}
 
-	void OnTriggerEnter (Collider a) {
-		if(a.transform.tag=="block"){
+	void OnTriggerEnter (Collider other) {
+		if(other.transform.tag=="block"){
 			ch.SendMessage("r_wing_crash");
 		}
 	}
 
-	void OnTriggerExit (Collider b) {
-		if(b.transform.tag=="block"){
+	void OnTriggerExit (Collider other) {
+		if(other.transform.tag=="block"){
 			ch.SendMessage("r_wing_crash_exit");
 		}
 	}
@@ -30,8 +30,8 @@ public class r_wing : MonoBehaviour
 	/// Re-sends the enter message every physics step while overlapping a block, so the receiver
 	/// gets repeated crash calls.
 	/// </summary>
-	void OnTriggerStay (Collider c) {
-		if(c.transform.tag=="block"){
+	void OnTriggerStay (Collider other) {
+		if(other.transform.tag=="block"){
 			ch.SendMessage("r_wing_crash");
 		}
 	}

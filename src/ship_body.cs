@@ -10,7 +10,7 @@ public class ship_body: MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		if(ch==null) {
-			ch= GameObject.Find("game_manager") as GameObject;
+			ch= GameObject.Find("game_manager");
 		}
 	} // Start
 

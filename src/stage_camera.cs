@@ -63,7 +63,7 @@ public class stage_camera : MonoBehaviour {
 				playerObject.transform.position.z+deltaPosition.z);
 		}
 		else {
-			// In the alternate mode x stays fixed, and y is later forced to 0 in that branch.
+			// In the alternate mode x is kept here; camera_move below pulls it toward 0.
 			to_p=new Vector3(main_camera.transform.position.x, main_camera.transform.position.y,
 				playerObject.transform.position.z+deltaPosition.z);
 		}

@@ -223,11 +223,11 @@ public class state_controll : MonoBehaviour {
         {
             engine_o.transform.GetChild(i).GetComponent<ParticleSystem>().startColor = game_global.Instance.particle_return();
 
-            ParticleSystem[] o = engine_o.transform.GetChild(i).GetComponentsInChildren<ParticleSystem>();
+            ParticleSystem[] particles = engine_o.transform.GetChild(i).GetComponentsInChildren<ParticleSystem>();
 
-            for(int x = 0; x < o.Length; x++)
+            for(int x = 0; x < particles.Length; x++)
             {
-                o[x].startColor = game_global.Instance.particle_return();
+                particles[x].startColor = game_global.Instance.particle_return();
             }
         }   
 
@@ -393,11 +393,11 @@ public class state_controll : MonoBehaviour {
 
         // Ratio against the unscaled base, so it can exceed 1 right after the start or after
         // time_reset.
-        float pin = (float)o2_distance / (float)ori_o2;
+        float o2_ratio = (float)o2_distance / (float)ori_o2;
         
 
-        o2gage.text = Mathf.Round(pin * 100).ToString();
-        o2_var.value= pin;
+        o2gage.text = Mathf.Round(o2_ratio * 100).ToString();
+        o2_var.value= o2_ratio;
 
     }
 
@@ -648,7 +648,7 @@ public class state_controll : MonoBehaviour {
         }
         else if (isBFire && is_touch_move)
         {
-            Vector3 f_f = last_velo_state;
+            Vector3 held_velocity = last_velo_state;
 
             // Both checks gate the line below; the z step is added only if the result stays in [0,
             // max).
@@ -656,22 +656,22 @@ public class state_controll : MonoBehaviour {
 
                 if (rig.velocity.z + pre_velo_state.z >= 0)
             {
-                f_f += new Vector3(0, 0, pre_velo_state.z);
+                held_velocity += new Vector3(0, 0, pre_velo_state.z);
 
             }
 
-            f_f = new Vector3(f_f.x, rig.velocity.y, f_f.z);
+            held_velocity = new Vector3(held_velocity.x, rig.velocity.y, held_velocity.z);
 
-            rig.velocity = f_f;
+            rig.velocity = held_velocity;
 
         }
         else if (isBFire && !is_touch_move)
         {
-            Vector3 f_f = last_velo_state;
+            Vector3 held_velocity = last_velo_state;
 
-            f_f = new Vector3(f_f.x, rig.velocity.y, f_f.z);
+            held_velocity = new Vector3(held_velocity.x, rig.velocity.y, held_velocity.z);
 
-            rig.velocity = f_f;
+            rig.velocity = held_velocity;
         }
         else
         {
@@ -991,9 +991,8 @@ public class state_controll : MonoBehaviour {
 
             if(game_global.Instance.is_vibrate)
             {
-                int viber = (int)Mathf.Abs(free_f * 1.5f);
 
-                VibrationManager.Vibrate(viber);
+                VibrationManager.Vibrate((int)Mathf.Abs(free_f * 1.5f));
             }
 			
 			stag_audio.GetComponent<stage_audio>().play_sound(1);
@@ -1037,8 +1036,8 @@ public class state_controll : MonoBehaviour {
 	/// ignores speed boards.
 	/// </summary>
 	void speed_b_collision(){
-		float o = max_move_speed * speed_board_rate;
-		if (rig.velocity.z < o && nav_type != 2) {
+		float board_max_speed = max_move_speed * speed_board_rate;
+		if (rig.velocity.z < board_max_speed && nav_type != 2) {
 			if (rig.velocity.z < 75)
 			{
 				rig.velocity += new Vector3 (0f, 0f, .7f);
