@@ -385,15 +385,15 @@ public class game_global
 		{
 			// Deaths are summed over every sector and stage each time this runs. The award fires
 			// only when the total is strictly above 400, so exactly 400 does not count.
-			int num = 0;
+			int total_deaths = 0;
 			for (int j = 0; j < this.max_sector; j++)
 			{
 				for (int k = 0; k < 3; k++)
 				{
-					num += this.p_stage_info[0, j, k].deth_count;
+					total_deaths += this.p_stage_info[0, j, k].deth_count;
 				}
 			}
-			if (num > 400)
+			if (total_deaths > 400)
 			{
 				this.sp_event[16] = true;
 				Social.ReportProgress("ACHIEVEMENT_ID_DEATH_COUNT", 100.0, delegate(bool success)
@@ -405,15 +405,15 @@ public class game_global
 		{
 			// Play time is summed the same way and must be strictly above 18000 in the units
 			// stored in play_time.
-			int num2 = 0;
+			int total_play_time = 0;
 			for (int l = 0; l < this.max_sector; l++)
 			{
 				for (int m = 0; m < 3; m++)
 				{
-					num2 += this.p_stage_info[0, l, m].play_time;
+					total_play_time += this.p_stage_info[0, l, m].play_time;
 				}
 			}
-			if (num2 > 18000)
+			if (total_play_time > 18000)
 			{
 				this.sp_event[17] = true;
 				Social.ReportProgress("ACHIEVEMENT_ID_PLAY_TIME", 100.0, delegate(bool success)
@@ -538,17 +538,17 @@ public class game_global
 		// unexpected save throws a SerializationException here and does not create some other
 		// object.
 		inst.Binder = new stage_info_binder();
-		string @string;
+		string stored;
 		for (int i = 0; i < this.max_sector; i++)
 		{
 			string text = "play_table_" + i.ToString();
 			for (int j = 0; j < 3; j++)
 			{
 				text = text + "_" + j.ToString();
-				@string = EncryptedPlayerPrefs.GetString(text);
-				if (!string.IsNullOrEmpty(@string))
+				stored = EncryptedPlayerPrefs.GetString(text);
+				if (!string.IsNullOrEmpty(stored))
 				{
-					MemoryStream serializationStream = new MemoryStream(Convert.FromBase64String(@string));
+					MemoryStream serializationStream = new MemoryStream(Convert.FromBase64String(stored));
 					game_global.Instance.p_stage_info[0, i, j] = (player_inf.p_stage_inf)inst.Deserialize(serializationStream);
 				}
 			}

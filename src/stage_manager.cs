@@ -17,7 +17,7 @@ public partial class stage_manager : MonoBehaviour {
 
 	private ObscuredFloat best_score = 0;
 
-	private ObscuredInt back_ground_route = 0;
+	private ObscuredInt death_type = 0;
 
 	float[,,] temp1;
 	float[,,] temp2;
@@ -46,7 +46,7 @@ public partial class stage_manager : MonoBehaviour {
 	public UIPanel gameover_p;
 	public UILabel over_text;
 
-	private ObscuredFloat dd ;
+	private ObscuredFloat stage_time ;
 
 	private Vector3 space;
 
@@ -82,7 +82,7 @@ public partial class stage_manager : MonoBehaviour {
 		}
 
 		// Only the particle child matching the current sector is switched on, and only if its
-		// reward_v flag (sector - 1) is set. Child 0 is the default effect.
+		// sp_event flag (sector - 1) is set. Child 0 is the default effect.
 		for (int i=0; i<12; i++) {
 			if(game_global.Instance.sp_event[i] && game_global.Instance.sel_sector == i+1){
 				particle_f.transform.GetChild(0).gameObject.SetActive(false);
@@ -90,7 +90,7 @@ public partial class stage_manager : MonoBehaviour {
 			}
 		}
 		// This swaps the explosion object before any death can happen, so dead() always uses the
-		// replacement once reward_v[16] is set.
+		// replacement once sp_event[16] is set.
 		if (game_global.Instance.sp_event [16]) {
 			boomparticle = boomparticle1;
 		}
@@ -154,18 +154,18 @@ public partial class stage_manager : MonoBehaviour {
 			end_button.transform.localPosition = end_button.transform.localPosition + new Vector3(568,0,0);
 		}
 		dead_check = false;
-		dd = times;
+		stage_time = times;
 		// The first clear always sets the best time. Later clears replace it only when they are
 		// faster.
 		if(game_global.Instance.p_stage_info[0,game_global.Instance.sel_sector,game_global.Instance.sel_stage].is_clear == false){
-			game_global.Instance.p_stage_info[0,game_global.Instance.sel_sector,game_global.Instance.sel_stage].min_clear_time = (float)dd;
+			game_global.Instance.p_stage_info[0,game_global.Instance.sel_sector,game_global.Instance.sel_stage].min_clear_time = stage_time;
 		}
-		else if(game_global.Instance.p_stage_info[0,game_global.Instance.sel_sector,game_global.Instance.sel_stage].min_clear_time > (float)dd ){
-			game_global.Instance.p_stage_info[0,game_global.Instance.sel_sector,game_global.Instance.sel_stage].min_clear_time = (float)dd;
+		else if(game_global.Instance.p_stage_info[0,game_global.Instance.sel_sector,game_global.Instance.sel_stage].min_clear_time > stage_time ){
+			game_global.Instance.p_stage_info[0,game_global.Instance.sel_sector,game_global.Instance.sel_stage].min_clear_time = stage_time;
 		}
 
 		// The time is truncated to whole units before it is added to play_time.
-		game_global.Instance.p_stage_info [0, game_global.Instance.sel_sector, game_global.Instance.sel_stage].play_time += (int)dd;
+		game_global.Instance.p_stage_info [0, game_global.Instance.sel_sector, game_global.Instance.sel_stage].play_time += (int)stage_time;
 		game_global.Instance.p_stage_info[0,game_global.Instance.sel_sector,game_global.Instance.sel_stage].is_clear = true;
 		game_global.Instance.p_stage_info [0, game_global.Instance.sel_sector, game_global.Instance.sel_stage].last_body = game_global.Instance.sel_body;
 		game_global.Instance.p_stage_info [0, game_global.Instance.sel_sector, game_global.Instance.sel_stage].last_engine = game_global.Instance.sel_engine;
@@ -270,22 +270,22 @@ public partial class stage_manager : MonoBehaviour {
 
 		// The death type and time are kept so continue_game can undo exactly these counters. Types
 		// 0..3 map to specific counters; any other value only raises deth_count.
-		back_ground_route = type;
-		dd = time;
-		if ((int)back_ground_route == 0) {
+		death_type = type;
+		stage_time = time;
+		if (death_type == 0) {
 			game_global.Instance.d_crash++;
 		}
-		else if ((int)back_ground_route == 1) {
+		else if (death_type == 1) {
 			game_global.Instance.d_fall++;
 		}
-		else if((int)back_ground_route == 2){
+		else if(death_type == 2){
 			game_global.Instance.d_o2++;
 		}
-		else if((int)back_ground_route == 3){
+		else if(death_type == 3){
 			game_global.Instance.d_dethb++;
 		}
 		game_global.Instance.p_stage_info [0, game_global.Instance.sel_sector,game_global.Instance.sel_stage].deth_count ++;
-		game_global.Instance.p_stage_info [0, game_global.Instance.sel_sector, game_global.Instance.sel_stage].play_time += (int)dd;
+		game_global.Instance.p_stage_info [0, game_global.Instance.sel_sector, game_global.Instance.sel_stage].play_time += (int)stage_time;
 		if (game_global.Instance.is_vibrate) {
 			Handheld.Vibrate ();
 		}
@@ -361,22 +361,22 @@ public partial class stage_manager : MonoBehaviour {
 			video_send.SetActive(false);
 			StopCoroutine("sie");
 		}
-		if ((int)back_ground_route == 0) {
+		if (death_type == 0) {
 			game_global.Instance.d_crash--;
 		}
-		else if ((int)back_ground_route == 1) {
+		else if (death_type == 1) {
 			game_global.Instance.d_fall--;
 		}
-		else if((int)back_ground_route == 2){
+		else if(death_type == 2){
 			game_global.Instance.d_o2--;
 		}
-		else if((int)back_ground_route == 3){
+		else if(death_type == 3){
 			game_global.Instance.d_dethb--;
 		}
 		
 
 		game_global.Instance.p_stage_info [0, game_global.Instance.sel_sector,game_global.Instance.sel_stage].deth_count --;
-		game_global.Instance.p_stage_info [0, game_global.Instance.sel_sector, game_global.Instance.sel_stage].play_time -= (int)dd;
+		game_global.Instance.p_stage_info [0, game_global.Instance.sel_sector, game_global.Instance.sel_stage].play_time -= (int)stage_time;
 		boomparticle.SetActive (false);
 		int long_index = distance ();
 		// The position is set before the character is reactivated, so it reappears at the
@@ -414,9 +414,9 @@ public partial class stage_manager : MonoBehaviour {
 		}
 		game_global.Instance.event_ch ();
 		GameObject.Find ("root_object").transform.GetChild (1).GetComponent<audio_manager>().goal_music_end();
-		Transform dd = GameObject.Find ("root_object").transform.GetChild (0).transform.FindChild ("main_manager");
-		dd.GetComponent<main_manager> ().view_main ();
-		dd.GetComponent<layder_manager> ().moce_shake_ ();
+		Transform manager = GameObject.Find ("root_object").transform.GetChild (0).transform.FindChild ("main_manager");
+		manager.GetComponent<main_manager> ().view_main ();
+		manager.GetComponent<layder_manager> ().moce_shake_ ();
 		Application.LoadLevel ("null_scene");
 	}
 	public void comeback_stage_not_clear(){
@@ -424,9 +424,9 @@ public partial class stage_manager : MonoBehaviour {
 			Everyplay.StopRecording ();
 		}
 		game_global.Instance.event_ch ();
-		Transform dd = GameObject.Find ("root_object").transform.GetChild (0).transform.FindChild ("main_manager");
-		dd.GetComponent<main_manager> ().stage_na_cl ();
-		dd.GetComponent<main_manager> ().view_main ();
+		Transform manager = GameObject.Find ("root_object").transform.GetChild (0).transform.FindChild ("main_manager");
+		manager.GetComponent<main_manager> ().stage_na_cl ();
+		manager.GetComponent<main_manager> ().view_main ();
 		Application.LoadLevel ("null_scene");
 	}
 
@@ -440,27 +440,27 @@ public partial class stage_manager : MonoBehaviour {
 	/// The scale depends on part type and ship number. An unknown part or ship keeps the size from
 	/// the previous call, which starts at 0.
 	/// </summary>
-	private Vector3 transscale(string dd, string ef){
+	private Vector3 transscale(string ship_name, string part_name){
 		int select_type = 0;
 		int select_type1 = 0;
-		if ("head" == ef) {
+		if ("head" == part_name) {
 			select_type = 1;
-		} else if ("body" == ef) {
+		} else if ("body" == part_name) {
 			select_type = 2;
-		} else if ("wing" == ef) {
+		} else if ("wing" == part_name) {
 			select_type = 3;
-		} else if ("engine" == ef) {
+		} else if ("engine" == part_name) {
 			select_type = 4;
 		}
-		if ("ship#1" == dd) {
+		if ("ship#1" == ship_name) {
 			select_type1 = 0;
-		} else if("ship#2" == dd){
+		} else if("ship#2" == ship_name){
 			select_type1 = 1;
-		} else if("ship#3" == dd){
+		} else if("ship#3" == ship_name){
 			select_type1 = 2;
-		} else if("ship#4" == dd){
+		} else if("ship#4" == ship_name){
 			select_type1 = 3;
-		} else if("ship#5" == dd){
+		} else if("ship#5" == ship_name){
 			select_type1 = 4;
 		} 
 		if (select_type == 1) {
@@ -512,8 +512,7 @@ public partial class stage_manager : MonoBehaviour {
 				size = (float)8.6;
 			}
 		}
-		Vector3 temp_v = new Vector3 (size, size, size);
-		return temp_v;
+		return new Vector3 (size, size, size);
 	}
 	/// <summary>
 	/// Unset slots default to x 0, y 2, z 0. Only z is used to pick a checkpoint; x and y give the
@@ -638,15 +637,15 @@ public partial class stage_manager : MonoBehaviour {
 	/// checkpoint is behind, so slot 4 is chosen (respawn at 0, 2, 0).
 	/// </summary>
 	private int distance(){
-		float sss = 0;
+		float min_gap = 0;
 		int reset_index = const_num-1;
 		for (int i = 0; i < const_num; i++) {
 			if(i == 0){
-				sss = this.ch_ter.transform.position.z - temp3[game_global.Instance.sel_sector, game_global.Instance.sel_stage, const_num-1];	
+				min_gap = this.ch_ter.transform.position.z - temp3[game_global.Instance.sel_sector, game_global.Instance.sel_stage, const_num-1];	
 			}
 			if(this.ch_ter.transform.position.z - temp3[game_global.Instance.sel_sector, game_global.Instance.sel_stage, i] >= 0){
-				if(sss >= this.ch_ter.transform.position.z - temp3[game_global.Instance.sel_sector, game_global.Instance.sel_stage, i]){
-					sss = this.ch_ter.transform.position.z - temp3[game_global.Instance.sel_sector, game_global.Instance.sel_stage, i];
+				if(min_gap >= this.ch_ter.transform.position.z - temp3[game_global.Instance.sel_sector, game_global.Instance.sel_stage, i]){
+					min_gap = this.ch_ter.transform.position.z - temp3[game_global.Instance.sel_sector, game_global.Instance.sel_stage, i];
 					reset_index = i;
 				}
 				
