@@ -32,7 +32,7 @@ public class buliding_scroll : MonoBehaviour
     /// </summary>
     string variation_name = "variation/";
     string get_paint_name;
-    int go_d_temp;
+    int scale_tween_id;
     /// <summary>
     /// Holds the scale-in tween of a newly shown item until Update can attach the completion
     /// callback to it.
@@ -90,8 +90,8 @@ public class buliding_scroll : MonoBehaviour
 
         GetComponent<bulidng_infor>().rf_infor(temp_part);
 
-        // The bound is inclusive, so particle_idx + 1 paint buttons are shown. For example,
-        // particle_idx = 2 shows children 0, 1 and 2.
+        // The bound is inclusive, so point + 1 paint buttons are shown. For example,
+        // point = 2 shows children 0, 1 and 2.
         for (int i = 0; i <= game_global.Instance.point; i++)
         {
             paint_obj.transform.GetChild(i).gameObject.SetActive(true);
@@ -251,12 +251,12 @@ public class buliding_scroll : MonoBehaviour
     /// "variation/s#3_head". Only that one character is read. A digit 9 is written back as "10",
     /// and the next call would then read only the "1".
     /// </summary>
-    private string trans_string(bool a,string target)
+    private string trans_string(bool up,string target)
     {
         int temp_int = int.Parse(target.Substring(12, 1));
 
         string tempstring = target.Substring(0, 12);
-        if (a)
+        if (up)
         {
             temp_int++;
         }
@@ -272,12 +272,12 @@ public class buliding_scroll : MonoBehaviour
     /// along with the texture path. The saved index is then used by center_scale, the flame
     /// children and later repaints.
     /// </summary>
-    private void able_right_item(int a, int b)
+    private void able_right_item(int next, int part_kind)
     {
         GameObject temp;
-        if (b == 1)
+        if (part_kind == 1)
         {
-            temp = (GameObject)Instantiate(head_item[a], right_t.transform.position, right_t.transform.rotation);
+            temp = (GameObject)Instantiate(head_item[next], right_t.transform.position, right_t.transform.rotation);
             temp.transform.parent = center_t.transform;
             head_now++;
             // The texture path is stepped in place, so any colour suffix already chosen for this
@@ -286,18 +286,18 @@ public class buliding_scroll : MonoBehaviour
             temp.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.Instance.cl_head) as Texture;
             game_global.Instance.sel_head++;
         }
-        else if (b == 2)
+        else if (part_kind == 2)
         {
-            temp = (GameObject)Instantiate(body_item[a], right_t.transform.position, right_t.transform.rotation);
+            temp = (GameObject)Instantiate(body_item[next], right_t.transform.position, right_t.transform.rotation);
             temp.transform.parent = center_t.transform;
             body_now++;
             game_global.Instance.cl_body = trans_string(true, game_global.Instance.cl_body);
             temp.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.Instance.cl_body) as Texture;
             game_global.Instance.sel_body++;
         }
-        else if (b == 3)
+        else if (part_kind == 3)
         {
-            temp = (GameObject)Instantiate(wing_item[a], right_t.transform.position, right_t.transform.rotation);
+            temp = (GameObject)Instantiate(wing_item[next], right_t.transform.position, right_t.transform.rotation);
             temp.transform.parent = center_t.transform;
             game_global.Instance.sel_wing++;
             game_global.Instance.cl_lwing = trans_string(true, game_global.Instance.cl_lwing);
@@ -309,7 +309,7 @@ public class buliding_scroll : MonoBehaviour
         }
         else //engine
         {
-            temp = (GameObject)Instantiate(engine_item[a], right_t.transform.position, right_t.transform.rotation);
+            temp = (GameObject)Instantiate(engine_item[next], right_t.transform.position, right_t.transform.rotation);
             temp.transform.parent = center_t.transform;
             game_global.Instance.sel_engine++;
             game_global.Instance.cl_engine = trans_string(true, game_global.Instance.cl_engine);
@@ -334,10 +334,10 @@ public class buliding_scroll : MonoBehaviour
         }
         // This runs after the index change so the tween target scale belongs to the new variant.
         center_scale();
-        go_d_temp = LeanTween.scale(temp, new Vector3(variation_temp * 960f, variation_temp * 960f, variation_temp * 960f), 0.2f).setFrom(new Vector3(0f, 0f, 0f)).id;
+        scale_tween_id = LeanTween.scale(temp, new Vector3(variation_temp * 960f, variation_temp * 960f, variation_temp * 960f), 0.2f).setFrom(new Vector3(0f, 0f, 0f)).id;
         // The new model slides in from the right, local x 119, to the centre.
         LeanTween.moveLocalX(temp, 0f, 0.1f).setFrom(119f);
-        anim_turn_temp = LeanTween.descr(go_d_temp);
+        anim_turn_temp = LeanTween.descr(scale_tween_id);
 
         // These tweens target an object destroyed a few lines below. Destroy is deferred, so the
         // object lasts only to the end of this frame.
@@ -380,10 +380,10 @@ public class buliding_scroll : MonoBehaviour
     /// Mirror of able_right_item. With a 1-based index n, the previous item sits at array index n -
     /// 2. For example, head_now = 3 instantiates head_item[1].
     /// </summary>
-    private void able_left_item(int a, int b)
+    private void able_left_item(int a, int part_kind)
     {
         GameObject temp;
-        if (b == 1)
+        if (part_kind == 1)
         {
             temp = (GameObject)Instantiate(head_item[head_now - 2], left_t.transform.position, left_t.transform.rotation);
             temp.transform.parent = center_t.transform;
@@ -392,7 +392,7 @@ public class buliding_scroll : MonoBehaviour
             temp.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.Instance.cl_head) as Texture;
             game_global.Instance.sel_head--;
         }
-        else if (b == 2)
+        else if (part_kind == 2)
         {
             temp = (GameObject)Instantiate(body_item[body_now - 2], left_t.transform.position, left_t.transform.rotation);
             temp.transform.parent = center_t.transform;
@@ -401,7 +401,7 @@ public class buliding_scroll : MonoBehaviour
             temp.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.Instance.cl_body) as Texture;
             body_now--;
         }
-        else if (b == 3)
+        else if (part_kind == 3)
         {
             temp = (GameObject)Instantiate(wing_item[wing_now - 2], left_t.transform.position, left_t.transform.rotation);
             temp.transform.parent = center_t.transform;
@@ -436,13 +436,13 @@ public class buliding_scroll : MonoBehaviour
             }
         }
         center_scale();
-        go_d_temp = LeanTween.scale(temp, new Vector3(variation_temp * 960f, variation_temp * 960f, variation_temp * 960f), 0.2f).setFrom(new Vector3(0f, 0f, 0f)).id;
+        scale_tween_id = LeanTween.scale(temp, new Vector3(variation_temp * 960f, variation_temp * 960f, variation_temp * 960f), 0.2f).setFrom(new Vector3(0f, 0f, 0f)).id;
         // The new model slides in from the left, local x -119.
         LeanTween.moveLocalX(temp, 0f, 0.1f).setFrom(-119f);
 
         LeanTween.scale(ower_it, new Vector3(0f, 0f, 0f), 0.2f);
         LeanTween.moveLocalX(ower_it, 0.15f, 0.1f).setFrom(0f);
-        anim_turn_temp = LeanTween.descr(go_d_temp);
+        anim_turn_temp = LeanTween.descr(scale_tween_id);
         Destroy(ower_it);
         ower_it = temp;
         modify_ship_able.SendMessage("modify_item");
@@ -486,7 +486,7 @@ public class buliding_scroll : MonoBehaviour
         }
     }
     /// <summary>
-    /// Builds the base paint name "s#" + (1-based variant) + "_part", e.g. "s#3_body" for b_num =
+    /// Builds the base paint name "s#" + (1-based variant) + "_part", e.g. "s#3_body" for sel_body =
     /// 2. The c*_c handlers append a colour suffix. not_c uses the base name as is.
     /// </summary>
     public void paint_item()

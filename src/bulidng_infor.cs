@@ -18,15 +18,15 @@ public partial class bulidng_infor : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Entry point for the damage screen. Refreshes all four part icons first, then shows the
-	/// detail view for part a (1 head, 2 body, 3 wing, 4 engine).
+	/// Entry point for the ship builder's part info. Refreshes all four part icons first, then shows
+	/// the detail view for part (1 head, 2 body, 3 wing, 4 engine).
 	/// </summary>
-	public void rf_infor (int a) {
+	public void rf_infor (int part) {
 		infor ();
-		item_state (a);
+		item_state (part);
 	}
 	/// <summary>
-	/// Maps each part's hp (0 to 4) to the matching status sprite, e.g. hp_wing 2 gives
+	/// Maps each part's chosen variant (0 to 4) to the matching status sprite, e.g. sel_wing 2 gives
 	/// "status_wing_parts_2". A value outside 0..4 matches no branch and leaves the sprite as it
 	/// was.
 	/// </summary>
@@ -97,17 +97,17 @@ public partial class bulidng_infor : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Hides every detail sprite first so at most one stays visible. A checks value other than 1..4
+	/// Hides every detail sprite first so at most one stays visible. A part value other than 1..4
 	/// leaves all four hidden.
 	/// </summary>
-	void item_state(int checks){
+	void item_state(int part){
 		state_body.gameObject.SetActive (false);
 		state_head.gameObject.SetActive (false);
 		state_wing.gameObject.SetActive (false);
 		state_engine.gameObject.SetActive (false);
-		// The detail sprite uses the "info_" names, not the "status_" ones, with the same 0..4 hp
+		// The detail sprite uses the "info_" names, not the "status_" ones, with the same 0..4 variant
 		// mapping as the icons.
-		if (checks == 1) {
+		if (part == 1) {
 			state_head.gameObject.SetActive (true);
 			if (game_global.Instance.sel_head == 0) {
 				state_head.spriteName = "info_head_parts_0";
@@ -124,7 +124,7 @@ public partial class bulidng_infor : MonoBehaviour {
 			else if (game_global.Instance.sel_head == 4) {
 				state_head.spriteName = "info_head_parts_4";
 			}
-		}else if (checks == 2) {
+		}else if (part == 2) {
 			state_body.gameObject.SetActive (true);
 			if (game_global.Instance.sel_body == 0) {
 				state_body.spriteName = "info_body_parts_0";
@@ -141,7 +141,7 @@ public partial class bulidng_infor : MonoBehaviour {
 			else if (game_global.Instance.sel_body == 4) {
 				state_body.spriteName = "info_body_parts_4";
 			}
-		}else if (checks == 3) {
+		}else if (part == 3) {
 			state_wing.gameObject.SetActive (true);
 			if (game_global.Instance.sel_wing == 0) {
 				state_wing.spriteName = "info_wing_parts_0";
@@ -158,7 +158,7 @@ public partial class bulidng_infor : MonoBehaviour {
 			else if (game_global.Instance.sel_wing == 4) {
 				state_wing.spriteName = "info_wing_parts_4";
 			}
-		}else if (checks == 4) {
+		}else if (part == 4) {
 			state_engine.gameObject.SetActive (true);
 			if (game_global.Instance.sel_engine == 0) {
 				state_engine.spriteName = "info_engine_parts_0";

@@ -639,24 +639,24 @@ public class int_setting_ship : MonoBehaviour {
     /// Reapplies paint to a single part after its paint name changes. The codes are 1 for head, 2
     /// for body, 3 for both wings and 4 for engine. Any other value does nothing.
     /// </summary>
-    public void recive_paint(int a)
+    public void recive_paint(int part)
     {
-        if (a == 1)
+        if (part == 1)
         {
             transform.FindChild("head").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.Instance.cl_head) as Texture;
         }
-        else if (a == 2)
+        else if (part == 2)
         {
             transform.FindChild("body").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.Instance.cl_body) as Texture;
         }
-        else if (a == 3)
+        else if (part == 3)
         {
             // Both wings update together, but each reads its own paint name, so the two sides can
             // differ.
             transform.FindChild("rwing").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.Instance.cl_rwing) as Texture;
             transform.FindChild("lwing").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.Instance.cl_lwing) as Texture;
         }
-        else if (a == 4)
+        else if (part == 4)
         {
             transform.FindChild("engine").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(game_global.Instance.cl_engine) as Texture;
         }

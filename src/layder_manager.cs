@@ -46,7 +46,7 @@ public partial class layder_manager : MonoBehaviour
 	{
 		if (delay != null)
 		{
-			delay.setOnComplete(new System.Action(move_shake)).setEase(LeanTweenType.linear);
+			delay.setOnComplete(move_shake).setEase(LeanTweenType.linear);
 		}
 	}
 
@@ -100,7 +100,7 @@ public partial class layder_manager : MonoBehaviour
 		s1.spriteName = sstat + "_a";
 		s2.spriteName = sstat + "_b";
 		s3.spriteName = sstat + "_c";
-		// Stages before clear_stage show all three marks; the current frontier stage shows one per
+		// Sectors before num_version_up show all three marks; the frontier sector shows one per
 		// normal clear, capped at three.
 		if (game_global.Instance.sel_sector < game_global.Instance.num_version_up)
 		{

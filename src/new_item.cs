@@ -162,10 +162,9 @@ public partial class new_item : MonoBehaviour {
 	/// text. Variant 0 sets no text. For a variant outside 0 to 4, d keeps the value from the
 	/// previous call.
 	/// </summary>
-	private Vector3 transscale (int tempnum , string b){
+	private Vector3 transscale (int num , string b){
 
 		int  numb = 0;
-		int  num = 0;
 
 		if ("head" == b) {
 		
@@ -186,8 +185,6 @@ public partial class new_item : MonoBehaviour {
 		
 		
 		}
-
-		num = tempnum;
 
 		if (numb == 1) {
 
@@ -323,8 +320,7 @@ public partial class new_item : MonoBehaviour {
 		}
 
 		// Head variant 2 gives 10, which Update shows at 10 × 9.4 = 94.
-		Vector3 rd = new Vector3 (d, d, d);
-		return rd;
+		return new Vector3 (d, d, d);
 	}
 
 }

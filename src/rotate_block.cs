@@ -11,7 +11,7 @@ public class rotate_block : MonoBehaviour {
 	public Vector3 target;
 	public float time_d;
 	public float invoc_time = 0.0f;
-	private Vector3 obj_o_position;
+	private Vector3 obj_o_rotation;
 
 	private int descrptionor;
 	private LTDescr descrptionr;
@@ -23,7 +23,7 @@ public class rotate_block : MonoBehaviour {
 	void Start () {
 
 		// Saved before the first tween, so the return leg has a fixed end.
-		obj_o_position = transform.rotation.eulerAngles;
+		obj_o_rotation = transform.rotation.eulerAngles;
 
 		if (is_triger == false) {
 			
@@ -67,7 +67,7 @@ public class rotate_block : MonoBehaviour {
 		// the block stops after the current leg.
 		if (rooping_tri == false && rooptri == true) {
 			
-			descrptionor = LeanTween.rotate (gameObject, obj_o_position, time_d).setFrom (target).setEase (anim_type).id;
+			descrptionor = LeanTween.rotate (gameObject, obj_o_rotation, time_d).setFrom (target).setEase (anim_type).id;
 			descrptionr = LeanTween.descr (descrptionor);
 			
 			rooping_tri = true;

@@ -42,7 +42,7 @@ public class scroll_c : MonoBehaviour {
         // each move because reparenting shrinks childCount.
         for (int i = 0; i < scrollPanelt.childCount; i++)
         {
-            if (scrollPanelt.GetChild(i).name.ToString() == "locked")
+            if (scrollPanelt.GetChild(i).name == "locked")
             {
                 continue;
             }
@@ -171,9 +171,9 @@ public class scroll_c : MonoBehaviour {
 	
 	} // select stage
 
-	private void trans_stringname(int array) {
+	private void trans_stringname(int sector) {
 
-		switch(array)
+		switch(sector)
 		{
 			case 0:
 				sector_s="alpha";

@@ -9,7 +9,7 @@ public class variable_block : MonoBehaviour {
 	public float temp_random_range = 3;//ランダム変化の間隔の大きさ
 	public bool w_h_sw = false;//変化させる向き
 	private float s_ran;
-	private float temp;
+	private float elapsed;
 
 	private bool max_s=true;
 
@@ -23,12 +23,12 @@ public class variable_block : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (rand_time_sw) {
-			temp+=Time.deltaTime;
-			if(s_ran<=temp){
+			elapsed+=Time.deltaTime;
+			if(s_ran<=elapsed){
 				if(w_h_sw==false){
 					v_block();
 				}else{v2_block();}
-				temp=0;
+				elapsed=0;
 			}
 		} else {
 			if(w_h_sw==false){

@@ -27,7 +27,7 @@ public class wrap_manager : MonoBehaviour {
 			for(int i=0;i<in_obj.Length;i++){
 				in_obj[i].AddComponent<warp>();
 				in_obj[i].SendMessage("in_target_position",out_obj[i]);
-				// Both ends of a pair share a color. c_num is shared across all managers and goes
+				// Both ends of a pair share a color. shop_num is shared across all managers and goes
 				// back to 0 after the last color.
 				in_obj [i].GetComponent<MeshRenderer> ().material.color=game_global.Instance.shop_colors[game_global.Instance.shop_num];
 				out_obj [i].GetComponent<MeshRenderer> ().material.color=game_global.Instance.shop_colors[game_global.Instance.shop_num];

@@ -349,7 +349,7 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 		public static explicit operator ObscuredDecimal(ObscuredFloat value)
 		{
 			// The value passes through float, so only about 7 significant digits survive.
-			return (ObscuredDecimal)(decimal)(float)value;
+			return (decimal)(float)value;
 		}
 
 		public static ObscuredDecimal operator ++(ObscuredDecimal input)
