@@ -81,7 +81,7 @@ public static partial class Scenes
 		m.menu_window = Make("menu_window", menu, false);
 		UIButton[] items = new UIButton[8];
 		string[] names = { "menu_build", "menu_state", "menu_achieve", "menu_rank", "menu_rec", "menu_setting", "menu_credit", "menu_close" };
-		for (int i = 0; i < 8; i++) items[i] = Button(names[i], m.menu_window);
+		for (int i = 0; i < names.Length; i++) items[i] = Button(names[i], m.menu_window);
 		m.build_but = l.bulid = items[0];
 		Tween<TweenScale>(items[0].gameObject).to = new Vector3(0.9f, 0.9f, 0.9f);
 		m.rec_button = items[4].gameObject;
@@ -245,7 +245,7 @@ public static partial class Scenes
 		return go;
 	}
 
-	// An NGUI tweener that waits to be played.
+	// A settings check button with a NAME_mark child.
 	static UIButton Check(string name, GameObject parent)
 	{
 		UIButton b = Button(name, parent);

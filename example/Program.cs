@@ -67,7 +67,7 @@ public static class Program
 	{
 		Collider c = Found(other).GetComponent<Collider>();
 		if (c == null) throw new ArgumentException(other + " has no collider");
-		object arg = message.StartsWith("OnCollision") ? new Collision(c) : (object)c;
+		object arg = message.StartsWith("OnCollision") ? new Collision(c) : c;
 		Found(name).SendMessage(message, arg, SendMessageOptions.DontRequireReceiver);
 	}
 

@@ -78,7 +78,7 @@ public static partial class Scenes
 	static GameObject[] Models(string name, GameObject parent)
 	{
 		GameObject[] list = new GameObject[5];
-		for (int i = 0; i < 5; i++) list[i] = Model(name + i, parent);
+		for (int i = 0; i < list.Length; i++) list[i] = Model(name + i, parent);
 		return list;
 	}
 

@@ -59,7 +59,7 @@ public static partial class Scenes
 		Children(e.space_man, "spaceman", 2, false);
 		e.particle_ending = Make("particle_ending", last, false);
 		GameObject[] to = Children(last, "capture", 4);
-		for (int i = 0; i < 4; i++) to[i].transform.localPosition = new Vector3(0, 3 + i, 20 + 10 * i);
+		for (int i = 0; i < to.Length; i++) to[i].transform.localPosition = new Vector3(0, 3 + i, 20 + 10 * i);
 		e.target_position_obj = to[0];
 		e.target_position_obj1 = to[1];
 		e.target_position_obj2 = to[2];
@@ -223,7 +223,7 @@ public static partial class Scenes
 		wrap_manager wm = Make<wrap_manager>("wrap_manager", stage);
 		wm.in_obj = Children(wm.gameObject, "warp_in", 2);
 		wm.out_obj = Children(wm.gameObject, "warp_out", 2);
-		for (int i = 0; i < 2; i++)
+		for (int i = 0; i < wm.in_obj.Length; i++)
 		{
 			wm.in_obj[i].AddComponent<MeshRenderer>();
 			wm.in_obj[i].AddComponent<BoxCollider>();

@@ -1,5 +1,5 @@
-// The menu's jobs (PLAN section 7: 1-6, 7's start, 12-16's start, 18), played through the host's game_main
-// scene, then the rules they rest on.
+// The boot, the main menu, the ship builder, the achievements, the save and the loading screen, played through
+// the host's game_main scene, then the rules they rest on.
 using System;
 using System.IO;
 using System.Linq;
@@ -332,7 +332,7 @@ public class MenuTests : Play
 	[Fact]
 	public void After_the_last_sector_the_loading_screen_takes_its_alternate_layout()
 	{
-		Saved(g => { for (int s = 0; s < 13; s++) Clear(s, 1); });
+		Saved(g => { for (int s = 0; s < g.max_sector; s++) Clear(s, 1); });
 		Assert.Equal(1, PlayerPrefs.GetInt("load_flg"));
 		Tap("main_manager", "select_stage_boutton");
 		loading_manager l = Find<loading_manager>("loading_manager");
@@ -374,7 +374,7 @@ public class MenuTests : Play
 		gg.event_ch();
 		Assert.Equal(new[] { "ReportProgress ACHIEVEMENT_ID_NODEAD_SECTOR_5 100" }, Social.Reports.Where(r => r.Contains("NODEAD")));
 		Assert.Equal(2, Social.Reports.Count(r => r.Contains("CLEAR_SECTOR_6")));
-		for (int s = 0; s < 13; s++) if (s != 6) Clear(s, 0);
+		for (int s = 0; s < gg.max_sector; s++) if (s != 6) Clear(s, 0);
 		gg.p_stage_info[0, 9, 0].last_wing = 2;
 		gg.event_ch();
 		gg.event_ch();
@@ -488,7 +488,7 @@ public class MenuTests : Play
 		Assert.Equal(!locked, Find<UIButton>("normal_button").enabled);
 	}
 
-	// Job 1, 7 and 16 load with s_time 0, 1 and 100; any other value also loads the stage.
+	// s_time 0 loads the menu, 1 a stage and 100 the tutorial; any other value also loads the stage.
 	[Fact]
 	public void The_loading_screen_loads_the_stage_for_any_other_s_time()
 	{

@@ -1,4 +1,4 @@
-// The stage jobs (PLAN section 7: 7 to 11 and 16 to 20), played from the menu through the host's scenes.
+// Stage play, the tutorial and the ending, played from the menu through the host's scenes.
 using System.Linq;
 using UnityEngine;
 using UnityStandardAssets.ImageEffects;
@@ -530,7 +530,7 @@ public class StageTests : Play
 		// Every other stage is cleared, and an earlier death in 12-2 took 5 seconds.
 		Enter(12, 2, () =>
 		{
-			for (int s = 0; s < 13; s++) for (int j = 0; j < 3; j++) gg.p_stage_info[0, s, j].is_clear = s < 12 || j < 2;
+			for (int s = 0; s < gg.max_sector; s++) for (int j = 0; j < 3; j++) gg.p_stage_info[0, s, j].is_clear = s < 12 || j < 2;
 			gg.p_stage_info[0, 12, 2].play_time = 5;
 		});
 		Drag(100, 100, 100, 100);

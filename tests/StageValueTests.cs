@@ -1,5 +1,4 @@
-// Job 21: the game's protected decimal (src/CodeStage/AntiCheat/ObscuredTypes/ObscuredDecimal.cs).
-using System;
+// The game's protected decimal (src/CodeStage/AntiCheat/ObscuredTypes/ObscuredDecimal.cs).
 using System.Reflection;
 using CodeStage.AntiCheat.Detectors;
 using CodeStage.AntiCheat.ObscuredTypes;

@@ -36,7 +36,7 @@ public class UIScrollView : MonoBehaviour
 
     void Update()
     {
-        Vector2? now = Input.touchCount > 0 ? Input.GetTouch(0).position : (Vector2?)null;
+        Vector2? now = Input.touchCount > 0 ? Input.GetTouch(0).position : null;
         if (now != null && last != null)
         {
             Vector2 d = now.Value - last.Value;

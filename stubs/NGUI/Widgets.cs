@@ -14,9 +14,7 @@ public class UIPanel : UIRect
     /// <summary>How far the clipped content has scrolled (a scroll view moves it).</summary>
     public Vector2 clipOffset;
     /// <summary>The size of the clipped region.</summary>
-    public Vector2 clipSize = new Vector2(1280f, 720f);
-
-    public Vector2 GetViewSize() => clipSize;
+    public Vector2 GetViewSize() => new Vector2(1280f, 720f);
 }
 
 public class UISprite : UIRect

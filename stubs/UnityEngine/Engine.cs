@@ -394,7 +394,7 @@ namespace UnityEngine
 			Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
 			if (!File.Exists(path)) return;
 			foreach (KeyValuePair<string, JsonElement> e in JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(path)))
-				store[e.Key] = e.Value.ValueKind == JsonValueKind.Number ? e.Value.GetInt32() : (object)e.Value.GetString();
+				store[e.Key] = e.Value.ValueKind == JsonValueKind.Number ? e.Value.GetInt32() : e.Value.GetString();
 		}
 
 		static void write() { if (file != null) File.WriteAllText(file, JsonSerializer.Serialize(store)); }

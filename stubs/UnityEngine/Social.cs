@@ -57,13 +57,8 @@ namespace UnityEngine
 
 	public static class Handheld
 	{
-		public static int Vibrations { get; private set; }
-
-		static Handheld() { Engine.Resetting += () => Vibrations = 0; }
-
 		public static void Vibrate()
 		{
-			Vibrations++;
 			Engine.Service("Handheld.Vibrate");
 		}
 	}
